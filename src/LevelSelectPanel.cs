@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Carries no behaviour of its own.
+/// </summary>
+public class LevelSelectPanel : MonoBehaviour
+{
+}

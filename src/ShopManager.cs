@@ -1,0 +1,2104 @@
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+public class ShopManager : MonoBehaviour
+{
+	private ShopIcon? selectedIcon;
+
+	private Vector3 mousePos;
+
+	private Vector3 mouseDelta;
+
+	private Vector3 lastFrameMousePos;
+
+	public bool garageButtonsActive;
+
+	private GameObject buttonPlate;
+
+	private GameObject buttonHolder;
+
+	private int buyButtonCounter;
+
+	private int garageSoundActive;
+
+	private float garageSoundTime;
+
+	private float garageSoundTimeCounter;
+
+	private float startDelayCounter;
+
+	private float tankSpeed;
+
+	private GameObject categoryButton;
+
+	private GameObject lastIconClicked;
+
+	private int buttonPlateMovement;
+
+	private GameObject itemTitleBar;
+
+	private string nextButtonPlate;
+
+	public GameObject leftInterface;
+
+	private const float startScrollingAfter = 20f;
+
+	private float mouseMovedX;
+
+	private bool clicked;
+
+	private bool scrollModeEnabled;
+
+	private int numberOfButtons;
+
+	private AmmoBarCannon ammoBarCannon;
+
+	private bool gamepadButtonPressed;
+
+	private List<GameObject> button;
+
+	private List<float> buttonX;
+
+	private List<GameObject> ammoStatus;
+
+	private List<GameObject> icons;
+
+	private GameObject wheel1;
+
+	private GameObject wheel2;
+
+	private GameObject godray;
+
+	private const string _anchorPath = "UI Root (2D)/Camera/Anchor/";
+
+	private GameObject _popupMessagePanel;
+
+	private GameObject _popupMessage;
+
+	private int realMoneyItemSelected;
+
+	private bool buyRealMoneyButtonClicked;
+
+	private GameObject _scrap;
+
+	private UILabel _scrapLabel;
+
+	private const float outOfScreenMoveOffset = 150f;
+
+	private UILabel _addedScrapLabel;
+
+	private TweenPosition _addedScrapPositionTween;
+
+	private TweenScale _addedScrapScaleTween;
+
+	private TweenAlpha _addedScrapAlphaTween;
+
+	private PlayerGarage playerVehicle;
+
+	private GameObject textObject;
+
+	private GameObject scrapSymbol;
+
+	private GameObject buyItemButton;
+
+	private GameObject infoScreen;
+
+	private GameObject selectionBorder;
+
+	private GameObject selectionBorderButton;
+
+	private GameObject selectionBorderMap;
+
+	private const float plateWidth = 130f;
+
+	private string[] productPrice;
+
+	private bool googlePlayBillingSupported;
+
+	private int freeScrapBonus;
+
+	private int _selectedButtonIndex;
+
+	private GameObject highscoreText;
+
+	private GameObject highscore;
+
+	private Dictionary<string, GarageButton> _garageButtons;
+
+	private Dictionary<string, string[]> itemInfo;
+
+	private Dictionary<ShopIcon?, int> itemPrices;
+
+	private Dictionary<ShopIcon?, string> itemNames;
+
+	private bool mouseDown;
+
+	public ShopManager()
+	{
+		this.productPrice = new string[] { "$0.99", "$0.99", "$1.99", "$2.99", "$3.99", "$5.99" };
+		Dictionary<string, string[]> strs = new Dictionary<string, string[]>();
+		string[] strArrays = new string[] { "tougher tank", "4 hitpoints" };
+		strs.Add("Hull 1", strArrays);
+		strArrays = new string[] { "tougher tank", "5 hitpoints" };
+		strs.Add("Hull 2", strArrays);
+		strArrays = new string[] { "tougher tank", "6 hitpoints" };
+		strs.Add("Hull 3", strArrays);
+		strArrays = new string[] { "stronger basic gun" };
+		strs.Add("Turret 1", strArrays);
+		strArrays = new string[] { "stronger basic gun" };
+		strs.Add("Turret 2", strArrays);
+		strArrays = new string[] { "stronger basic gun" };
+		strs.Add("Turret 3", strArrays);
+		strArrays = new string[] { "installs", "super shot cannon", "holds 1 super shot" };
+		strs.Add("Cannon 1", strArrays);
+		strArrays = new string[] { "holds 2 super shots" };
+		strs.Add("Cannon 2", strArrays);
+		strArrays = new string[] { "holds 3 super shots" };
+		strs.Add("Cannon 3", strArrays);
+		strArrays = new string[] { "installs", "flak cannon", "fires 4 shots" };
+		strs.Add("Flak 1", strArrays);
+		strArrays = new string[] { "fires 6 shots", "increased max ammo" };
+		strs.Add("Flak 2", strArrays);
+		strArrays = new string[] { "fires 8 shots", "increased max ammo" };
+		strs.Add("Flak 3", strArrays);
+		strArrays = new string[] { "installs", "fusion cannon" };
+		strs.Add("Heavy 1", strArrays);
+		strArrays = new string[] { "increases max power", "increased max ammo" };
+		strs.Add("Heavy 2", strArrays);
+		strArrays = new string[] { "increases max power", "increased max ammo" };
+		strs.Add("Heavy 3", strArrays);
+		strArrays = new string[] { "installs", "laser beam" };
+		strs.Add("Laser 1", strArrays);
+		strArrays = new string[] { "stronger beam", "increased max ammo" };
+		strs.Add("Laser 2", strArrays);
+		strArrays = new string[] { "stronger beam", "increased max ammo" };
+		strs.Add("Laser 3", strArrays);
+		strArrays = new string[] { "installs", "missile launcher", "1 homing missile" };
+		strs.Add("Missile 1", strArrays);
+		strArrays = new string[] { "3 homing missiles", "increased max ammo" };
+		strs.Add("Missile 2", strArrays);
+		strArrays = new string[] { "5 homing missiles", "increased max ammo" };
+		strs.Add("Missile 3", strArrays);
+		strArrays = new string[] { "buy 1 supershot" };
+		strs.Add("Ammo Cannon", strArrays);
+		strArrays = new string[] { "buy flak ammo" };
+		strs.Add("Ammo Flak", strArrays);
+		strArrays = new string[] { "buy fusion ammo" };
+		strs.Add("Ammo Heavy", strArrays);
+		strArrays = new string[] { "buy laser ammo" };
+		strs.Add("Ammo Laser", strArrays);
+		strArrays = new string[] { "buy missile ammo" };
+		strs.Add("Ammo Missile", strArrays);
+		strArrays = new string[] { "doubles earned scrap" };
+		strs.Add("Scrap Double", strArrays);
+		strArrays = new string[] { "2,500 extra scrap" };
+		strs.Add("Scrap 1", strArrays);
+		strArrays = new string[] { "5,500 extra scrap" };
+		strs.Add("Scrap 2", strArrays);
+		strArrays = new string[] { "12,000 extra scrap" };
+		strs.Add("Scrap 3", strArrays);
+		strArrays = new string[] { "30,000 extra scrap" };
+		strs.Add("Scrap 4", strArrays);
+		strArrays = new string[] { "100,000 extra scrap" };
+		strs.Add("Scrap 5", strArrays);
+		this.itemInfo = strs;
+		Dictionary<ShopIcon?, int> nullables = new Dictionary<ShopIcon?, int>();
+		nullables.Add(new ShopIcon?(ShopIcon.Hull_1), 1000);
+		nullables.Add(new ShopIcon?(ShopIcon.Hull_2), 3000);
+		nullables.Add(new ShopIcon?(ShopIcon.Hull_3), 9000);
+		nullables.Add(new ShopIcon?(ShopIcon.Turret_1), 600);
+		nullables.Add(new ShopIcon?(ShopIcon.Turret_2), 3500);
+		nullables.Add(new ShopIcon?(ShopIcon.Turret_3), 9900);
+		nullables.Add(new ShopIcon?(ShopIcon.Cannon_1), 100);
+		nullables.Add(new ShopIcon?(ShopIcon.Cannon_2), 3000);
+		nullables.Add(new ShopIcon?(ShopIcon.Cannon_3), 9000);
+		nullables.Add(new ShopIcon?(ShopIcon.Flak_1), 30);
+		nullables.Add(new ShopIcon?(ShopIcon.Flak_2), 500);
+		nullables.Add(new ShopIcon?(ShopIcon.Flak_3), 8000);
+		nullables.Add(new ShopIcon?(ShopIcon.Heavy_1), 700);
+		nullables.Add(new ShopIcon?(ShopIcon.Heavy_2), 2500);
+		nullables.Add(new ShopIcon?(ShopIcon.Heavy_3), 8000);
+		nullables.Add(new ShopIcon?(ShopIcon.Laser_1), 60);
+		nullables.Add(new ShopIcon?(ShopIcon.Laser_2), 2500);
+		nullables.Add(new ShopIcon?(ShopIcon.Laser_3), 8000);
+		nullables.Add(new ShopIcon?(ShopIcon.Missile_1), 700);
+		nullables.Add(new ShopIcon?(ShopIcon.Missile_2), 2500);
+		nullables.Add(new ShopIcon?(ShopIcon.Missile_3), 8000);
+		nullables.Add(new ShopIcon?(ShopIcon.Cannon_Ammo), 55);
+		nullables.Add(new ShopIcon?(ShopIcon.Flak_Ammo), 20);
+		nullables.Add(new ShopIcon?(ShopIcon.Heavy_Ammo), 55);
+		nullables.Add(new ShopIcon?(ShopIcon.Laser_Ammo), 25);
+		nullables.Add(new ShopIcon?(ShopIcon.Missile_Ammo), 75);
+		this.itemPrices = nullables;
+		Dictionary<ShopIcon?, string> nullables1 = new Dictionary<ShopIcon?, string>();
+		nullables1.Add(new ShopIcon?(ShopIcon.Category_Tank), "tank");
+		nullables1.Add(new ShopIcon?(ShopIcon.Category_Weapons), "weapons");
+		nullables1.Add(new ShopIcon?(ShopIcon.Category_Consumables), "ammo");
+		nullables1.Add(new ShopIcon?(ShopIcon.Category_Scrap), "more scrap");
+		nullables1.Add(new ShopIcon?(ShopIcon.Hull_1), "scraptank mark II");
+		nullables1.Add(new ShopIcon?(ShopIcon.Hull_2), "scraptank mark III");
+		nullables1.Add(new ShopIcon?(ShopIcon.Hull_3), "scraptank mark IV");
+		nullables1.Add(new ShopIcon?(ShopIcon.Turret_1), "charged blazer");
+		nullables1.Add(new ShopIcon?(ShopIcon.Turret_2), "double blazer");
+		nullables1.Add(new ShopIcon?(ShopIcon.Turret_3), "charged double blazer");
+		nullables1.Add(new ShopIcon?(ShopIcon.Cannon_1), "destroyer cannon");
+		nullables1.Add(new ShopIcon?(ShopIcon.Cannon_2), "obliterator cannon");
+		nullables1.Add(new ShopIcon?(ShopIcon.Cannon_3), "annihilator cannon");
+		nullables1.Add(new ShopIcon?(ShopIcon.Flak_1), "flak cannon");
+		nullables1.Add(new ShopIcon?(ShopIcon.Flak_2), "high-density flak cannon");
+		nullables1.Add(new ShopIcon?(ShopIcon.Flak_3), "advanced flak cannon");
+		nullables1.Add(new ShopIcon?(ShopIcon.Heavy_1), "fusion cannon");
+		nullables1.Add(new ShopIcon?(ShopIcon.Heavy_2), "optimized fusion cannon");
+		nullables1.Add(new ShopIcon?(ShopIcon.Heavy_3), "portable lhc");
+		nullables1.Add(new ShopIcon?(ShopIcon.Laser_1), "laser beam");
+		nullables1.Add(new ShopIcon?(ShopIcon.Laser_2), "cooled laser beam");
+		nullables1.Add(new ShopIcon?(ShopIcon.Laser_3), "overcharged laser beam");
+		nullables1.Add(new ShopIcon?(ShopIcon.Missile_1), "missile launcher");
+		nullables1.Add(new ShopIcon?(ShopIcon.Missile_2), "missile tri-pod ");
+		nullables1.Add(new ShopIcon?(ShopIcon.Missile_3), "missile hive");
+		nullables1.Add(new ShopIcon?(ShopIcon.Cannon_Ammo), "cannon");
+		nullables1.Add(new ShopIcon?(ShopIcon.Flak_Ammo), "flak");
+		nullables1.Add(new ShopIcon?(ShopIcon.Heavy_Ammo), "heavy");
+		nullables1.Add(new ShopIcon?(ShopIcon.Laser_Ammo), "laser");
+		nullables1.Add(new ShopIcon?(ShopIcon.Missile_Ammo), "missile");
+		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_Double), "scrap doubler");
+		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_1), "2,500 scrap");
+		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_2), "5,500 scrap");
+		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_3), "12,000 scrap");
+		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_4), "30,000 scrap");
+		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_5), "100,000 scrap");
+		this.itemNames = nullables1;
+	}
+
+	public void BillingSupported()
+	{
+		this.googlePlayBillingSupported = true;
+	}
+
+	private void BuyAmmo(ShopIcon? icon)
+	{
+		if (icon.HasValue)
+		{
+			switch (icon.Value)
+			{
+				case ShopIcon.Cannon_Ammo:
+				{
+					GlobalVars.ammoCannon = Mathf.Clamp(GlobalVars.ammoCannon + 1f, 0f, (float)GlobalVars.itemLevel[ItemType.Cannon]);
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CANNON_AMMO], GlobalVars.ammoCannon, false);
+					AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
+					break;
+				}
+				case ShopIcon.Flak_Ammo:
+				{
+					GlobalVars.ammoFlak = Mathf.Clamp(GlobalVars.ammoFlak + 250f, 0f, GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Flak]]);
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.FLAK_AMMO], GlobalVars.ammoFlak, false);
+					AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
+					break;
+				}
+				case ShopIcon.Heavy_Ammo:
+				{
+					GlobalVars.ammoHeavy = Mathf.Clamp(GlobalVars.ammoHeavy + 250f, 0f, GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Heavy]]);
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.HEAVY_AMMO], GlobalVars.ammoHeavy, false);
+					AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
+					break;
+				}
+				case ShopIcon.Laser_Ammo:
+				{
+					GlobalVars.ammoLaser = Mathf.Clamp(GlobalVars.ammoLaser + 250f, 0f, GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Laser]]);
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.LASER_AMMO], GlobalVars.ammoLaser, false);
+					AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
+					break;
+				}
+				case ShopIcon.Missile_Ammo:
+				{
+					GlobalVars.ammoMissile = Mathf.Clamp(GlobalVars.ammoMissile + 250f, 0f, GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Missile]]);
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.MISSILE_AMMO], GlobalVars.ammoMissile, false);
+					AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
+					break;
+				}
+				default:
+				{
+					break;
+				}
+			}
+		}
+		this.UpdateAmmoBar();
+		this.SetInfoScreen(this.lastIconClicked.name, icon);
+	}
+
+	private void BuyItem(ShopIcon? shopIcon)
+	{
+		bool flag = false;
+		if (shopIcon.HasValue)
+		{
+			switch (shopIcon.Value)
+			{
+				case ShopIcon.Hull_1:
+				case ShopIcon.Hull_2:
+				case ShopIcon.Hull_3:
+				{
+					GlobalVars.itemLevel[ItemType.Hull] = GlobalVars.itemLevel[ItemType.Hull] + 1;
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.HULL_LEVEL], GlobalVars.itemLevel[ItemType.Hull], false);
+					this.RemoveButtonPlate("Category Tank");
+					flag = true;
+					break;
+				}
+				case ShopIcon.Turret_1:
+				case ShopIcon.Turret_2:
+				case ShopIcon.Turret_3:
+				{
+					GlobalVars.itemLevel[ItemType.Turret] = GlobalVars.itemLevel[ItemType.Turret] + 1;
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.TURRET_LEVEL], GlobalVars.itemLevel[ItemType.Turret], false);
+					this.RemoveButtonPlate("Category Tank");
+					flag = true;
+					break;
+				}
+				case ShopIcon.Cannon_1:
+				case ShopIcon.Cannon_2:
+				case ShopIcon.Cannon_3:
+				{
+					GlobalVars.itemLevel[ItemType.Cannon] = GlobalVars.itemLevel[ItemType.Cannon] + 1;
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CANNON_LEVEL], GlobalVars.itemLevel[ItemType.Cannon], false);
+					GlobalVars.ammoCannon = (float)GlobalVars.itemLevel[ItemType.Cannon];
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CANNON_AMMO], GlobalVars.ammoCannon, false);
+					this.RemoveButtonPlate("Category Tank");
+					flag = true;
+					break;
+				}
+				case ShopIcon.Flak_1:
+				case ShopIcon.Flak_2:
+				case ShopIcon.Flak_3:
+				{
+					GlobalVars.itemLevel[ItemType.Flak] = GlobalVars.itemLevel[ItemType.Flak] + 1;
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.FLAK_LEVEL], GlobalVars.itemLevel[ItemType.Flak], false);
+					GlobalVars.ammoFlak = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Flak]];
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.FLAK_AMMO], GlobalVars.ammoFlak, false);
+					this.RemoveButtonPlate("Category Weapons");
+					flag = true;
+					break;
+				}
+				case ShopIcon.Heavy_1:
+				case ShopIcon.Heavy_2:
+				case ShopIcon.Heavy_3:
+				{
+					GlobalVars.itemLevel[ItemType.Heavy] = GlobalVars.itemLevel[ItemType.Heavy] + 1;
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.HEAVY_LEVEL], GlobalVars.itemLevel[ItemType.Heavy], false);
+					GlobalVars.ammoHeavy = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Heavy]];
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.HEAVY_AMMO], GlobalVars.ammoHeavy, false);
+					this.RemoveButtonPlate("Category Weapons");
+					flag = true;
+					break;
+				}
+				case ShopIcon.Laser_1:
+				case ShopIcon.Laser_2:
+				case ShopIcon.Laser_3:
+				{
+					GlobalVars.itemLevel[ItemType.Laser] = GlobalVars.itemLevel[ItemType.Laser] + 1;
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.LASER_LEVEL], GlobalVars.itemLevel[ItemType.Laser], false);
+					GlobalVars.ammoLaser = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Laser]];
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.LASER_AMMO], GlobalVars.ammoLaser, false);
+					this.RemoveButtonPlate("Category Weapons");
+					flag = true;
+					break;
+				}
+				case ShopIcon.Missile_1:
+				case ShopIcon.Missile_2:
+				case ShopIcon.Missile_3:
+				{
+					GlobalVars.itemLevel[ItemType.Missile] = GlobalVars.itemLevel[ItemType.Missile] + 1;
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.MISSILE_LEVEL], GlobalVars.itemLevel[ItemType.Missile], false);
+					GlobalVars.ammoMissile = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Missile]];
+					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.MISSILE_AMMO], GlobalVars.ammoMissile, false);
+					this.RemoveButtonPlate("Category Weapons");
+					flag = true;
+					break;
+				}
+				case ShopIcon.Cannon_Ammo:
+				case ShopIcon.Flak_Ammo:
+				case ShopIcon.Heavy_Ammo:
+				case ShopIcon.Laser_Ammo:
+				case ShopIcon.Missile_Ammo:
+				{
+					GlobalVars.scrapMetal -= this.itemPrices[shopIcon];
+					this.BuyAmmo(shopIcon);
+					break;
+				}
+				case ShopIcon.Scrap_Double:
+				{
+					if (this.buyRealMoneyButtonClicked)
+					{
+						break;
+					}
+					this.buyRealMoneyButtonClicked = true;
+					this.realMoneyItemSelected = 0;
+					this.buyRealMoneyItem();
+					break;
+				}
+				case ShopIcon.Scrap_1:
+				{
+					if (this.buyRealMoneyButtonClicked)
+					{
+						break;
+					}
+					this.buyRealMoneyButtonClicked = true;
+					this.realMoneyItemSelected = 1;
+					this.buyRealMoneyItem();
+					break;
+				}
+				case ShopIcon.Scrap_2:
+				{
+					if (this.buyRealMoneyButtonClicked)
+					{
+						break;
+					}
+					this.buyRealMoneyButtonClicked = true;
+					this.realMoneyItemSelected = 2;
+					this.buyRealMoneyItem();
+					break;
+				}
+				case ShopIcon.Scrap_3:
+				{
+					if (this.buyRealMoneyButtonClicked)
+					{
+						break;
+					}
+					this.buyRealMoneyButtonClicked = true;
+					this.realMoneyItemSelected = 3;
+					this.buyRealMoneyItem();
+					break;
+				}
+				case ShopIcon.Scrap_4:
+				{
+					if (this.buyRealMoneyButtonClicked)
+					{
+						break;
+					}
+					this.buyRealMoneyButtonClicked = true;
+					this.realMoneyItemSelected = 4;
+					this.buyRealMoneyItem();
+					break;
+				}
+				case ShopIcon.Scrap_5:
+				{
+					if (this.buyRealMoneyButtonClicked)
+					{
+						break;
+					}
+					this.buyRealMoneyButtonClicked = true;
+					this.realMoneyItemSelected = 5;
+					this.buyRealMoneyItem();
+					break;
+				}
+			}
+		}
+		if (flag)
+		{
+			GlobalVars.scrapMetal -= this.itemPrices[shopIcon];
+			this.playerVehicle.GetComponent<PlayerGarage>().vehicleBuyEffect(shopIcon);
+		}
+		PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CURRENT_SCRAP], GlobalVars.scrapMetal, false);
+		this.setScrap();
+		this.UpdateAmmoBar();
+	}
+
+	public void buyRealMoneyItem()
+	{
+		GoogleIAB.purchaseProduct(GlobalVars.productId[this.realMoneyItemSelected]);
+	}
+
+	private int CheckBuyState(ShopIcon? icon)
+	{
+		int num = 1;
+		if (icon.HasValue)
+		{
+			switch (icon.Value)
+			{
+				case ShopIcon.Hull_1:
+				{
+					if (GlobalVars.itemLevel[ItemType.Hull] > 0)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Hull] == 0)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Hull_2:
+				{
+					if (GlobalVars.itemLevel[ItemType.Hull] > 1)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Hull] == 1)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Hull_3:
+				{
+					if (GlobalVars.itemLevel[ItemType.Hull] > 2)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Hull] == 2)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Turret_1:
+				{
+					if (GlobalVars.itemLevel[ItemType.Turret] > 0)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Turret] == 0)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Turret_2:
+				{
+					if (GlobalVars.itemLevel[ItemType.Turret] > 1)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Turret] == 1)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Turret_3:
+				{
+					if (GlobalVars.itemLevel[ItemType.Turret] > 2)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Turret] == 2)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Cannon_1:
+				{
+					if (GlobalVars.itemLevel[ItemType.Cannon] > 0)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Cannon] == 0)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Cannon_2:
+				{
+					if (GlobalVars.itemLevel[ItemType.Cannon] > 1)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Cannon] == 1)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Cannon_3:
+				{
+					if (GlobalVars.itemLevel[ItemType.Cannon] > 2)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Cannon] == 2)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Flak_1:
+				{
+					if (GlobalVars.itemLevel[ItemType.Flak] > 0)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Flak] == 0)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Flak_2:
+				{
+					if (GlobalVars.itemLevel[ItemType.Flak] > 1)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Flak] == 1)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Flak_3:
+				{
+					if (GlobalVars.itemLevel[ItemType.Flak] > 2)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Flak] == 2)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Heavy_1:
+				{
+					if (GlobalVars.itemLevel[ItemType.Heavy] > 0)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Heavy] == 0)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Heavy_2:
+				{
+					if (GlobalVars.itemLevel[ItemType.Heavy] > 1)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Heavy] == 1)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Heavy_3:
+				{
+					if (GlobalVars.itemLevel[ItemType.Heavy] > 2)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Heavy] == 2)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Laser_1:
+				{
+					if (GlobalVars.itemLevel[ItemType.Laser] > 0)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Laser] == 0)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Laser_2:
+				{
+					if (GlobalVars.itemLevel[ItemType.Laser] > 1)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Laser] == 1)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Laser_3:
+				{
+					if (GlobalVars.itemLevel[ItemType.Laser] > 2)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Laser] == 2)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Missile_1:
+				{
+					if (GlobalVars.itemLevel[ItemType.Missile] > 0)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Missile] == 0)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Missile_2:
+				{
+					if (GlobalVars.itemLevel[ItemType.Missile] > 1)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Missile] == 1)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Missile_3:
+				{
+					if (GlobalVars.itemLevel[ItemType.Missile] > 2)
+					{
+						num = -1;
+						break;
+					}
+					else if (GlobalVars.itemLevel[ItemType.Missile] == 2)
+					{
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Cannon_Ammo:
+				{
+					if (GlobalVars.itemLevel[ItemType.Cannon] == 0)
+					{
+						num = 0;
+					}
+					break;
+				}
+				case ShopIcon.Flak_Ammo:
+				{
+					if (GlobalVars.itemLevel[ItemType.Flak] == 0)
+					{
+						num = 0;
+					}
+					break;
+				}
+				case ShopIcon.Heavy_Ammo:
+				{
+					if (GlobalVars.itemLevel[ItemType.Heavy] == 0)
+					{
+						num = 0;
+					}
+					break;
+				}
+				case ShopIcon.Laser_Ammo:
+				{
+					if (GlobalVars.itemLevel[ItemType.Laser] == 0)
+					{
+						num = 0;
+					}
+					break;
+				}
+				case ShopIcon.Missile_Ammo:
+				{
+					if (GlobalVars.itemLevel[ItemType.Missile] == 0)
+					{
+						num = 0;
+					}
+					break;
+				}
+				case ShopIcon.Scrap_Double:
+				{
+					if (!GlobalVars.scrapDoubler)
+					{
+						if (!this.googlePlayBillingSupported)
+						{
+							num = -1;
+						}
+						break;
+					}
+					else
+					{
+						num = 0;
+						break;
+					}
+				}
+				case ShopIcon.Scrap_1:
+				case ShopIcon.Scrap_2:
+				case ShopIcon.Scrap_3:
+				case ShopIcon.Scrap_4:
+				case ShopIcon.Scrap_5:
+				{
+					if (!this.googlePlayBillingSupported)
+					{
+						num = -1;
+					}
+					break;
+				}
+			}
+		}
+		return num;
+	}
+
+	private void CreateAmmoBars()
+	{
+		foreach (GameObject ammoStatu in this.ammoStatus)
+		{
+			UnityEngine.Object.Destroy(ammoStatu);
+		}
+		this.ammoStatus.Clear();
+		int num = 0;
+		if (GlobalVars.itemLevel[ItemType.Flak] > 0)
+		{
+			this.SetAmmoBar(ItemType.Flak, ref num);
+		}
+		if (GlobalVars.itemLevel[ItemType.Heavy] > 0)
+		{
+			this.SetAmmoBar(ItemType.Heavy, ref num);
+		}
+		if (GlobalVars.itemLevel[ItemType.Laser] > 0)
+		{
+			this.SetAmmoBar(ItemType.Laser, ref num);
+		}
+		if (GlobalVars.itemLevel[ItemType.Missile] > 0)
+		{
+			this.SetAmmoBar(ItemType.Missile, ref num);
+		}
+		if (GlobalVars.itemLevel[ItemType.Cannon] > 0)
+		{
+			this.SetAmmoBarCannon();
+		}
+		this.UpdateAmmoBar();
+	}
+
+	private void CreateButton(ShopIcon? shopIconEnum, string prefabName)
+	{
+		Vector3 vector3 = new Vector3((float)(72 + 130 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 20f, -10f);
+		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Plate"), vector3, Quaternion.identity) as GameObject;
+		this.buttonX.Add(vector3.x);
+		gameObject.name = string.Concat(prefabName, " Plate");
+		gameObject.transform.parent = this.buttonHolder.transform;
+		this.button.Add(gameObject);
+		this.numberOfButtons++;
+		Vector3 vector31 = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 19f, gameObject.transform.position.z - 8f);
+		GameObject gameObject1 = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Shop/Icon/", prefabName)), vector31, Quaternion.identity) as GameObject;
+		gameObject1.name = prefabName;
+		gameObject1.AddComponent<BoxCollider>();
+		gameObject1.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
+		gameObject1.GetComponent<BoxCollider>().size = new Vector3(110f, 110f, 1f);
+		gameObject1.transform.parent = gameObject.transform;
+		this.icons.Add(gameObject1);
+		if (!this.itemPrices.ContainsKey(shopIconEnum))
+		{
+			this.CreateIconPrice(gameObject1, -70f, shopIconEnum);
+		}
+		else
+		{
+			int num = this.CheckBuyState(shopIconEnum);
+			if (num == -1)
+			{
+				this.CreateStar(gameObject1, -70f);
+			}
+			else
+			{
+				this.CreateIconPrice(gameObject1, -70f, shopIconEnum);
+			}
+		}
+		int num1 = this.CheckBuyState(shopIconEnum);
+		if (num1 == 0)
+		{
+			Renderer[] componentsInChildren = gameObject1.GetComponentsInChildren<Renderer>();
+			for (int i = 0; i < componentsInChildren.Length; i++)
+			{
+				componentsInChildren[i].material.SetFloat("_Saturation", 0f);
+			}
+		}
+		this.buyButtonCounter++;
+	}
+
+	private void CreateCategoriesButton()
+	{
+		this.categoryButton = UnityEngine.Object.Instantiate(Resources.Load("Shop/Categories Button"), new Vector3(55f, GlobalVars.screenHeight - 35f, -25f), Quaternion.identity) as GameObject;
+		this.categoryButton.name = "Categories";
+	}
+
+	private void CreateIconPrice(GameObject icon, float yPos, ShopIcon? shopIconEnum)
+	{
+		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		TextSprite component = gameObject.GetComponent<TextSprite>();
+		component.transform.parent = icon.transform;
+		if (shopIconEnum.HasValue)
+		{
+			switch (shopIconEnum.Value)
+			{
+				case ShopIcon.Scrap_1:
+				{
+					component.Text = this.GetPriceFromProduct(1);
+					break;
+				}
+				case ShopIcon.Scrap_2:
+				{
+					component.Text = this.GetPriceFromProduct(2);
+					break;
+				}
+				case ShopIcon.Scrap_3:
+				{
+					component.Text = this.GetPriceFromProduct(3);
+					break;
+				}
+				case ShopIcon.Scrap_4:
+				{
+					component.Text = this.GetPriceFromProduct(4);
+					break;
+				}
+				case ShopIcon.Scrap_5:
+				{
+					component.Text = this.GetPriceFromProduct(5);
+					break;
+				}
+				case ShopIcon.Scrap_Double:
+				{
+					component.Text = this.GetPriceFromProduct(0);
+					break;
+				}
+				default:
+				{
+					component.Text = this.itemPrices[shopIconEnum].ToString();
+					break;
+				}
+			}
+		}
+		else
+		{
+			component.Text = this.itemPrices[shopIconEnum].ToString();
+		}
+		component.Scale = 0.7f;
+		component.Center = true;
+		component.initialize();
+	}
+
+	private void CreateIconTitle(GameObject icon, float yPos, ShopIcon? shopIconEnum, float fontScale)
+	{
+		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		TextSprite component = gameObject.GetComponent<TextSprite>();
+		component.transform.parent = icon.transform;
+		component.Text = this.itemNames[shopIconEnum];
+		component.Scale = fontScale;
+		component.Center = true;
+		component.initialize();
+	}
+
+	private void CreateMainButton(ShopIcon? shopIconEnum, string prefabName)
+	{
+		Vector3 vector3 = new Vector3(GlobalVars.screenWidth / 2f - 375f + (float)(250 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 15f, -10f);
+		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Shop/Icon/", prefabName)), vector3, Quaternion.identity) as GameObject;
+		gameObject.name = prefabName;
+		gameObject.AddComponent<BoxCollider>();
+		gameObject.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
+		gameObject.GetComponent<BoxCollider>().size = new Vector3(110f, 110f, 1f);
+		gameObject.transform.parent = this.buttonHolder.transform;
+		this.icons.Add(gameObject);
+		Managers.Button.RegisterButton(gameObject);
+		if (this.itemNames.ContainsKey(shopIconEnum))
+		{
+			this.CreateIconTitle(gameObject, 80f, shopIconEnum, 0.8f);
+		}
+		this.buyButtonCounter++;
+	}
+
+	private void CreateRedArrow()
+	{
+		Vector3 vector3 = new Vector3((float)(9 + 130 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 39f, this.buttonPlate.transform.position.z - 3f);
+		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Red Arrow"), vector3, Quaternion.identity) as GameObject;
+		this.buttonX.Add(vector3.x);
+		gameObject.name = "Red Arrow";
+		gameObject.transform.parent = this.buttonHolder.transform;
+		this.button.Add(gameObject);
+	}
+
+	private void CreateStar(GameObject icon, float yPos)
+	{
+		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Star Full"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		gameObject.transform.parent = icon.transform;
+	}
+
+	private void CreateTitleBar(GameObject icon, float yPos, ShopIcon? shopIconEnum, float fontScale)
+	{
+		UnityEngine.Object.Destroy(this.itemTitleBar);
+		this.itemTitleBar = UnityEngine.Object.Instantiate(Resources.Load("Shop/Item Title Bar"), new Vector3(GlobalVars.screenWidth / 2f, GlobalVars.screenHeight - 40f, -21f), Quaternion.identity) as GameObject;
+		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(this.itemTitleBar.transform.position.x, this.itemTitleBar.transform.position.y, this.itemTitleBar.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		TextSprite component = gameObject.GetComponent<TextSprite>();
+		component.transform.parent = this.itemTitleBar.transform;
+		component.Text = this.itemNames[shopIconEnum];
+		component.Scale = fontScale;
+		component.Center = true;
+		component.initialize();
+	}
+
+	private void DestroyAmmoBars()
+	{
+		if (this.ammoBarCannon)
+		{
+			this.ammoBarCannon.DestroyObject();
+		}
+		foreach (GameObject ammoStatu in this.ammoStatus)
+		{
+			UnityEngine.Object.Destroy(ammoStatu);
+		}
+	}
+
+	public void GarageButtonClicked(string name)
+	{
+		if (this.garageButtonsActive)
+		{
+			switch (name)
+			{
+				case "Start":
+				{
+					this.garageButtonsActive = false;
+					this.playerVehicle.setShakeSpeed("starting");
+					this.startDelayCounter += Time.deltaTime;
+					this.DestroyAmmoBars();
+					UnityEngine.Object.Destroy(this.categoryButton);
+					AudioManager.Play(Camera.main.audio, AudioManager.SFX.ENGINE);
+					break;
+				}
+				case "Menu":
+				{
+					this.garageButtonsActive = false;
+					Managers.Game.ChangeScene(Scene.menu, true);
+					break;
+				}
+				case "Free Scrap":
+				{
+					this.garageButtonsActive = false;
+					this._popupMessage.GetComponent<FreeScrapPopupWindow>().uiLabel.text = string.Concat("WATCH A VIDEO AND GET ", this.freeScrapBonus.ToString(), " SCRAP!");
+					this._popupMessagePanel.transform.localPosition = Vector3.zero;
+					break;
+				}
+			}
+		}
+		switch (name)
+		{
+			case "Watch Vungle Ad":
+			{
+				this._popupMessagePanel.transform.localPosition = Vector3.up * 1000f;
+				this.garageButtonsActive = true;
+				Vungle.displayIncentivizedAdvert(true, string.Empty);
+				break;
+			}
+			case "Dont Watch Vungle Ad":
+			{
+				this._popupMessagePanel.transform.localPosition = Vector3.up * 1000f;
+				this.garageButtonsActive = true;
+				break;
+			}
+		}
+	}
+
+	public void AddButtonToDictionary(string name, GarageButton garageButton)
+	{
+		if (this._garageButtons == null)
+		{
+			this._garageButtons = new Dictionary<string, GarageButton>();
+		}
+		this._garageButtons.Add(name, garageButton);
+	}
+
+	private string GetPriceFromProduct(int id)
+	{
+		return this.productPrice[id];
+	}
+
+	private void MoveSelectionIndex(int amount)
+	{
+		int num = 0;
+		this._selectedButtonIndex = this._selectedButtonIndex + amount;
+		this._selectedButtonIndex = Mathf.Clamp(this._selectedButtonIndex, num, this.icons.Count - 1);
+		this.SelectButton(this.icons[this._selectedButtonIndex]);
+	}
+
+	private void ModifyScrap(int scrap)
+	{
+		GlobalVars.scrapMetal += scrap;
+		this._addedScrapLabel.text = scrap.ToString();
+		this._addedScrapLabel.transform.localPosition = Vector3.down * 100f;
+		this._addedScrapLabel.transform.localScale = new Vector3(200f, 200f, 1f);
+		this._addedScrapAlphaTween.alpha = 1f;
+		this._addedScrapPositionTween.delay = 1f;
+		this._addedScrapScaleTween.delay = 1f;
+		this._addedScrapAlphaTween.delay = 1.35f;
+		TweenPosition.Begin(this._addedScrapLabel.gameObject, 0.5f, this._scrap.transform.localPosition);
+		TweenScale.Begin(this._addedScrapLabel.gameObject, 0.5f, new Vector3(20f, 20f, 1f));
+		TweenAlpha.Begin(this._addedScrapLabel.gameObject, 0.15f, 0f);
+		this._addedScrapPositionTween.eventReceiver = base.gameObject;
+		this._addedScrapPositionTween.callWhenFinished = "ModifyScrapTweenCompleted";
+		PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CURRENT_SCRAP], GlobalVars.scrapMetal, false);
+	}
+
+	public void ModifyScrapTweenCompleted()
+	{
+		this._addedScrapLabel.transform.localPosition = Vector3.up * 2000f;
+		this.setScrap();
+	}
+
+	public void OnActivate()
+	{
+		this.garageSoundActive = 0;
+		this.garageSoundTime = 0f;
+		this.garageSoundTimeCounter = 0f;
+		this.startDelayCounter = 0f;
+		this.tankSpeed = 0f;
+		this.buyButtonCounter = 0;
+		this.buttonPlateMovement = 0;
+		this.nextButtonPlate = null;
+		this.mouseMovedX = 0f;
+		this.clicked = false;
+		this.scrollModeEnabled = false;
+		this.numberOfButtons = 0;
+		this.realMoneyItemSelected = 0;
+		this.buyRealMoneyButtonClicked = false;
+		this.garageButtonsActive = true;
+		this.mousePos = Vector3.zero;
+		this.mouseDelta = Vector3.zero;
+		this.lastFrameMousePos = Vector3.zero;
+		this.button = new List<GameObject>();
+		this.buttonX = new List<float>();
+		this.ammoStatus = new List<GameObject>();
+		this.icons = new List<GameObject>();
+		this.wheel1 = GameObject.Find("Wheel 1");
+		this.wheel2 = GameObject.Find("Wheel 2");
+		this.godray = GameObject.Find("Godray");
+		this._popupMessagePanel = GameObject.Find("UI Root (2D)/Camera/Anchor/Popup Message Panel");
+		this._popupMessage = GameObject.Find("UI Root (2D)/Camera/Anchor/Popup Message Panel/Extra Scrap");
+		this._scrap = GameObject.Find("UI Root (2D)/Camera/Anchor/Scrap Panel/Scrap");
+		this._scrapLabel = GameObject.Find("UI Root (2D)/Camera/Anchor/Scrap Panel/Scrap/Label").GetComponent<UILabel>();
+		GameObject gameObject = GameObject.Find("UI Root (2D)/Camera/Anchor/Scrap Panel/Added Scrap");
+		this._addedScrapLabel = gameObject.GetComponent<UILabel>();
+		this._addedScrapPositionTween = gameObject.GetComponent<TweenPosition>();
+		this._addedScrapScaleTween = gameObject.GetComponent<TweenScale>();
+		this._addedScrapAlphaTween = gameObject.GetComponent<TweenAlpha>();
+		this._scrap.transform.localPosition = new Vector3(GlobalVars.screenWidth / 2f - 99f, this._scrap.transform.localPosition.y, 0f);
+		Vungle.onAdViewedEvent += new Action<double, double>(this.OnAdViewed);
+		GoogleIABManager.billingSupportedEvent += new Action(this.BillingSupported);
+		GoogleIABManager.queryInventorySucceededEvent += new Action<List<GooglePurchase>, List<GoogleSkuInfo>>(this.QueryInventorySucceeded);
+		GoogleIABManager.purchaseSucceededEvent += new Action<GooglePurchase>(this.PurchaseSucceeded);
+		GoogleIABManager.purchaseFailedEvent += new Action<string>(this.PurchaseFailed);
+		GoogleIABManager.consumePurchaseSucceededEvent += new Action<GooglePurchase>(this.ConsumePurchaseSucceeded);
+		GoogleIABManager.consumePurchaseFailedEvent += new Action<string>(this.ConsumePurchaseFailed);
+		this.googlePlayBillingSupported = false;
+		string str = "YOUR_GOOGLE_PLAY_PUBLIC_KEY";
+		GoogleIAB.init(str);
+		GoogleIAB.queryInventory(GlobalVars.productId);
+		if (PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.DOUBLER_BOUGHT]) == 1)
+		{
+			GlobalVars.scrapDoubler = true;
+		}
+		this.ResetSelectionIcons();
+		this.leftInterface = GameObject.Find("Left Interface");
+		this.leftInterface.transform.position = new Vector3(124f, this.leftInterface.transform.position.y, this.leftInterface.transform.position.z);
+		this.garageSoundTime = 8f;
+		GameObject gameObject1 = UnityEngine.Object.Instantiate(Resources.Load("Interface/Top Bar"), new Vector3(GlobalVars.screenWidth / 2f, GlobalVars.screenHeight, -20f), Quaternion.identity) as GameObject;
+		gameObject1.name = "Top Bar";
+		float screenWidth = GlobalVars.screenWidth / 2f * 0.95f;
+		GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("Player/Player Vehicle"), new Vector3(screenWidth, 20f, 0f), Quaternion.identity) as GameObject;
+		gameObject2.name = "Player Vehicle";
+		gameObject2.GetComponent<PlayerCombat>().enabled = false;
+		this.playerVehicle = gameObject2.GetComponent<PlayerGarage>();
+		this.playerVehicle.initialize();
+		this.playerVehicle.transform.localScale = new Vector3(10f, 10f, 1f);
+		GlobalVars.scrapMetal = PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.CURRENT_SCRAP]);
+		this.setScrap();
+		this.selectionBorder = UnityEngine.Object.Instantiate(Resources.Load("Shop/Selection Border"), new Vector3(5000f, 0f, 0f), Quaternion.identity) as GameObject;
+		this.selectionBorderButton = UnityEngine.Object.Instantiate(Resources.Load("Shop/Selection Border Button"), new Vector3(5000f, 0f, 0f), Quaternion.identity) as GameObject;
+		this.selectionBorderMap = UnityEngine.Object.Instantiate(Resources.Load("Shop/Selection Border Map"), new Vector3(5000f, 0f, 0f), Quaternion.identity) as GameObject;
+		this.playerVehicle.setShakeSpeed("passive");
+		this.godray.GetComponent<Animation>().Play();
+		this.SetBuyButtons("Categories");
+		this.CreateAmmoBars();
+	}
+
+	public void OnDeactivate()
+	{
+		this._garageButtons = null;
+		Vungle.onAdViewedEvent -= new Action<double, double>(this.OnAdViewed);
+		GoogleIABManager.billingSupportedEvent -= new Action(this.BillingSupported);
+		GoogleIABManager.queryInventorySucceededEvent -= new Action<List<GooglePurchase>, List<GoogleSkuInfo>>(this.QueryInventorySucceeded);
+		GoogleIABManager.purchaseSucceededEvent -= new Action<GooglePurchase>(this.PurchaseSucceeded);
+		GoogleIABManager.purchaseFailedEvent -= new Action<string>(this.PurchaseFailed);
+		GoogleIABManager.consumePurchaseSucceededEvent -= new Action<GooglePurchase>(this.ConsumePurchaseSucceeded);
+		GoogleIABManager.consumePurchaseFailedEvent -= new Action<string>(this.ConsumePurchaseFailed);
+	}
+
+	public void OnUpdate()
+	{
+		if (Input.GetKeyDown(KeyCode.Escape))
+		{
+			this.GarageButtonClicked("Menu");
+		}
+		bool flag = this.mouseDown && !(Input.GetAxis("Fire1") > 0f);
+		this.mouseDown = Input.GetAxis("Fire1") > 0f;
+		if (Camera.main != null && this.mouseDown)
+		{
+			this.mousePos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+			if (!this.clicked)
+			{
+				this.lastFrameMousePos = this.mousePos;
+				this.clicked = true;
+			}
+			this.mouseDelta = this.mousePos - this.lastFrameMousePos;
+			this.mouseMovedX += this.mouseDelta.x;
+			float numberOfButtons = (float)(this.numberOfButtons * 130 + 14);
+			if (numberOfButtons > GlobalVars.screenWidth && this.mousePos.y > 470f && this.mousePos.y < 700f)
+			{
+				if (this.mouseMovedX < -20f || this.mouseMovedX > startScrollingAfter)
+				{
+					this.scrollModeEnabled = true;
+				}
+				if (this.scrollModeEnabled)
+				{
+					if (numberOfButtons > GlobalVars.screenWidth + plateWidth)
+					{
+						foreach (GameObject gameObject in this.button)
+						{
+							gameObject.transform.Translate(this.mouseDelta.x, 0f, 0f);
+							if (gameObject.transform.position.x < -65f)
+							{
+								gameObject.transform.Translate(plateWidth * (float)this.numberOfButtons, 0f, 0f);
+							}
+							else if (gameObject.transform.position.x > GlobalVars.screenWidth + 65f)
+							{
+								gameObject.transform.Translate(-(plateWidth * (float)this.numberOfButtons), 0f, 0f);
+							}
+						}
+					}
+					else if (numberOfButtons > GlobalVars.screenWidth)
+					{
+						foreach (GameObject gameObject1 in this.button)
+						{
+							gameObject1.transform.Translate(this.mouseDelta.x, 0f, 0f);
+						}
+						if (this.button[0].transform.position.x > this.buttonX[0])
+						{
+							for (int i = 0; i < this.button.Count; i++)
+							{
+								this.button[i].transform.position = new Vector3(this.buttonX[i], this.button[i].transform.position.y, this.button[i].transform.position.z);
+							}
+						}
+						else if (this.button[this.button.Count - 1].transform.position.x < GlobalVars.screenWidth - 65f - 7f)
+						{
+							float screenWidth = GlobalVars.screenWidth - 65f - 7f - this.buttonX[this.button.Count - 1];
+							for (int j = 0; j < this.button.Count; j++)
+							{
+								this.button[j].transform.position = new Vector3(this.buttonX[j] + screenWidth, this.button[j].transform.position.y, this.button[j].transform.position.z);
+							}
+						}
+					}
+				}
+			}
+			this.lastFrameMousePos = this.mousePos;
+		}
+		else if (Camera.main != null && flag)
+		{
+			if (!this.scrollModeEnabled && this.garageButtonsActive)
+			{
+				RaycastHit raycastHit;
+				Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
+				if (Physics.Raycast(ray, out raycastHit))
+				{
+					this.SelectButton(raycastHit.collider.gameObject);
+				}
+			}
+			this.mouseMovedX = 0f;
+			this.scrollModeEnabled = false;
+			this.clicked = false;
+		}
+		else
+		{
+			this.clicked = false;
+			this.scrollModeEnabled = false;
+			this.mouseMovedX = 0f;
+		}
+		if (AudioManager.musicEnabled)
+		{
+			if (this.garageSoundTimeCounter == 0f)
+			{
+				switch (this.garageSoundActive)
+				{
+					case 0:
+					{
+						Camera.main.audio.PlayOneShot(AudioManager.GetClip(AudioManager.SFX.GARAGE_MUSIC_1));
+						this.garageSoundActive = this.garageSoundActive + 1;
+						break;
+					}
+					case 1:
+					{
+						Camera.main.audio.PlayOneShot(AudioManager.GetClip(AudioManager.SFX.GARAGE_MUSIC_2));
+						this.garageSoundActive = this.garageSoundActive + 1;
+						break;
+					}
+					case 2:
+					{
+						Camera.main.audio.PlayOneShot(AudioManager.GetClip(AudioManager.SFX.GARAGE_MUSIC_3));
+						this.garageSoundActive = 0;
+						break;
+					}
+				}
+			}
+			this.garageSoundTimeCounter += Time.deltaTime;
+			if (this.garageSoundTimeCounter > this.garageSoundTime)
+			{
+				this.garageSoundTimeCounter = 0f;
+			}
+		}
+		this.wheel1.transform.Rotate(0f, 0f, 50f * Time.deltaTime);
+		this.wheel2.transform.Rotate(0f, 0f, -25f * Time.deltaTime);
+		if (this.startDelayCounter > 0f)
+		{
+			this.buttonPlate.transform.Translate(0f, 500f * Time.deltaTime, 0f);
+			this.leftInterface.transform.Translate(-600f * Time.deltaTime, 0f, 0f);
+			if (this.infoScreen)
+			{
+				this.infoScreen.transform.Translate(0f, -600f * Time.deltaTime, 0f);
+			}
+			this.startDelayCounter += Time.deltaTime;
+			this.tankSpeed += 180f * Time.deltaTime;
+			this.playerVehicle.trackAnimationOn(this.tankSpeed);
+			this.playerVehicle.transform.Translate(this.tankSpeed * Time.deltaTime, 0f, 0f);
+			if (this.startDelayCounter > 1f)
+			{
+				this.playerVehicle.setShakeSpeed("active");
+			}
+			if (this.startDelayCounter > 3f)
+			{
+				this.playerVehicle.RestoreAllMaterials();
+				Managers.Game.ChangeScene(Scene.selectLevel, true);
+			}
+		}
+		if (!this.gamepadButtonPressed && (Input.GetKeyDown(KeyCode.RightArrow) || Input.GetKeyDown(KeyCode.LeftArrow) || GDevice.GetAxis(2) > 0.1f || GDevice.GetAxis(2) < -0.1f))
+		{
+			this._selectedButtonIndex = 3;
+			this.gamepadButtonPressed = true;
+			this.MoveSelectionIndex(0);
+		}
+		else if (this.gamepadButtonPressed && (Input.GetKeyDown(KeyCode.RightArrow) || Managers.Controller.gamepadAxisXDownRight))
+		{
+			this.MoveSelectionIndex(1);
+		}
+		else if (this.gamepadButtonPressed && (Input.GetKeyDown(KeyCode.LeftArrow) || Managers.Controller.gamepadAxisXDownLeft))
+		{
+			this.MoveSelectionIndex(-1);
+		}
+		else if (this.categoryButton != null && (Input.GetKeyDown(KeyCode.Backspace) || Managers.Controller.gamepadButtonBDown))
+		{
+			this.RemoveButtonPlate("Categories");
+		}
+		else if (this.gamepadButtonPressed && (Input.GetKeyDown(KeyCode.Return) || Managers.Controller.gamepadButtonADown))
+		{
+			if (this._selectedButtonIndex == 1)
+			{
+				Managers.Button.SetDown("Back");
+			}
+			else if (this.selectedIcon == ShopIcon.Category_Tank)
+			{
+				Managers.Button.SetDown("Category Tank");
+			}
+			else if (this.selectedIcon == ShopIcon.Category_Weapons)
+			{
+				Managers.Button.SetDown("Category Weapons");
+			}
+			else if (this.selectedIcon == ShopIcon.Category_Consumables)
+			{
+				Managers.Button.SetDown("Category Consumables");
+			}
+			else if (this.selectedIcon == ShopIcon.Category_Scrap)
+			{
+				Managers.Button.SetDown("Category Scrap");
+			}
+			else
+			{
+				Managers.Button.SetDown("Buy");
+			}
+		}
+		if (Managers.Button.Down("Buy"))
+		{
+			this.BuyItem(this.selectedIcon);
+		}
+		if (Managers.Button.Down("Category Tank"))
+		{
+			this.RemoveButtonPlate("Category Tank");
+		}
+		if (Managers.Button.Down("Category Weapons"))
+		{
+			this.RemoveButtonPlate("Category Weapons");
+		}
+		if (Managers.Button.Down("Category Consumables"))
+		{
+			this.RemoveButtonPlate("Category Consumables");
+		}
+		if (Managers.Button.Down("Category Scrap"))
+		{
+			this.RemoveButtonPlate("Category Scrap");
+		}
+		this.UpdateButtonPlate();
+	}
+
+	private void RemoveButtonPlate(string newMenu)
+	{
+		this.selectionBorder.transform.parent = null;
+		this.selectionBorder.transform.Translate(10000f, 0f, 0f);
+		this.nextButtonPlate = newMenu;
+		this.buyButtonCounter = 0;
+		this.buttonPlateMovement = 1;
+		UnityEngine.Object.Destroy(this.itemTitleBar);
+		UnityEngine.Object.Destroy(this.infoScreen);
+		UnityEngine.Object.Destroy(this.categoryButton);
+		this.CreateAmmoBars();
+	}
+
+	private void ResetSelectionIcons()
+	{
+		this.icons.Clear();
+		this._selectedButtonIndex = 3;
+	}
+
+	private void SelectButton(GameObject targetObject)
+	{
+		ShopIcon? nullable;
+		switch (targetObject.name)
+		{
+			case "Categories":
+			{
+				this.RemoveButtonPlate(targetObject.name);
+				break;
+			}
+			case "Category Tank":
+			case "Category Weapons":
+			case "Category Consumables":
+			case "Category Scrap":
+			{
+				if (this.gamepadButtonPressed)
+				{
+					this.selectionBorderButton.transform.position = new Vector3(5000f, 0f, 0f);
+					this.selectionBorderMap.transform.position = new Vector3(5000f, 0f, 0f);
+					this.selectionBorder.transform.position = new Vector3(targetObject.transform.position.x - 1f, targetObject.transform.position.y - 1.5f, targetObject.transform.position.z + 1f);
+				}
+				this.selectionBorder.transform.parent = targetObject.transform;
+				nullable = new ShopIcon?(targetObject.GetComponent<ShopIconObject>().iconType);
+				this.selectedIcon = nullable;
+				this.lastIconClicked = targetObject.gameObject;
+				break;
+			}
+			case "Hull 1":
+			case "Hull 2":
+			case "Hull 3":
+			case "Turret 1":
+			case "Turret 2":
+			case "Turret 3":
+			case "Cannon 1":
+			case "Cannon 2":
+			case "Cannon 3":
+			case "Flak 1":
+			case "Flak 2":
+			case "Flak 3":
+			case "Heavy 1":
+			case "Heavy 2":
+			case "Heavy 3":
+			case "Laser 1":
+			case "Laser 2":
+			case "Laser 3":
+			case "Missile 1":
+			case "Missile 2":
+			case "Missile 3":
+			case "Ammo Cannon":
+			case "Ammo Flak":
+			case "Ammo Heavy":
+			case "Ammo Laser":
+			case "Ammo Missile":
+			case "Scrap Double":
+			case "Scrap 1":
+			case "Scrap 2":
+			case "Scrap 3":
+			case "Scrap 4":
+			case "Scrap 5":
+			{
+				this.selectionBorderButton.transform.position = new Vector3(5000f, 0f, 0f);
+				this.selectionBorderMap.transform.position = new Vector3(5000f, 0f, 0f);
+				this.selectionBorder.transform.position = new Vector3(targetObject.transform.position.x - 1f, targetObject.transform.position.y - 1.5f, targetObject.transform.position.z + 4f);
+				this.selectionBorder.transform.parent = targetObject.transform;
+				nullable = new ShopIcon?(targetObject.GetComponent<ShopIconObject>().iconType);
+				if (this.itemNames.ContainsKey(nullable))
+				{
+					this.CreateTitleBar(targetObject.gameObject, 0f, nullable, 0.9f);
+				}
+				this.SetInfoScreen(targetObject.name, nullable);
+				this.playerVehicle.GetComponent<PlayerGarage>().activateWeapon(nullable);
+				this.playerVehicle.GetComponent<PlayerGarage>().updateVehicle();
+				this.selectedIcon = nullable;
+				this.lastIconClicked = targetObject.gameObject;
+				break;
+			}
+			default:
+			{
+				break;
+			}
+		}
+	}
+
+	private void OnApplicationFocus(bool focusStatus)
+	{
+		if (Managers.Game.State != null && Managers.Game.State.GetType() == typeof(ShopState))
+		{
+			this.UpdateFreeScrapButton();
+		}
+	}
+
+	public void activatePurchasedContent(string id)
+	{
+		if (GlobalVars.productId[0] != id)
+		{
+			if (GlobalVars.productId[1] != id)
+			{
+				if (GlobalVars.productId[2] != id)
+				{
+					if (GlobalVars.productId[3] != id)
+					{
+						if (GlobalVars.productId[4] != id)
+						{
+							if (GlobalVars.productId[5] == id)
+							{
+								AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
+								this.ModifyScrap(100000);
+							}
+						}
+						else
+						{
+							AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
+							this.ModifyScrap(30000);
+						}
+					}
+					else
+					{
+						AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
+						this.ModifyScrap(12000);
+					}
+				}
+				else
+				{
+					AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
+					this.ModifyScrap(5500);
+				}
+			}
+			else
+			{
+				AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
+				this.ModifyScrap(2500);
+			}
+		}
+		else
+		{
+			PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.DOUBLER_BOUGHT], 1, false);
+			GlobalVars.scrapDoubler = true;
+			AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
+			this.RemoveButtonPlate("Category Scrap");
+		}
+		this.buyRealMoneyButtonClicked = false;
+	}
+
+	public void ConsumePurchaseFailed(string error)
+	{
+		this.buyRealMoneyButtonClicked = false;
+	}
+
+	public void ConsumePurchaseSucceeded(GooglePurchase purchase)
+	{
+		this.activatePurchasedContent(purchase.productId);
+	}
+
+	private void OnAdViewed(double timeWatched, double totalDuration)
+	{
+		if (timeWatched == totalDuration)
+		{
+			this.ModifyScrap(this.freeScrapBonus);
+			P31Prefs.setString(PlayerPrefsManager.prefsNames[PrefsName.LAST_VUNGLE_DATETIME], DateTime.Now.ToString("MM-dd-yyyy HH:mm:ss"));
+			this.UpdateFreeScrapButton();
+		}
+	}
+
+	public void PurchaseFailed(string error)
+	{
+		this.buyRealMoneyButtonClicked = false;
+	}
+
+	public void PurchaseSucceeded(GooglePurchase purchase)
+	{
+		if (purchase.productId != GlobalVars.productId[0])
+		{
+			GoogleIAB.consumeProduct(purchase.productId);
+		}
+		else
+		{
+			this.activatePurchasedContent(purchase.productId);
+		}
+	}
+
+	public void QueryInventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus)
+	{
+		foreach (GooglePurchase purchase in purchases)
+		{
+			if (purchase.productId == GlobalVars.productId[0] && PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.DOUBLER_BOUGHT]) == 0)
+			{
+				this.activatePurchasedContent(purchase.productId);
+			}
+			else if (purchase.productId != GlobalVars.productId[0])
+			{
+				GoogleIAB.consumeProduct(purchase.productId);
+			}
+		}
+	}
+
+	private void setScrap()
+	{
+		this._scrapLabel.text = GlobalVars.scrapMetal.ToString();
+	}
+
+	private void SetAmmoBar(ItemType itemType, ref int barCounter)
+	{
+		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Ammo Bar"), new Vector3((float)(380 + barCounter * 190), GlobalVars.screenHeight - 350f, -1f), Quaternion.identity) as GameObject;
+		gameObject.GetComponent<AmmoBar>().SetIcon(itemType);
+		this.ammoStatus.Add(gameObject);
+		barCounter = barCounter + 1;
+	}
+
+	private void SetAmmoBarCannon()
+	{
+		if (this.ammoBarCannon)
+		{
+			this.ammoBarCannon.DestroyObject();
+		}
+		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Ammo Bar Cannon"), new Vector3(500f, GlobalVars.screenHeight - 450f, -1f), Quaternion.identity) as GameObject;
+		this.ammoBarCannon = gameObject.GetComponent<AmmoBarCannon>();
+		this.ammoBarCannon.UpdateFunction();
+	}
+
+	private void SetBuyButtons(string buttonMenu)
+	{
+		this.buttonPlate = UnityEngine.Object.Instantiate(Resources.Load("Shop/Big Plate Horizontal"), new Vector3(GlobalVars.screenWidth / 2f, GlobalVars.screenHeight + 51f, -1f), Quaternion.identity) as GameObject;
+		this.buttonPlate.name = "Button Plate";
+		this.buttonHolder = new GameObject();
+		this.buttonHolder.transform.position = new Vector3(0f, this.buttonPlate.transform.position.y, this.buttonPlate.transform.position.z);
+		this.buttonHolder.name = "Button Holder";
+		this.buttonHolder.transform.parent = this.buttonPlate.transform;
+		switch (buttonMenu)
+		{
+			case "Categories":
+			{
+				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Tank), "Category Tank");
+				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Weapons), "Category Weapons");
+				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Consumables), "Category Consumables");
+				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Scrap), "Category Scrap");
+				break;
+			}
+			case "Category Tank":
+			{
+				this.CreateButton(new ShopIcon?(ShopIcon.Hull_1), "Hull 1");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Hull_2), "Hull 2");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Hull_3), "Hull 3");
+				this.CreateButton(new ShopIcon?(ShopIcon.Turret_1), "Turret 1");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Turret_2), "Turret 2");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Turret_3), "Turret 3");
+				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_1), "Cannon 1");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_2), "Cannon 2");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_3), "Cannon 3");
+				this.CreateCategoriesButton();
+				break;
+			}
+			case "Category Weapons":
+			{
+				this.CreateButton(new ShopIcon?(ShopIcon.Flak_1), "Flak 1");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Flak_2), "Flak 2");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Flak_3), "Flak 3");
+				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_1), "Heavy 1");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_2), "Heavy 2");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_3), "Heavy 3");
+				this.CreateButton(new ShopIcon?(ShopIcon.Laser_1), "Laser 1");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Laser_2), "Laser 2");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Laser_3), "Laser 3");
+				this.CreateButton(new ShopIcon?(ShopIcon.Missile_1), "Missile 1");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Missile_2), "Missile 2");
+				this.CreateRedArrow();
+				this.CreateButton(new ShopIcon?(ShopIcon.Missile_3), "Missile 3");
+				this.CreateCategoriesButton();
+				break;
+			}
+			case "Category Consumables":
+			{
+				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_Ammo), "Ammo Cannon");
+				this.CreateButton(new ShopIcon?(ShopIcon.Flak_Ammo), "Ammo Flak");
+				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_Ammo), "Ammo Heavy");
+				this.CreateButton(new ShopIcon?(ShopIcon.Laser_Ammo), "Ammo Laser");
+				this.CreateButton(new ShopIcon?(ShopIcon.Missile_Ammo), "Ammo Missile");
+				this.CreateCategoriesButton();
+				break;
+			}
+			case "Category Scrap":
+			{
+				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_Double), "Scrap Double");
+				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_1), "Scrap 1");
+				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_2), "Scrap 2");
+				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_3), "Scrap 3");
+				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_4), "Scrap 4");
+				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_5), "Scrap 5");
+				this.CreateCategoriesButton();
+				break;
+			}
+		}
+		this.buttonPlateMovement = -1;
+		if (this.gamepadButtonPressed)
+		{
+			this.SelectButton(this.icons[this._selectedButtonIndex]);
+		}
+	}
+
+	private void SetInfoScreen(string iconName, ShopIcon? icon)
+	{
+		UnityEngine.Object.Destroy(this.infoScreen);
+		this.infoScreen = new GameObject();
+		this.infoScreen.name = "Infoscreen";
+		int num = 0;
+		if (icon.HasValue)
+		{
+			switch (icon.Value)
+			{
+				case ShopIcon.Cannon_Ammo:
+				{
+					if (GlobalVars.ammoCannon < (float)GlobalVars.itemLevel[ItemType.Cannon] && GlobalVars.itemLevel[ItemType.Cannon] > 0)
+					{
+						num = 1;
+					}
+					if ((this.itemPrices[icon] > GlobalVars.scrapMetal || this.CheckBuyState(icon) != 1 ? true : num != 1))
+					{
+						num = 0;
+					}
+					else
+					{
+						num = 1;
+					}
+					break;
+				}
+				case ShopIcon.Flak_Ammo:
+				{
+					if (GlobalVars.ammoFlak < GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Flak]] && GlobalVars.itemLevel[ItemType.Flak] > 0)
+					{
+						num = 1;
+					}
+					if ((this.itemPrices[icon] > GlobalVars.scrapMetal || this.CheckBuyState(icon) != 1 ? true : num != 1))
+					{
+						num = 0;
+					}
+					else
+					{
+						num = 1;
+					}
+					break;
+				}
+				case ShopIcon.Heavy_Ammo:
+				{
+					if (GlobalVars.ammoHeavy < GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Heavy]] && GlobalVars.itemLevel[ItemType.Heavy] > 0)
+					{
+						num = 1;
+					}
+					if ((this.itemPrices[icon] > GlobalVars.scrapMetal || this.CheckBuyState(icon) != 1 ? true : num != 1))
+					{
+						num = 0;
+					}
+					else
+					{
+						num = 1;
+					}
+					break;
+				}
+				case ShopIcon.Laser_Ammo:
+				{
+					if (GlobalVars.ammoLaser < GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Laser]] && GlobalVars.itemLevel[ItemType.Laser] > 0)
+					{
+						num = 1;
+					}
+					if ((this.itemPrices[icon] > GlobalVars.scrapMetal || this.CheckBuyState(icon) != 1 ? true : num != 1))
+					{
+						num = 0;
+					}
+					else
+					{
+						num = 1;
+					}
+					break;
+				}
+				case ShopIcon.Missile_Ammo:
+				{
+					if (GlobalVars.ammoMissile < GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Missile]] && GlobalVars.itemLevel[ItemType.Missile] > 0)
+					{
+						num = 1;
+					}
+					if ((this.itemPrices[icon] > GlobalVars.scrapMetal || this.CheckBuyState(icon) != 1 ? true : num != 1))
+					{
+						num = 0;
+					}
+					else
+					{
+						num = 1;
+					}
+					break;
+				}
+				case ShopIcon.Scrap_Double:
+				case ShopIcon.Scrap_1:
+				case ShopIcon.Scrap_2:
+				case ShopIcon.Scrap_3:
+				case ShopIcon.Scrap_4:
+				case ShopIcon.Scrap_5:
+				{
+					if (this.CheckBuyState(icon) == 1)
+					{
+						num = 1;
+					}
+					break;
+				}
+				default:
+				{
+					if ((this.itemPrices[icon] > GlobalVars.scrapMetal ? false : this.CheckBuyState(icon) == 1))
+					{
+						num = 1;
+					}
+					else if (this.CheckBuyState(icon) == -1)
+					{
+						num = -1;
+					}
+					break;
+				}
+			}
+		}
+		else if ((this.itemPrices[icon] > GlobalVars.scrapMetal ? false : this.CheckBuyState(icon) == 1))
+		{
+			num = 1;
+		}
+		else if (this.CheckBuyState(icon) == -1)
+		{
+			num = -1;
+		}
+		if (num == 1)
+		{
+			Debug.Log("RECREATE BUTTON");
+			this.buyItemButton = UnityEngine.Object.Instantiate(Resources.Load("Shop/Buy"), new Vector3(GlobalVars.screenWidth - 199f, 110f, -55f), Quaternion.identity) as GameObject;
+			this.buyItemButton.transform.parent = this.infoScreen.transform;
+			this.buyItemButton.name = "Buy";
+			Managers.Button.RegisterButton(this.buyItemButton);
+		}
+		else if (num == 0)
+		{
+			this.buyItemButton = UnityEngine.Object.Instantiate(Resources.Load("Shop/Buy Inactive"), new Vector3(GlobalVars.screenWidth - 199f, 110f, -55f), Quaternion.identity) as GameObject;
+			this.buyItemButton.transform.parent = this.infoScreen.transform;
+			this.buyItemButton.name = "Buy Inactive";
+		}
+		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Info Screen Background"), new Vector3(GlobalVars.screenWidth - 204f, 200f, -50f), Quaternion.identity) as GameObject;
+		gameObject.transform.parent = this.infoScreen.transform;
+		int num1 = 0;
+		foreach (string item in this.itemInfo[iconName])
+		{
+			GameObject gameObject1 = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(GlobalVars.screenWidth - 370f, (float)(290 - 40 * num1), -55f), Quaternion.identity) as GameObject;
+			gameObject1.transform.parent = this.infoScreen.transform;
+			TextSprite component = gameObject1.GetComponent<TextSprite>();
+			component.Text = item;
+			num1++;
+			component.Scale = 0.6f;
+			component.initialize();
+		}
+	}
+
+	private void UpdateAmmoBar()
+	{
+		foreach (GameObject ammoStatu in this.ammoStatus)
+		{
+			ammoStatu.GetComponent<AmmoBar>().UpdateFunction();
+		}
+		if (this.ammoBarCannon)
+		{
+			this.ammoBarCannon.UpdateFunction();
+		}
+	}
+
+	private void UpdateButtonPlate()
+	{
+		int num = this.buttonPlateMovement;
+		if (num == -1)
+		{
+			this.buttonPlate.transform.Translate(0f, -500f * Time.deltaTime, 0f);
+			if (this.buttonPlate.transform.position.y < GlobalVars.screenHeight - 197f)
+			{
+				this.buttonPlate.transform.position = new Vector3(this.buttonPlate.transform.position.x, GlobalVars.screenHeight - 197f, this.buttonPlate.transform.position.z);
+				this.buttonPlateMovement = 0;
+			}
+		}
+		else if (num == 1)
+		{
+			this.buttonPlate.transform.Translate(0f, 500f * Time.deltaTime, 0f);
+			if (this.buttonPlate.transform.position.y > GlobalVars.screenHeight + 51f)
+			{
+				this.buttonPlate.transform.position = new Vector3(this.buttonPlate.transform.position.x, GlobalVars.screenHeight + 51f, this.buttonPlate.transform.position.z);
+				this.buttonPlateMovement = 0;
+				this.numberOfButtons = 0;
+				this.selectionBorder.transform.parent = null;
+				UnityEngine.Object.Destroy(this.buttonPlate);
+				this.button.Clear();
+				this.ResetSelectionIcons();
+				this.buttonX.Clear();
+				this.SetBuyButtons(this.nextButtonPlate);
+			}
+		}
+	}
+
+	public void UpdateFreeScrapButton()
+	{
+		int varsInt = PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.PHASES_UNLOCKED]);
+		int vars = (int)Mathf.Floor((float)(varsInt / 3));
+		this.freeScrapBonus = 200 + vars * 100;
+		this._garageButtons["Free Scrap"].gameObject.GetComponentInChildren<UILabel>().text = this.freeScrapBonus.ToString();
+		string str = P31Prefs.getString(PlayerPrefsManager.prefsNames[PrefsName.LAST_VUNGLE_DATETIME]);
+		if (string.IsNullOrEmpty(str))
+		{
+			str = "11-01-2013 20:00:00";
+			P31Prefs.setString(PlayerPrefsManager.prefsNames[PrefsName.LAST_VUNGLE_DATETIME], str);
+		}
+		DateTime dateTime = DateTime.ParseExact(str, "MM-dd-yyyy HH:mm:ss", null);
+		DateTime now = DateTime.Now;
+		TimeSpan timeSpan = now.Subtract(dateTime);
+		if ((!(timeSpan.TotalHours > 1) ? false : Vungle.isAdvertAvailable()))
+		{
+			this._garageButtons["Free Scrap"].gameObject.SetActive(true);
+		}
+		else if (!Application.isEditor)
+		{
+			this._garageButtons["Free Scrap"].gameObject.SetActive(false);
+		}
+		else
+		{
+			this._garageButtons["Free Scrap"].gameObject.SetActive(true);
+		}
+	}
+}
