@@ -13,9 +13,9 @@ public class EnemyCargo : EnemyEntity {
         enemySkin = cargo.enemySkin;
 
         // SetCarrierType must be called before initialize. Otherwise the carrier is still the enum
-        // default, and the Transport offset does not apply.
+        // default, and the transport helicopter's offset does not apply.
         switch(enemyCarrier) {
-            case EnemyType.Transport:
+            case EnemyType.Helicopter:
                 transform.Translate(0, -30, 0);
                 break;
         }

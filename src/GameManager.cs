@@ -2,20 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 
-/// <summary>
-/// Values are used as build indices: startup is 1, through victory at 6.
-/// </summary>
-public enum Scene
-{
-    none,
-    startup,
-    mainmenu,
-    garage,
-    level_select,
-    gameplay,
-    victory,
-}
-
 public class GameManager : MonoBehaviour
 {
     #region Scene
@@ -90,8 +76,8 @@ public class GameManager : MonoBehaviour
     {
         // boot up the initial state
         SetState(typeof(StartupState));
-        // Startup's build index matches only after Scene.startup loads; SetNextGameState has no
-        // case for it, so StartupState remains.
+        // The first level is Scene.startup (0); SetNextGameState has no case for it, so
+        // StartupState remains.
         _targetScene = Scene.startup;
     }
 
@@ -148,8 +134,6 @@ public class GameManager : MonoBehaviour
         }
         switch (Application.loadedLevel)
         {
-            // Build index 1 maps to MainMenuState, although Scene.startup is 1 and Scene.mainmenu
-            // is 2.
             case 1:
                 SetState(typeof(MainMenuState));
                 break;

@@ -406,7 +406,7 @@ public class GameplayManager : MonoBehaviour {
 		Managers.Score.enemyDestroyed(enemyType, enemyLevel, scrapReward, pos, hitBy);
 				
 		// Spawn powerup if cargo is killed by a player projectile
-		if (enemyType == EnemyType.Cargo && hitBy != ProjectileType.EnemySmallRocket) {
+		if (enemyType == EnemyType.Cargo && hitBy != ProjectileType.None) {
 			SpawnPowerup(originObject);
 		}
 	}

@@ -357,7 +357,7 @@ public class InterfaceManager : MonoBehaviour
 
     private void SetAmmoBar()
     {
-        if (GlobalVars.specialActive != SpecialType.None)
+        if (GlobalVars.specialActive != ItemType.None)
         {
             // Created only when a special weapon is active, so ammoBar stays null otherwise;
             // OnUpdate checks for that, but switchWeapon does not.

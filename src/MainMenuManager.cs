@@ -69,7 +69,7 @@ public class MainMenuManager : MonoBehaviour
         }
 
 		// Remove any save data from the 1.1 build for the tutorials that moved.
-		if (P31Prefs.getString(PlayerPrefsManager.prefsNames[(int)PrefsName.VERSION]) != "1.2") 
+		if (P31Prefs.getString(PlayerPrefsManager.prefsNames[PrefsName.VERSION]) != "1.2") 
 		{
 			P31Prefs.removeObjectForKey("local_tutorialBasic");
 			P31Prefs.removeObjectForKey("local_tutorialSpecial");
@@ -77,7 +77,7 @@ public class MainMenuManager : MonoBehaviour
 			P31Prefs.removeObjectForKey("local_tutorialHeavy");
 			P31Prefs.removeObjectForKey("local_tutorialBomb");
 			
-			P31Prefs.setString (PlayerPrefsManager.prefsNames[(int)PrefsName.VERSION], "1.2");
+			P31Prefs.setString (PlayerPrefsManager.prefsNames[PrefsName.VERSION], "1.2");
 		}
 
         menuDisplay++;

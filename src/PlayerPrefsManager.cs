@@ -197,6 +197,7 @@ public static class PlayerPrefsManager
 
     private static void ReportAchievement(string achievementName, float percentage)
     {
+        gameCenter.ReportAchievement(achievementName, percentage);
     }
 
     #region Vars management
@@ -215,7 +216,7 @@ public static class PlayerPrefsManager
         }
     }
 
-    public static void SaveVars(string suffix, float val, bool increment)
+    public static void SaveVars(string suffix, float val, bool increment = false)
     {
         var key = playerIdentifier + "_" + suffix;
         if (increment) {

@@ -85,7 +85,7 @@ public class ScoreManager : MonoBehaviour
 		
 		int totalScrapEarned = GlobalVars.scrapMetal + (int)bonusScrapEarned;
 		
-		PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[(int)PrefsName.CURRENT_SCRAP], totalScrapEarned, true);
+		PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CURRENT_SCRAP], totalScrapEarned, true);
 		
 		PlayerPrefsManager.scrapEarned = totalScrapEarned;
 	}	
