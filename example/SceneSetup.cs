@@ -4,7 +4,7 @@
 using System;
 using UnityEngine;
 
-public static class SceneSetup
+public static partial class SceneSetup
 {
 	/// <summary>The build's levels, by the indices of the game's Scene enum.</summary>
 	public static readonly string[] LevelNames = { "Startup", "Menu", "Garage", "Level Select", "Game", "Victory" };
@@ -42,12 +42,21 @@ public static class SceneSetup
 		anchor.transform.parent.localPosition = new Vector3(0f, 0f, -1000f);
 		anchor.transform.parent.GetComponent<Camera>().orthographicSize = 1f;
 		GameObject panel = Child(anchor, "Panel");
-		if (level == (int)Scene.menu)
+		switch ((Scene)level)
 		{
-			new GameObject("Audio Source", typeof(AudioSource));
-			AudioButton(panel, AudioButtonType.sound, -300f);
-			AudioButton(panel, AudioButtonType.music, -300f);
+			case Scene.menu: Menu(panel); break;
+			case Scene.shop: Garage(panel); break;
+			case Scene.selectLevel: LevelSelect(panel); break;
+			case Scene.gameplay: Gameplay(panel); break;
+			case Scene.victory: Victory(panel); break;
 		}
+	}
+
+	static void Menu(GameObject panel)
+	{
+		new GameObject("Audio Source", typeof(AudioSource));
+		AudioButton(panel, AudioButtonType.sound, -300f);
+		AudioButton(panel, AudioButtonType.music, -300f);
 	}
 
 	/// <summary>The main camera: orthographic, 768 units high, so the game's screen is 1024 x 768.</summary>
@@ -77,6 +86,11 @@ public static class SceneSetup
 		label.transform.localScale = new Vector3(300f, 80f, 1f);
 		menuButton.GetComponent<MainMenuButton>().label = label.GetComponent<UILabel>();
 		menuButton.GetComponent<TweenPosition>().duration = 0.5f;
+
+		GaragePrefabs();
+		LevelSelectPrefabs();
+		GameplayPrefabs();
+		VictoryPrefabs();
 
 		Prefab("Terrain/Tile Ground Barren", typeof(GroundRect)).GetComponent<GroundRect>().color = GroundRect.GroundColor.Barren;
 		Prefab("Terrain/Tile Ground Night", typeof(GroundRect)).GetComponent<GroundRect>().color = GroundRect.GroundColor.Night;
