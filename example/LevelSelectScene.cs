@@ -3,14 +3,12 @@ using UnityEngine;
 
 public static partial class SceneSetup
 {
-	/// <summary>The draggable panel (its collider takes the drags; unscaled under the anchor, so a
-	/// dragged pixel moves it a pixel) and the grid the sector items go in.</summary>
+	/// <summary>The draggable panel (its collider takes the drags) and the grid the sector items go in.</summary>
 	static void LevelSelect(GameObject panel)
 	{
-		panel.transform.localScale = Vector3.one;
 		panel.AddComponent<UIDraggablePanel>();
 		panel.AddComponent<BoxCollider>().size = new Vector3(1024f, 768f, 0f);
-		Child(panel, "Grid", typeof(UIGrid)).transform.localScale = Vector3.one;
+		Child(panel, "Grid", typeof(UIGrid));
 	}
 
 	/// <summary>A sector item holding its own title and high score labels, three phase buttons and

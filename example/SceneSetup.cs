@@ -106,11 +106,13 @@ public static partial class SceneSetup
 		return go;
 	}
 
-	/// <summary>A child object holding these components.</summary>
+	/// <summary>A child object holding these components, at the parent's origin and scale.</summary>
 	public static GameObject Child(GameObject parent, string name, params Type[] components)
 	{
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent.transform;
+		go.transform.localPosition = Vector3.zero;
+		go.transform.localScale = Vector3.one;
 		foreach (Type t in components) go.AddComponent(t);
 		return go;
 	}
