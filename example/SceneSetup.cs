@@ -86,6 +86,8 @@ public static partial class SceneSetup
 		label.transform.localScale = new Vector3(300f, 80f, 1f);
 		menuButton.GetComponent<MainMenuButton>().label = label.GetComponent<UILabel>();
 		menuButton.GetComponent<TweenPosition>().duration = 0.5f;
+		// The promotion's store button: ButtonManager finds it by a main camera raycast on its collider.
+		Prefab("Interface/Google Play", typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(200f, 70f, 0f);
 
 		GaragePrefabs();
 		LevelSelectPrefabs();
@@ -106,11 +108,13 @@ public static partial class SceneSetup
 		return go;
 	}
 
-	/// <summary>A child object holding these components.</summary>
+	/// <summary>A child object holding these components, at its parent's origin and scale.</summary>
 	public static GameObject Child(GameObject parent, string name, params Type[] components)
 	{
 		GameObject go = new GameObject(name);
 		go.transform.parent = parent.transform;
+		go.transform.localPosition = Vector3.zero;
+		go.transform.localScale = Vector3.one;
 		foreach (Type t in components) go.AddComponent(t);
 		return go;
 	}
