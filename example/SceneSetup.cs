@@ -86,6 +86,8 @@ public static partial class SceneSetup
 		label.transform.localScale = new Vector3(300f, 80f, 1f);
 		menuButton.GetComponent<MainMenuButton>().label = label.GetComponent<UILabel>();
 		menuButton.GetComponent<TweenPosition>().duration = 0.5f;
+		// The promotion's store button: ButtonManager finds it by a main camera raycast on its collider.
+		Prefab("Interface/Google Play", typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(200f, 70f, 0f);
 
 		GaragePrefabs();
 		LevelSelectPrefabs();
@@ -106,7 +108,7 @@ public static partial class SceneSetup
 		return go;
 	}
 
-	/// <summary>A child object holding these components, at the parent's origin and scale.</summary>
+	/// <summary>A child object holding these components, at its parent's origin and scale.</summary>
 	public static GameObject Child(GameObject parent, string name, params Type[] components)
 	{
 		GameObject go = new GameObject(name);
