@@ -22,13 +22,15 @@ public static class Vungle
 	static double advertLength;
 
 	public static bool soundEnabled = true;
+	/// <summary>How often the game has started the SDK.</summary>
+	public static int initCount;
 
 	public static event Action<double, double> onAdViewedEvent;
 
 	/// <summary>For a test only: one advert of that length (seconds) can be shown.</summary>
 	public static void MakeAdvertAvailableForTest(double lengthInSeconds) { advertLength = lengthInSeconds; }
 
-	public static void init(string androidAppId, string iosAppId) { }
+	public static void init(string androidAppId, string iosAppId) { initCount++; }
 
 	public static void setSoundEnabled(bool isEnabled) { soundEnabled = isEnabled; }
 
@@ -47,7 +49,10 @@ public static class Vungle
 /// <summary>Caches nothing (no network), so no interstitial is ever shown.</summary>
 public static class Chartboost
 {
-	public static void init(string androidAppId, string androidAppSignature, string iosAppId, string iosAppSignature, bool shouldRequestInterstitialsInFirstSession) { }
+	/// <summary>How often the game has started the SDK.</summary>
+	public static int initCount;
+
+	public static void init(string androidAppId, string androidAppSignature, string iosAppId, string iosAppSignature, bool shouldRequestInterstitialsInFirstSession) { initCount++; }
 	public static void cacheInterstitial() { }
 	public static bool hasCachedInterstitial() { return false; }
 	public static void showInterstitial() { }
