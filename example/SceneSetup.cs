@@ -95,6 +95,17 @@ public static partial class SceneSetup
 		Prefab("Terrain/Tile Ground Barren", typeof(GroundRect)).GetComponent<GroundRect>().color = GroundRect.GroundColor.Barren;
 		Prefab("Terrain/Tile Ground Night", typeof(GroundRect)).GetComponent<GroundRect>().color = GroundRect.GroundColor.Night;
 		Prefab("Terrain/Tile Ground Powerplant", typeof(GroundRect)).GetComponent<GroundRect>().color = GroundRect.GroundColor.Powerplant;
+		// Each background object shows one of its children, picked at random.
+		foreach (string name in new[] { "Grass", "Rock", "HillFront", "HillBack", "BigRock", "Building", "City", "Cloud", "DarkCloud",
+			"NightGrass", "NightStone", "NightBuilding", "NightClockwork", "NightCloud", "NightDarkCloud",
+			"PowerplantRock", "PowerplantBuilding", "PowerplantCoolerFront", "PowerplantCoolerBack", "PowerplantCloud" })
+		{
+			GameObject background = Prefab("Terrain/Background/" + name);
+			for (int i = 1; i <= 3; i++) Child(background, name + " " + i);
+		}
+
+		Prefab("Interface/Text Sprite", typeof(TextSprite));
+		Prefab("Interface/Font Default Characther", typeof(FontRect));
 	}
 
 	/// <summary>Registers a bare prefab for the path, holding these components.</summary>
