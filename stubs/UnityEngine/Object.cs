@@ -63,7 +63,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in Scene.objects)
 			{
-				if (go.destroyed || !go.activeInHierarchy) continue;
+				if (!go.InScene || !go.activeInHierarchy) continue;
 				foreach (Component c in go.components)
 					if (type.IsInstanceOfType(c) && !c.destroyed) return c;
 			}
@@ -195,7 +195,7 @@ namespace UnityEngine
 			string[] parts = name.TrimStart('/').Split('/');
 			foreach (GameObject go in Scene.objects.ToArray())
 			{
-				if (go.destroyed || go.name != parts[0] || !go.activeInHierarchy) continue;
+				if (!go.InScene || go.name != parts[0] || !go.activeInHierarchy) continue;
 				if (name.StartsWith("/") && go.transform.parent != null) continue;
 				Transform t = go.transform;
 				for (int i = 1; i < parts.Length && t != null; i++)
