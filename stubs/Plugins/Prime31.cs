@@ -1,7 +1,7 @@
 // Stand-in for the Prime31 plugins the game calls: P31Prefs (prefs synced by the plugin) and the
 // Google Play billing plugin (GoogleIAB, GoogleIABManager, GooglePurchase, GoogleSkuInfo). Not
 // Prime31's code: a plain replacement written from the game's calls. The billing stand-in answers
-// unpaid: a purchase fails unless a test's own call has marked that product paid.
+// unpaid, on a later frame: a purchase fails unless a test's own call has marked that product paid.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -29,7 +29,9 @@ public class GoogleSkuInfo
 	public string productId;
 }
 
-public static class GoogleIABManager
+/// <summary>The plugin's object: the store's answers reach the game through it on a later frame,
+/// as the native side's messages do, never inside the call that asked.</summary>
+public class GoogleIABManager : MonoBehaviour
 {
 	public static event Action billingSupportedEvent;
 	public static event Action<List<GooglePurchase>, List<GoogleSkuInfo>> queryInventorySucceededEvent;
@@ -38,12 +40,44 @@ public static class GoogleIABManager
 	public static event Action<GooglePurchase> consumePurchaseSucceededEvent;
 	public static event Action<string> consumePurchaseFailedEvent;
 
-	internal static void BillingSupported() { if (billingSupportedEvent != null) billingSupportedEvent(); }
-	internal static void QueryInventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus) { if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(purchases, skus); }
-	internal static void PurchaseSucceeded(GooglePurchase purchase) { if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase); }
-	internal static void PurchaseFailed(string error) { if (purchaseFailedEvent != null) purchaseFailedEvent(error); }
-	internal static void ConsumePurchaseSucceeded(GooglePurchase purchase) { if (consumePurchaseSucceededEvent != null) consumePurchaseSucceededEvent(purchase); }
-	internal static void ConsumePurchaseFailed(string error) { if (consumePurchaseFailedEvent != null) consumePurchaseFailedEvent(error); }
+	static GoogleIABManager instance;
+	static readonly Queue<Action> answers = new Queue<Action>();
+
+	/// <summary>Queues an answer for the next frame; a reset engine drops those of the run before.</summary>
+	static void Answer(Action answer)
+	{
+		if (instance == null)
+		{
+			answers.Clear();
+			GameObject go = new GameObject("GoogleIABManager");
+			DontDestroyOnLoad(go);
+			instance = go.AddComponent<GoogleIABManager>();
+		}
+		answers.Enqueue(answer);
+	}
+
+	void Update()
+	{
+		for (int n = answers.Count; n > 0; n--) answers.Dequeue()();
+	}
+
+	internal static void Forget()
+	{
+		answers.Clear();
+		billingSupportedEvent = null;
+		queryInventorySucceededEvent = null;
+		purchaseSucceededEvent = null;
+		purchaseFailedEvent = null;
+		consumePurchaseSucceededEvent = null;
+		consumePurchaseFailedEvent = null;
+	}
+
+	internal static void BillingSupported() { Answer(() => { if (billingSupportedEvent != null) billingSupportedEvent(); }); }
+	internal static void QueryInventorySucceeded(List<GooglePurchase> purchases, List<GoogleSkuInfo> skus) { Answer(() => { if (queryInventorySucceededEvent != null) queryInventorySucceededEvent(purchases, skus); }); }
+	internal static void PurchaseSucceeded(GooglePurchase purchase) { Answer(() => { if (purchaseSucceededEvent != null) purchaseSucceededEvent(purchase); }); }
+	internal static void PurchaseFailed(string error) { Answer(() => { if (purchaseFailedEvent != null) purchaseFailedEvent(error); }); }
+	internal static void ConsumePurchaseSucceeded(GooglePurchase purchase) { Answer(() => { if (consumePurchaseSucceededEvent != null) consumePurchaseSucceededEvent(purchase); }); }
+	internal static void ConsumePurchaseFailed(string error) { Answer(() => { if (consumePurchaseFailedEvent != null) consumePurchaseFailedEvent(error); }); }
 }
 
 /// <summary>No store is reached: nothing is paid unless a test marks it so.</summary>
@@ -55,8 +89,9 @@ public static class GoogleIAB
 	/// <summary>For a test only: the store will take the payment for this product once.</summary>
 	public static void MarkPaidForTest(string productId) { paid.Add(productId); }
 
-	/// <summary>For a test only: back to no payments and no purchases.</summary>
-	public static void ResetForTest() { paid.Clear(); owned.Clear(); }
+	/// <summary>For a test only: back to no payments, no purchases, no pending answers and no
+	/// listeners (those of an engine the test host has reset).</summary>
+	public static void ResetForTest() { paid.Clear(); owned.Clear(); GoogleIABManager.Forget(); }
 
 	public static void init(string publicKey) { GoogleIABManager.BillingSupported(); }
 

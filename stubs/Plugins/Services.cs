@@ -28,6 +28,9 @@ public static class Vungle
 	/// <summary>For a test only: one advert of that length (seconds) can be shown.</summary>
 	public static void MakeAdvertAvailableForTest(double lengthInSeconds) { advertLength = lengthInSeconds; }
 
+	/// <summary>For a test only: no advert and no listeners (those of an engine the host has reset).</summary>
+	public static void ResetForTest() { advertLength = 0; onAdViewedEvent = null; }
+
 	public static void init(string androidAppId, string iosAppId) { }
 
 	public static void setSoundEnabled(bool isEnabled) { soundEnabled = isEnabled; }
