@@ -1320,6 +1320,7 @@ public class ShopManager : MonoBehaviour
 		this.godray.GetComponent<Animation>().Play();
 		this.SetBuyButtons("Categories");
 		this.CreateAmmoBars();
+		this.UpdateFreeScrapButton();
 	}
 
 	public void OnDeactivate()
@@ -2078,7 +2079,7 @@ public class ShopManager : MonoBehaviour
 		int varsInt = PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.PHASES_UNLOCKED]);
 		int vars = (int)Mathf.Floor((float)(varsInt / 3));
 		this.freeScrapBonus = 200 + vars * 100;
-		this._garageButtons["Free Scrap"].gameObject.GetComponentInChildren<UILabel>().text = this.freeScrapBonus.ToString();
+		this._garageButtons["Free Scrap"].gameObject.GetComponentsInChildren<UILabel>(true)[0].text = this.freeScrapBonus.ToString();
 		string str = P31Prefs.getString(PlayerPrefsManager.prefsNames[PrefsName.LAST_VUNGLE_DATETIME]);
 		if (string.IsNullOrEmpty(str))
 		{
