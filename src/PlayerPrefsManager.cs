@@ -148,7 +148,7 @@ public static class PlayerPrefsManager
         SaveVars(identifiers[Achievement.FUSION], heavyKills, true);
         SaveVars(identifiers[Achievement.LASER], laserKills, true);
         SaveVars(identifiers[Achievement.MISSILE], missileKills, true);
-        SaveVars(identifiers[Achievement.BOMB], missileKills, true);
+        SaveVars(identifiers[Achievement.BOMB], cannonKills, true);
         SaveVars(prefsNames[PrefsName.TOTAL_SCRAP_COLLECTED], scrapEarned, true);
         // GOLDEN stores the highest sum of item levels seen so far, not a running total, so its
         // stored value only ever rises.

@@ -97,7 +97,6 @@ public class VictoryManager : MonoBehaviour {
 				_popupInterval = 0f;
 				_bonusScrapTweenDuration = 0f;
 				_scoreBonusInterval = 0f;
-				_scoreCompleted = true;
 			}else{
 				Managers.Game.ChangeScene(Scene.shop, true);
 			}
