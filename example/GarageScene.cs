@@ -49,8 +49,6 @@ public static partial class SceneSetup
 		Prefab("Shop/Categories Button", typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(100f, 60f, 1f);
 		Prefab("Shop/Buy", typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(150f, 60f, 1f);
 
-		Prefab("Interface/Text Sprite", typeof(TextSprite));
-		Prefab("Interface/Font Default Characther", typeof(FontRect));
 		Prefab("Interface/Font Yellow Characther", typeof(FontRect));
 
 		GameObject ammoBar = Prefab("Shop/Ammo Bar", typeof(AmmoBar));

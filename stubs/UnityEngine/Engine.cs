@@ -60,12 +60,14 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { return current.mouseDown.Contains(button); }
 		public static bool GetMouseButtonUp(int button) { return current.mouseUp.Contains(button); }
 		public static bool GetMouseButton(int button) { return mouseHeld.Contains(button); }
-		public static bool GetButtonDown(string buttonName) { return current.buttonsDown.Contains(buttonName); }
-		public static bool GetButtonUp(string buttonName) { return current.buttonsUp.Contains(buttonName); }
+		// Unity's default input settings bind the button "Fire1" to the left mouse button too.
+		public static bool GetButtonDown(string buttonName) { return current.buttonsDown.Contains(buttonName) || (buttonName == "Fire1" && GetMouseButtonDown(0)); }
+		public static bool GetButtonUp(string buttonName) { return current.buttonsUp.Contains(buttonName) || (buttonName == "Fire1" && GetMouseButtonUp(0)); }
 
 		public static float GetAxis(string axisName)
 		{
 			float v;
+			if (axisName == "Fire1" && GetMouseButton(0)) return 1f;
 			return axes.TryGetValue(axisName, out v) ? v : 0f;
 		}
 
