@@ -20,4 +20,19 @@ public class StartTests
 		}
 		Assert.Empty(Host.Exceptions);
 	}
+
+	[Fact]
+	public void ATapSkipsTheTitleLogo()
+	{
+		Host.PrefsPath = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.Guid.NewGuid() + ".json");
+		SceneSetup.Boot();
+		Host.Run(0.5f);
+		Assert.IsType<StartupState>(Managers.Game.State);
+
+		Host.MouseDown(0, new Vector2(0f, 0f));
+		Host.MouseUp(0, new Vector2(0f, 0f));
+		Host.Run(0.1f);
+
+		Assert.IsType<MainMenuState>(Managers.Game.State);
+	}
 }
