@@ -82,6 +82,15 @@ namespace UnityEngine
 			while (Time.now < end && !QuitRequested) Frame();
 		}
 
+		/// <summary>The application gains or loses focus: OnApplicationFocus goes to every active script.</summary>
+		public static void ApplicationFocus(bool focus)
+		{
+			foreach (GameObject go in Scene.objects.ToArray())
+				if (go.InScene && go.activeInHierarchy)
+					foreach (Component c in go.components.ToArray())
+						if (c is Behaviour && ((Behaviour)c).awake) Scene.Call(c, "OnApplicationFocus", focus);
+		}
+
 		// Input of the coming frame.
 		public static void KeyDown(KeyCode key) { Input.next.keysDown.Add(key); }
 		public static void ButtonDown(string name) { Input.next.buttonsDown.Add(name); }

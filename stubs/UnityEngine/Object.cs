@@ -189,13 +189,13 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>A name, or a path "A/B/C" whose first part may be any active object.</summary>
+		/// <summary>A name, or a path "A/B/C" whose first part may be any active object in the scene.</summary>
 		public static GameObject Find(string name)
 		{
 			string[] parts = name.TrimStart('/').Split('/');
 			foreach (GameObject go in Scene.objects.ToArray())
 			{
-				if (go.destroyed || go.name != parts[0] || !go.activeInHierarchy) continue;
+				if (!go.InScene || go.name != parts[0] || !go.activeInHierarchy) continue;
 				if (name.StartsWith("/") && go.transform.parent != null) continue;
 				Transform t = go.transform;
 				for (int i = 1; i < parts.Length && t != null; i++)
