@@ -1,13 +1,107 @@
 // The gameplay level's bare scene objects and prefabs (see SceneSetup).
+using System;
 using UnityEngine;
 
 public static partial class SceneSetup
 {
+	/// <summary>The music source, the crosshair, the gamepad's device object, and under the UI
+	/// anchor the in-game controls (touch pad, side buttons, pause button, labels, popup) and the
+	/// pause screen, parked 1000 pixels up until the game pauses.</summary>
 	static void Gameplay(GameObject panel)
 	{
+		new GameObject("Audio Source", typeof(AudioSource));
+		new GameObject("Crosshair");
+		new GameObject("GDevice", typeof(GDeviceHandler));
+
+		GameObject anchor = panel.transform.parent.gameObject;
+		GameObject controls = Ui(anchor, "Controls", Vector3.zero);
+		Ui(Ui(controls, "Scrap", new Vector3(-60f, 340f, 0f)), "Label", Vector3.zero, typeof(UILabel));
+		Ui(controls, "Score", new Vector3(60f, 340f, 0f), typeof(UILabel));
+
+		// The pad covers the screen behind the buttons: a first touch aims, a second fires the special.
+		GameObject pad = Ui(controls, "Aiming Pad Controller", new Vector3(0f, 0f, 10f), typeof(Controls), typeof(BoxCollider));
+		pad.GetComponent<BoxCollider>().size = new Vector3(Screen.width, Screen.height, 0f);
+		Controls script = pad.GetComponent<Controls>();
+		script.targettingBox = Ui(pad, "Targetting Box", Vector3.zero, typeof(TweenPosition));
+		script.targettingBoxTweenPosition = script.targettingBox.GetComponent<TweenPosition>();
+		script.targettingBoxTweenPosition.enabled = false;
+		script.stick = Ui(script.targettingBox, "Stick", Vector3.zero);
+		script.aimingTouchObject = Ui(pad, "Aiming Touch", Vector3.zero);
+
+		GameplayButton(controls, "Switch Special", new Vector3(0f, -150f, 0f));
+		GameplayButton(controls, "Super Cannon", new Vector3(0f, -300f, 0f));
+		GameplayButton(controls, "Pause Menu", new Vector3(0f, 320f, 0f));
+		GameObject popup = Ui(controls, "Popup Message", Vector3.zero, typeof(UILabel), typeof(TweenScale), typeof(TweenAlpha), typeof(PopupMessage));
+		popup.transform.localScale = new Vector3(60f, 60f, 1f);
+
+		GameObject pause = Ui(anchor, "Pause Screen", Vector3.up * 1000f);
+		GameplayButton(pause, "Control Layout", new Vector3(0f, 100f, 0f));
+		GameplayButton(pause, "Resume", new Vector3(0f, -50f, 0f));
+		GameplayButton(pause, "Garage", new Vector3(0f, -200f, 0f));
+		Ui(pause, "Controls Side", new Vector3(200f, 100f, 0f), typeof(UILabel));
 	}
 
+	/// <summary>A UI object at a local position in pixels, with a scale of one pixel.</summary>
+	static GameObject Ui(GameObject parent, string name, Vector3 localPosition, params Type[] components)
+	{
+		GameObject go = Child(parent, name, components);
+		go.transform.localPosition = localPosition;
+		go.transform.localScale = Vector3.one;
+		return go;
+	}
+
+	static void GameplayButton(GameObject parent, string name, Vector3 localPosition)
+	{
+		Ui(parent, name, localPosition, typeof(GameplayButton), typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(120f, 120f, 0f);
+	}
+
+	/// <summary>The player's tank with the parts PlayerEntity finds by path, the shots of each
+	/// weapon, and the ammo bars of the HUD.</summary>
 	static void GameplayPrefabs()
 	{
+		GameObject vehicle = Prefab("Player/Player Vehicle", typeof(AudioSource), typeof(PlayerGarage), typeof(PlayerCombat));
+		vehicle.GetComponent<PlayerCombat>().laserAudio = Child(vehicle, "Laser Audio", typeof(AudioSource)).GetComponent<AudioSource>();
+		GameObject bottom = Child(vehicle, "Bottom");
+		GameObject center = Child(bottom, "Center");
+		GameObject front = Child(center, "Front Cannon");
+		GameObject basicTurret = Child(center, "Basic Turret");
+		GameObject basicCannon = Child(basicTurret, "Basic Cannon");
+		GameObject specialTurret = Child(center, "Special Turret");
+		GameObject specialCannon = Child(specialTurret, "Special Cannon");
+		string[] levels = { "", "1", "2", "3" };
+		for (int i = 0; i < 4; i++)
+		{
+			Child(center, "Hull " + i);
+			Child(bottom, "player_tank_track" + levels[i], typeof(Animation));
+			Child(front, i == 0 ? "player_tank_cannon0" : "player_tank_cannon" + levels[i - 1]);
+			Child(basicTurret, "player_turret_basic_core" + levels[i]);
+			Child(basicCannon, "player_turret_basic_cannon" + levels[i]);
+		}
+		foreach (string weapon in new[] { "flak", "heavy", "laser", "rocket" })
+		{
+			Child(specialTurret, "player_turret_" + weapon + "_core", typeof(Animation));
+			Child(specialCannon, "player_turret_" + weapon + "_cannon");
+		}
+
+		for (int level = 0; level < 4; level++) Projectile("Player/BasicProjectile" + level, ProjectileType.Basic);
+		Projectile("Player/CannonProjectile", ProjectileType.Cannon);
+		Projectile("Player/FlakProjectile", ProjectileType.Flak);
+		Projectile("Player/HeavyProjectile", ProjectileType.Heavy);
+		Projectile("Player/LaserProjectile", ProjectileType.Laser);
+		Projectile("Player/MissileProjectile", ProjectileType.Missile);
+
+		GameObject ammoBar = Prefab("Shop/Ammo Bar", typeof(AmmoBar));
+		ammoBar.GetComponent<AmmoBar>().bar = Child(ammoBar, "Bar");
+		Child(ammoBar.GetComponent<AmmoBar>().bar, "Bar Mesh", typeof(MeshRenderer));
+		ammoBar.GetComponent<AmmoBar>().emptyBar = new[] { Child(ammoBar, "Empty Bar 1"), Child(ammoBar, "Empty Bar 2"), Child(ammoBar, "Empty Bar 3") };
+		GameObject cannonBar = Prefab("Shop/Ammo Bar Cannon", typeof(AmmoBarCannon));
+		cannonBar.GetComponent<AmmoBarCannon>().icon = Child(cannonBar, "Icon");
+		cannonBar.GetComponent<AmmoBarCannon>().ammoShot = new[] { Child(cannonBar, "Shot 1"), Child(cannonBar, "Shot 2"), Child(cannonBar, "Shot 3") };
+		cannonBar.GetComponent<AmmoBarCannon>().emptyBar = new[] { Child(cannonBar, "Empty Bar 1"), Child(cannonBar, "Empty Bar 2"), Child(cannonBar, "Empty Bar 3") };
+	}
+
+	static void Projectile(string path, ProjectileType type)
+	{
+		Prefab(path, typeof(PlayerProjectile)).GetComponent<PlayerProjectile>().projectileType = type;
 	}
 }

@@ -20,7 +20,9 @@ public static partial class SceneSetup
 		RegisterPrefabs();
 		MainCamera();
 		new GameObject("GameCenter", typeof(GameCenter));
-		GameObject root = new GameObject("Game", typeof(Managers), typeof(Constants), typeof(StartupState), typeof(MainMenuState),
+		// GameManager first: the states it updates read ControllerManager's one-frame gamepad flags
+		// before ControllerManager's own Update clears them.
+		GameObject root = new GameObject("Game", typeof(GameManager), typeof(Managers), typeof(Constants), typeof(StartupState), typeof(MainMenuState),
 			typeof(ShopState), typeof(LevelSelectState), typeof(GameplayState), typeof(VictoryState));
 		root.GetComponent<StartupState>().leader = new GameObject("Leader Logo", typeof(MeshRenderer)).GetComponent<MeshRenderer>();
 		return root;
