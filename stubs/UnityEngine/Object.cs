@@ -189,7 +189,7 @@ namespace UnityEngine
 			return c;
 		}
 
-		/// <summary>A name, or a path "A/B/C" whose first part may be any active object.</summary>
+		/// <summary>A name, or a path "A/B/C" whose first part may be any active object in the scene.</summary>
 		public static GameObject Find(string name)
 		{
 			string[] parts = name.TrimStart('/').Split('/');
