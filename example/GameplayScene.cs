@@ -4,14 +4,13 @@ using UnityEngine;
 
 public static partial class SceneSetup
 {
-	/// <summary>The music source, the crosshair, the gamepad's device object, and under the UI
+	/// <summary>The music source, the crosshair, and under the UI
 	/// anchor the in-game controls (touch pad, side buttons, pause button, labels, popup) and the
 	/// pause screen, parked 1000 pixels up until the game pauses.</summary>
 	static void Gameplay(GameObject panel)
 	{
 		new GameObject("Audio Source", typeof(AudioSource));
 		new GameObject("Crosshair");
-		new GameObject("GDevice", typeof(GDeviceHandler));
 
 		GameObject anchor = panel.transform.parent.gameObject;
 		GameObject controls = Ui(anchor, "Controls", Vector3.zero);
@@ -41,12 +40,11 @@ public static partial class SceneSetup
 		Ui(pause, "Controls Side", new Vector3(200f, 100f, 0f), typeof(UILabel));
 	}
 
-	/// <summary>A UI object at a local position in pixels, with a scale of one pixel.</summary>
+	/// <summary>A UI object at a local position in pixels.</summary>
 	static GameObject Ui(GameObject parent, string name, Vector3 localPosition, params Type[] components)
 	{
 		GameObject go = Child(parent, name, components);
 		go.transform.localPosition = localPosition;
-		go.transform.localScale = Vector3.one;
 		return go;
 	}
 
@@ -55,8 +53,8 @@ public static partial class SceneSetup
 		Ui(parent, name, localPosition, typeof(GameplayButton), typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(120f, 120f, 0f);
 	}
 
-	/// <summary>The player's tank with the parts PlayerEntity finds by path, the shots of each
-	/// weapon, and the ammo bars of the HUD.</summary>
+	/// <summary>The player's tank with the parts PlayerEntity finds by path (the garage shows it
+	/// too), the shots of each weapon, and the ammo bars of the HUD and the garage.</summary>
 	static void GameplayPrefabs()
 	{
 		GameObject vehicle = Prefab("Player/Player Vehicle", typeof(AudioSource), typeof(PlayerGarage), typeof(PlayerCombat));
@@ -71,7 +69,7 @@ public static partial class SceneSetup
 		string[] levels = { "", "1", "2", "3" };
 		for (int i = 0; i < 4; i++)
 		{
-			Child(center, "Hull " + i);
+			Child(center, "Hull " + i, typeof(MeshRenderer));
 			Child(bottom, "player_tank_track" + levels[i], typeof(Animation));
 			Child(front, i == 0 ? "player_tank_cannon0" : "player_tank_cannon" + levels[i - 1]);
 			Child(basicTurret, "player_turret_basic_core" + levels[i]);

@@ -50,45 +50,5 @@ public static partial class SceneSetup
 		Prefab("Shop/Buy", typeof(BoxCollider)).GetComponent<BoxCollider>().size = new Vector3(150f, 60f, 1f);
 
 		Prefab("Interface/Font Yellow Characther", typeof(FontRect));
-
-		GameObject ammoBar = Prefab("Shop/Ammo Bar", typeof(AmmoBar));
-		AmmoBar bar = ammoBar.GetComponent<AmmoBar>();
-		bar.bar = Child(ammoBar, "Bar");
-		Child(bar.bar, "Bar Sprite", typeof(MeshRenderer));
-		bar.emptyBar = new[] { Child(ammoBar, "Empty Bar 1"), Child(ammoBar, "Empty Bar 2"), Child(ammoBar, "Empty Bar 3") };
-		GameObject cannonBar = Prefab("Shop/Ammo Bar Cannon", typeof(AmmoBarCannon));
-		AmmoBarCannon cannon = cannonBar.GetComponent<AmmoBarCannon>();
-		cannon.ammoShot = new[] { Child(cannonBar, "Shot 1"), Child(cannonBar, "Shot 2"), Child(cannonBar, "Shot 3") };
-		cannon.icon = Child(cannonBar, "Icon");
-		cannon.emptyBar = new[] { Child(cannonBar, "Empty Bar 1"), Child(cannonBar, "Empty Bar 2"), Child(cannonBar, "Empty Bar 3") };
-
-		PlayerVehicle();
-	}
-
-	/// <summary>The tank with every variant of its parts, as PlayerEntity.initialize finds them.</summary>
-	static void PlayerVehicle()
-	{
-		GameObject vehicle = Prefab("Player/Player Vehicle", typeof(PlayerGarage), typeof(PlayerCombat));
-		GameObject bottom = Child(vehicle, "Bottom");
-		GameObject center = Child(bottom, "Center");
-		GameObject front = Child(center, "Front Cannon");
-		GameObject turret = Child(center, "Basic Turret");
-		GameObject basicCannon = Child(turret, "Basic Cannon");
-		GameObject special = Child(center, "Special Turret");
-		GameObject specialCannon = Child(special, "Special Cannon");
-		string[] suffix = { "", "1", "2", "3" };
-		for (int i = 0; i < 4; i++)
-		{
-			Child(center, "Hull " + i, typeof(MeshRenderer));
-			Child(bottom, "player_tank_track" + suffix[i], typeof(Animation));
-			Child(front, "player_tank_cannon" + (i == 0 ? "0" : suffix[i - 1]));
-			Child(turret, "player_turret_basic_core" + suffix[i]);
-			Child(basicCannon, "player_turret_basic_cannon" + suffix[i]);
-		}
-		foreach (string weapon in new[] { "flak", "heavy", "laser", "rocket" })
-		{
-			Child(special, "player_turret_" + weapon + "_core", typeof(Animation));
-			Child(specialCannon, "player_turret_" + weapon + "_cannon");
-		}
 	}
 }

@@ -10,7 +10,9 @@ public static partial class SceneSetup
 	public static readonly string[] LevelNames = { "Startup", "Menu", "Garage", "Level Select", "Game", "Victory" };
 
 	/// <summary>Loads the first scene: the root with the managers, Constants and the screen
-	/// states, the main camera, the title logo and the GameCenter object.</summary>
+	/// states, the main camera, the title logo and the GameCenter object. Each level then holds a
+	/// main camera, the UI root with its camera, anchor and panel, the gamepad's object, and its own
+	/// objects (PlaceLevel).</summary>
 	public static GameObject Boot()
 	{
 		Host.Reset();
@@ -44,6 +46,7 @@ public static partial class SceneSetup
 		anchor.transform.parent.localPosition = new Vector3(0f, 0f, -1000f);
 		anchor.transform.parent.GetComponent<Camera>().orthographicSize = 1f;
 		GameObject panel = Child(anchor, "Panel");
+		new GameObject("GDevice", typeof(GDeviceHandler));
 		switch ((Scene)level)
 		{
 			case Scene.menu: Menu(panel); break;
