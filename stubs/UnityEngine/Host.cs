@@ -73,6 +73,8 @@ namespace UnityEngine
 			Time.frameCount++;
 			Input.BeginFrame();
 			Scene.Frame();
+			// The application has focus from its launch, as Unity tells the scripts after Start.
+			if (Time.frameCount == 1) ApplicationFocus(true);
 		}
 
 		/// <summary>Runs frames until the game time has passed or the game quits.</summary>
