@@ -325,9 +325,8 @@ public class SpawnManager : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Weighted pick among event waves whose level range contains the current level. The total
-	/// skips the previous wave but the walk does not, so the roll is drawn against a smaller total.
-	/// Returns null when no wave fits.
+	/// Weighted pick among event waves whose level range contains the current level, skipping the
+	/// previous wave. Returns null when no wave fits.
 	/// </summary>
 	string RandomizeWave(){
 
@@ -353,7 +352,8 @@ public class SpawnManager : MonoBehaviour {
 
 		foreach(EventWaves wavesToCheck in Constants.Spawn.eventWaves){
 			if(wavesToCheck.minimumLevel <= GlobalVars.level 
-			   && wavesToCheck.maximumLevel >= GlobalVars.level){
+			   && wavesToCheck.maximumLevel >= GlobalVars.level
+			   && index != lastWave){
 
 				totalChance += wavesToCheck.chance;
 				if(randomNumber < totalChance){
