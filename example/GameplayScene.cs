@@ -96,6 +96,45 @@ public static partial class SceneSetup
 		cannonBar.GetComponent<AmmoBarCannon>().icon = Child(cannonBar, "Icon");
 		cannonBar.GetComponent<AmmoBarCannon>().ammoShot = new[] { Child(cannonBar, "Shot 1"), Child(cannonBar, "Shot 2"), Child(cannonBar, "Shot 3") };
 		cannonBar.GetComponent<AmmoBarCannon>().emptyBar = new[] { Child(cannonBar, "Empty Bar 1"), Child(cannonBar, "Empty Bar 2"), Child(cannonBar, "Empty Bar 3") };
+
+		EnemyPrefabs();
+	}
+
+	/// <summary>The enemies GameplayManager spawns, each with its script, tagged by its kind (a
+	/// player shot checks the tag): the sprite's complete object holds the operational and
+	/// destroyed graphics and the hitbox, so the hitbox's grandparent is the enemy.</summary>
+	static void EnemyPrefabs()
+	{
+		Enemy("Enemy Helicopter", typeof(EnemyHelicopter));
+		Enemy("Enemy Assault Helicopter", typeof(EnemyAssaultHelicopter));
+		Enemy("Enemy Fighter", typeof(EnemyFighter));
+		Enemy("Enemy Kamikaze", typeof(EnemyKamikaze));
+		Enemy("Enemy Artillery", typeof(EnemyArtillery));
+		Enemy("Enemy Missile Small", typeof(EnemyMissileSmall));
+		Enemy("Enemy Cargo", typeof(EnemyCargo));
+		Enemy("Enemy Parachute", typeof(EnemyParachute));
+		Enemy("Enemy Parachute Big", typeof(EnemyParachute));
+		foreach (EnemyEntity walker in new[] { Enemy("Enemy Tank", typeof(EnemyTank)), Enemy("Enemy Infantry", typeof(EnemyInfantry)) })
+			walker.animationObject = Child(walker.operationalObject, "Animation", typeof(Animation));
+		EnemyBomb bomb = (EnemyBomb)Enemy("Enemy Fighter Bomb", typeof(EnemyBomb));
+		bomb.tag = "Enemy Bomb";
+		bomb.spinningObject = Child(bomb.operationalObject, "Spinning");
+		// What a cargo shot by the player drops (GameplayManager.SpawnPowerup).
+		foreach (PowerupType type in Enum.GetValues(typeof(PowerupType)))
+			Prefab("Powerup/Powerup " + type, typeof(Powerup)).GetComponent<Powerup>().powerupType = type;
+	}
+
+	static EnemyEntity Enemy(string name, Type script)
+	{
+		GameObject go = Prefab("Enemy/" + name, script);
+		go.tag = name;
+		EnemyEntity enemy = (EnemyEntity)go.GetComponent(script);
+		enemy.completeObject = Child(go, "Complete");
+		enemy.operationalObject = Child(enemy.completeObject, "Operational");
+		enemy.destroyedObject = Child(enemy.completeObject, "Destroyed");
+		enemy.hitbox = Child(enemy.completeObject, "Hitbox", typeof(BoxCollider));
+		enemy.hitbox.GetComponent<BoxCollider>().size = new Vector3(80f, 60f, 100f);
+		return enemy;
 	}
 
 	static void Projectile(string path, ProjectileType type)
