@@ -57,6 +57,7 @@ public static partial class SceneSetup
 	/// too), the shots of each weapon, and the ammo bars of the HUD and the garage.</summary>
 	static void GameplayPrefabs()
 	{
+		HudPrefabs();
 		GameObject vehicle = Prefab("Player/Player Vehicle", typeof(AudioSource), typeof(PlayerGarage), typeof(PlayerCombat));
 		vehicle.GetComponent<PlayerCombat>().laserAudio = Child(vehicle, "Laser Audio", typeof(AudioSource)).GetComponent<AudioSource>();
 		GameObject bottom = Child(vehicle, "Bottom");
@@ -96,6 +97,19 @@ public static partial class SceneSetup
 		cannonBar.GetComponent<AmmoBarCannon>().icon = Child(cannonBar, "Icon");
 		cannonBar.GetComponent<AmmoBarCannon>().ammoShot = new[] { Child(cannonBar, "Shot 1"), Child(cannonBar, "Shot 2"), Child(cannonBar, "Shot 3") };
 		cannonBar.GetComponent<AmmoBarCannon>().emptyBar = new[] { Child(cannonBar, "Empty Bar 1"), Child(cannonBar, "Empty Bar 2"), Child(cannonBar, "Empty Bar 3") };
+	}
+
+	/// <summary>The HUD's health pips and scrap symbol, the ammo bar's weapon icons, the scrap
+	/// pieces a kill drops (with the body they spin) and the powerups a cargo drops.</summary>
+	static void HudPrefabs()
+	{
+		foreach (string name in new[] { "Health 1 Green", "Health 2 Green", "Health 1 Yellow", "Health 2 Yellow", "Health 1 Red", "Scrap Symbol" })
+			Prefab("Interface/" + name);
+		foreach (string icon in GlobalVars.ammoIconPrefabName.Values) Prefab("Shop/" + icon);
+		GameObject scrap = Prefab("Player/Scrap Metal", typeof(ScrapEntity));
+		scrap.GetComponent<ScrapEntity>().rotateBody = Child(scrap, "Body");
+		foreach (PowerupType kind in Enum.GetValues(typeof(PowerupType)))
+			Prefab("Powerup/Powerup " + kind, typeof(Powerup)).GetComponent<Powerup>().powerupType = kind;
 	}
 
 	static void Projectile(string path, ProjectileType type)
