@@ -120,9 +120,6 @@ public static partial class SceneSetup
 		EnemyBomb bomb = (EnemyBomb)Enemy("Enemy Fighter Bomb", typeof(EnemyBomb));
 		bomb.tag = "Enemy Bomb";
 		bomb.spinningObject = Child(bomb.operationalObject, "Spinning");
-		// What a cargo shot by the player drops (GameplayManager.SpawnPowerup).
-		foreach (PowerupType type in Enum.GetValues(typeof(PowerupType)))
-			Prefab("Powerup/Powerup " + type, typeof(Powerup)).GetComponent<Powerup>().powerupType = type;
 	}
 
 	static EnemyEntity Enemy(string name, Type script)
