@@ -215,7 +215,7 @@ public class EnemyTests
 			Assert.Equal(kills + kill, PlayerPrefsManager.kills);
 			Assert.Equal(flakKills + kill, PlayerPrefsManager.flakKills);
 			Assert.Equal(10 * kill, Managers.Score.currentScore);
-			Assert.Equal(1, powerups.Count);
+			Assert.Single(powerups);
 		}
 		// The carrier crashes to the ground and is gone, counted no more.
 		Play.Until(() => carrier == null, 10f);
