@@ -11,7 +11,6 @@ namespace UnityEngine
 	{
 		public bool orthographic = true;
 		public float orthographicSize = 5f;
-		public float depth;
 		public Rect rect = new Rect(0f, 0f, 1f, 1f);
 		float explicitAspect;
 
