@@ -9,10 +9,10 @@ public static partial class SceneSetup
 	/// <summary>The build's levels, by the indices of the game's Scene enum.</summary>
 	public static readonly string[] LevelNames = { "Startup", "Menu", "Garage", "Level Select", "Game", "Victory" };
 
-	/// <summary>Loads the first scene: the root with the managers, Constants and the screen
-	/// states, the main camera, the title logo and the GameCenter object. Each level then holds a
-	/// main camera, the UI root with its camera, anchor and panel, the gamepad's object, and its own
-	/// objects (PlaceLevel).</summary>
+	/// <summary>Loads the first scene: the root with the managers, Constants (its tuning in
+	/// TuningScene) and the screen states, the main camera, the title logo and the GameCenter
+	/// object. Each level then holds a main camera, the UI root with its camera, anchor and panel,
+	/// the gamepad's object, and its own objects (PlaceLevel).</summary>
 	public static GameObject Boot()
 	{
 		Host.Reset();
@@ -23,10 +23,16 @@ public static partial class SceneSetup
 		MainCamera();
 		new GameObject("GameCenter", typeof(GameCenter));
 		// GameManager first: the states it updates read ControllerManager's one-frame gamepad flags
-		// before ControllerManager's own Update clears them.
-		GameObject root = new GameObject("Game", typeof(GameManager), typeof(Managers), typeof(Constants), typeof(StartupState), typeof(MainMenuState),
-			typeof(ShopState), typeof(LevelSelectState), typeof(GameplayState), typeof(VictoryState));
+		// before ControllerManager's own Update clears them. The root is built inactive, so its
+		// scripts wake with the scene's values on them, as a loaded scene's do.
+		GameObject root = new GameObject("Game");
+		root.SetActive(false);
+		foreach (Type t in new[] { typeof(GameManager), typeof(Managers), typeof(Constants), typeof(StartupState), typeof(MainMenuState),
+			typeof(ShopState), typeof(LevelSelectState), typeof(GameplayState), typeof(VictoryState) })
+			root.AddComponent(t);
+		Tuning(root);
 		root.GetComponent<StartupState>().leader = new GameObject("Leader Logo", typeof(MeshRenderer)).GetComponent<MeshRenderer>();
+		root.SetActive(true);
 		return root;
 	}
 

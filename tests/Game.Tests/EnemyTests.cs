@@ -7,8 +7,9 @@ using Xunit;
 
 public class EnemyTests
 {
-	/// <summary>Spawn and enemy tuning as the scene's Constants object would hold it, named as
-	/// EnemyWaves and SpawnManager name them; EnemyStats' own Awake builds the name lookup.</summary>
+	/// <summary>A small spawn and enemy tuning of the tests' own, in place of the one the game
+	/// ships, named as EnemyWaves and SpawnManager name them; EnemyStats' own Awake builds the name
+	/// lookup.</summary>
 	static void Tuning()
 	{
 		EnemyStats e = Constants.Enemy;
@@ -37,6 +38,7 @@ public class EnemyTests
 		s.spawnTimes = new[] { new SpawnTimes { spawnDelay = 1.5f, addedRandomSpawnDelay = 0.5f, randomWaveTime = 4f } };
 		s.bonusDropSpawnTime = 3f;
 		s.bonusDropSpawnMinimumTime = 3f;
+		s.bonusDropSpawnAddedRandomTime = s.bonusDropSpawnTimeDecreasePerSpawn = 0f;
 		s.randomSpawnWaves = new RandomSpawnWaves[28];
 		for (int i = 0; i < s.randomSpawnWaves.Length; i++)
 			s.randomSpawnWaves[i] = new RandomSpawnWaves { randomSpawnEnemies = new[] {
@@ -131,6 +133,26 @@ public class EnemyTests
 		// The powerups' scrap is saved once (the score stays under the first bonus threshold).
 		Assert.True(GlobalVars.scrapMetal > 0);
 		Assert.Equal(GlobalVars.scrapMetal, PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.CURRENT_SCRAP]));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void OnTheShippedTuningAPlayerWhoKeepsFiringCompletesThePhase()
+	{
+		Run.Start(0, 0, () => UnityEngine.Random.seed = 1, false);
+		var kinds = new HashSet<EnemyType>();
+		var texts = new HashSet<string>();
+		Play.Until(() =>
+		{
+			Aim(true);
+			kinds.UnionWith(Enemies.Select(e => e.GetEnemyType()));
+			texts.UnionWith(Managers.Interface.queuedMessages.Select(m => m.text));
+			return Managers.Gameplay.victoryAchieved;
+		}, 300f);
+		Assert.True(kinds.Count >= 5, string.Join(", ", kinds));
+		Assert.Contains(Constants.Spawn.eventWaves, w => texts.Contains(w.name.ToUpper()));
+		Assert.Contains("PHASE COMPLETED", texts);
+		Assert.Equal(1, PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.PHASES_UNLOCKED]));
 		Assert.Empty(Host.Exceptions);
 	}
 

@@ -7,14 +7,15 @@ using UnityEngine;
 /// the level select's button for (sector, button).</summary>
 public static class Run
 {
-	/// <summary>Boots to the menu, gives spawning its quiet tuning, runs `prepare` (save the
-	/// garage's choices with Save, or set other tuning), loads the progress as PLAY does
-	/// (GlobalVars.SetAllVars) and presses the level select's button (StartLevel: phase 0-2 of the
-	/// sector, 3 survival). Returns after the run's first frame of GameplayState.</summary>
-	public static void Start(int sector = 0, int button = 0, Action prepare = null)
+	/// <summary>Boots to the menu, gives spawning its quiet tuning (unless `quiet` is false: the
+	/// tuning the game ships), runs `prepare` (save the garage's choices with Save, or set other
+	/// tuning), loads the progress as PLAY does (GlobalVars.SetAllVars) and presses the level
+	/// select's button (StartLevel: phase 0-2 of the sector, 3 survival). Returns after the run's
+	/// first frame of GameplayState.</summary>
+	public static void Start(int sector = 0, int button = 0, Action prepare = null, bool quiet = true)
 	{
 		Play.ToMenu();
-		QuietSpawns();
+		if (quiet) QuietSpawns();
 		if (prepare != null) prepare();
 		GlobalVars.SetAllVars();
 		Managers.LevelSelect.StartLevel(sector, button);
@@ -32,15 +33,17 @@ public static class Run
 		else PlayerPrefsManager.SaveVars(key, value.ToString());
 	}
 
-	/// <summary>The spawn tuning the scene held is not in the project. This one spawns nothing: a
-	/// spawn delay and wave time no run reaches, a carrier every 1000 s, and for every level a
-	/// random table of one ground tank, a type that random spawning does not place.</summary>
+	/// <summary>Spawn tuning for tests of other parts, in place of the one the game ships. It spawns
+	/// nothing: a spawn delay and wave time no run reaches, a carrier every 1000 s, no event waves,
+	/// and for every level a random table of one ground tank, a type that random spawning does not
+	/// place.</summary>
 	public static void QuietSpawns()
 	{
 		SpawnConsts spawn = Constants.Spawn;
 		spawn.spawnTimes = new[] { new SpawnTimes { spawnDelay = 1000f, randomWaveTime = 1000f } };
 		spawn.bonusDropSpawnTime = 1000f;
 		spawn.bonusDropSpawnMinimumTime = 1000f;
+		spawn.eventWaves = new EventWaves[0];
 		spawn.randomSpawnWaves = new RandomSpawnWaves[GlobalVars.phaseLevels[GlobalVars.phaseLevels.GetLength(0) - 1, 1] + 1];
 		for (int i = 0; i < spawn.randomSpawnWaves.Length; i++)
 			spawn.randomSpawnWaves[i] = new RandomSpawnWaves { randomSpawnEnemies = new[] { new RandomSpawnEnemies { name = "Idle Tank", spawnChance = 1 } } };
