@@ -10,7 +10,7 @@ public static partial class SceneSetup
 		new GameObject("Godray", typeof(Animation));
 		new GameObject("Left Interface");
 		GameObject anchor = panel.transform.parent.gameObject;
-		GarageButton(panel, "Start", new Vector3(400f, -300f, 0f));
+		GarageButton(panel, "Start", new Vector3(0f, -300f, 0f));
 		GarageButton(panel, "Menu", new Vector3(-400f, -300f, 0f));
 		Child(GarageButton(panel, "Free Scrap", new Vector3(-400f, 300f, 0f)), "Label", typeof(UILabel));
 

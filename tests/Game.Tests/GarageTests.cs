@@ -50,10 +50,14 @@ public class GarageTests : IDisposable
 		Host.Frame();
 	}
 
-	/// <summary>A touch beginning on a button that ButtonManager tracks (a category, Buy).</summary>
+	/// <summary>A finger's tap on a button that ButtonManager tracks (a category, Buy): it begins,
+	/// then ends on the next frame at the same point.</summary>
 	internal static void Touch(GameObject go)
 	{
-		Host.SetTouches(new Touch { position = OnScreen(go), phase = TouchPhase.Began });
+		Vector3 p = OnScreen(go);
+		Host.SetTouches(new Touch { position = p, phase = TouchPhase.Began });
+		Host.Frame();
+		Host.SetTouches(new Touch { position = p, phase = TouchPhase.Ended });
 		Host.Frame();
 	}
 
