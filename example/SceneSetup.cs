@@ -10,7 +10,7 @@ public static partial class SceneSetup
 	public static readonly string[] LevelNames = { "Startup", "Menu", "Garage", "Level Select", "Game", "Victory" };
 
 	/// <summary>Loads the first scene: the root with the managers, Constants and the screen
-	/// states, the main camera, the title logo and the GameCenter object. Each level then holds a
+	/// states, the main camera, the title logo, the GameCenter and the adverts' objects. Each level then holds a
 	/// main camera, the UI root with its camera, anchor and panel, the gamepad's object, and its own
 	/// objects (PlaceLevel).</summary>
 	public static GameObject Boot()
@@ -22,6 +22,7 @@ public static partial class SceneSetup
 		RegisterPrefabs();
 		MainCamera();
 		new GameObject("GameCenter", typeof(GameCenter));
+		new GameObject("Adverts", typeof(VungleController), typeof(ChartboostController));
 		// GameManager first: the states it updates read ControllerManager's one-frame gamepad flags
 		// before ControllerManager's own Update clears them.
 		GameObject root = new GameObject("Game", typeof(GameManager), typeof(Managers), typeof(Constants), typeof(StartupState), typeof(MainMenuState),

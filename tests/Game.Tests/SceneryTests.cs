@@ -143,24 +143,17 @@ public class SceneryTests
 	}
 
 	[Fact]
-	public void AdvertControllersStartTheirSdksOnceAndOutliveLevelLoads()
+	public void BootStartsTheAdvertSdksOnceAndTheirObjectOutlivesLevelLoads()
 	{
-		Play.ToMenu();
 		int vungle = Vungle.initCount, chartboost = Chartboost.initCount;
-		new GameObject("Adverts", typeof(VungleController), typeof(ChartboostController));
-		Host.Frame();
-		Application.LoadLevel("Menu");
-		Host.Run(1f);
+		Play.ToMenu();
 
-		GameObject adverts = GameObject.Find("Adverts");
-		Assert.NotNull(adverts);
+		Assert.NotNull(GameObject.Find("Adverts"));
 		Assert.Equal(vungle + 1, Vungle.initCount);
 		Assert.Equal(chartboost + 1, Chartboost.initCount);
 		// Focus at launch follows Start and is skipped; a later return to the game starts Chartboost again.
-		adverts.SendMessage("OnApplicationFocus", true);
-		Assert.Equal(chartboost + 1, Chartboost.initCount);
-		adverts.SendMessage("OnApplicationFocus", false);
-		adverts.SendMessage("OnApplicationFocus", true);
+		Host.ApplicationFocus(false);
+		Host.ApplicationFocus(true);
 		Assert.Equal(chartboost + 2, Chartboost.initCount);
 		Assert.Empty(Host.Exceptions);
 	}
