@@ -154,11 +154,6 @@ public class PlayerCombat : PlayerEntity
         if (GDevice.IsDown(INPUT_BUTTON.B)) Managers.Button.SetHeld("Fire Special Button");
         else if (GDevice.IsUp(INPUT_BUTTON.B)) Managers.Button.SetUp("Fire Special Button");
 
-        if (Managers.Controller.gamepadButtonXDown)
-        {
-            Managers.Button.SetDown("Switch Special Button");
-        }
-
         // Reload counters use 0 as "ready". Firing sets a counter to Time.deltaTime so it is
         // non-zero, and the blocks below advance it each frame until it reaches the reload time
         // and drops back to 0. For example, a reload time of 0.25 s at 0.016 s per frame gives
@@ -171,7 +166,7 @@ public class PlayerCombat : PlayerEntity
         {
            fireFrontCannon();
         }
-        if (!Managers.Interface.heavyTutorialActive && Managers.Interface.gameplayButtons[0].pressed)
+        if (!Managers.Interface.heavyTutorialActive && (Managers.Interface.gameplayButtons[0].pressed || Managers.Controller.gamepadButtonXDown))
         {
             switchSpecial();
         }

@@ -86,6 +86,10 @@ public class GameplayTests
 		Host.Frame();
 		Press("Controls/Switch Special");
 		Assert.Equal(ItemType.Flak, GlobalVars.specialActive);
+		// The pad's X switches as the button does.
+		Host.ButtonDown("Pad X");
+		Host.Run(0.2f);
+		Assert.Equal(ItemType.Missile, GlobalVars.specialActive);
 
 		// The gamepad's right stick aims and fires too.
 		int basic = Run.Live(ProjectileType.Basic);
