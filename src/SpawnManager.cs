@@ -391,6 +391,12 @@ public class SpawnManager : MonoBehaviour {
 		{
 			GlobalVars.phasesUnlocked += 1;
 			PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.PHASES_UNLOCKED], GlobalVars.phasesUnlocked, false);
+			// The first phase of a sector (3 per sector) opens a new zone.
+			if(GlobalVars.phasesUnlocked % 3 == 0)
+			{
+				PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.ZONES_UNLOCKED], GlobalVars.phasesUnlocked / 3, false);
+				Managers.Gameplay.nextZoneUnlocked();
+			}
 		}
 	}
 	

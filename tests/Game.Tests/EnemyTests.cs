@@ -159,6 +159,23 @@ public class EnemyTests
 	}
 
 	[Fact]
+	public void FinishingTheFirstSectorsLastPhaseOpensTheNextZoneAndHeroIsReportedAtTheRunsEnd()
+	{
+		Run.Start(0, 2, () =>
+		{
+			Run.Save(PrefsName.PHASES_UNLOCKED, 2);
+			Constants.Spawn.spawnTimes[0].randomWaveTime = 0.5f;
+		});
+
+		Play.Until(() => Managers.Gameplay.victoryAchieved, 10f);
+		Assert.Contains(Managers.Interface.queuedMessages, m => m.text == "NEXT ZONE UNLOCKED");
+		Play.Until(() => Managers.Game.State is VictoryState, 10f);
+		Assert.Equal(1, PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.ZONES_UNLOCKED]));
+		Assert.Equal(100f, PlayerPrefsManager.gameCenter.achievements[PlayerPrefsManager.identifiers[Achievement.HERO]]);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
 	public void TheRandomPickNeverSpawnsAZeroChanceEntryAndEachNameGetsItsOwnStatsAtTheLevel()
 	{
 		// Phase 1 starts at level 3; the fighter is the third of its array, after entries of other kinds.
