@@ -41,7 +41,7 @@ public class GoogleIABManager : MonoBehaviour
 	public static event Action<string> consumePurchaseFailedEvent;
 
 	static GoogleIABManager instance;
-	static readonly Queue<Action> answers = new Queue<Action>();
+	static readonly Queue<(int frame, Action answer)> answers = new Queue<(int frame, Action answer)>();
 
 	/// <summary>Queues an answer for the next frame; a reset engine drops those of the run before.</summary>
 	static void Answer(Action answer)
@@ -53,12 +53,12 @@ public class GoogleIABManager : MonoBehaviour
 			DontDestroyOnLoad(go);
 			instance = go.AddComponent<GoogleIABManager>();
 		}
-		answers.Enqueue(answer);
+		answers.Enqueue((Time.frameCount, answer));
 	}
 
 	void Update()
 	{
-		for (int n = answers.Count; n > 0; n--) answers.Dequeue()();
+		while (answers.Count > 0 && answers.Peek().frame < Time.frameCount) answers.Dequeue().answer();
 	}
 
 	internal static void Forget()
