@@ -43,7 +43,6 @@ public static partial class SceneSetup
 		MainCamera();
 		GameObject anchor = Child(Child(new GameObject("UI Root (2D)"), "Camera", typeof(Camera), typeof(UICamera)), "Anchor");
 		anchor.transform.parent.parent.localScale = Vector3.one * (2f / Screen.height);
-		anchor.transform.parent.localPosition = new Vector3(0f, 0f, -1000f);
 		anchor.transform.parent.GetComponent<Camera>().orthographicSize = 1f;
 		GameObject panel = Child(anchor, "Panel");
 		new GameObject("GDevice", typeof(GDeviceHandler));

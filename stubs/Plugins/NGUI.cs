@@ -203,10 +203,13 @@ public class UICamera : MonoBehaviour
 		}
 	}
 
+	// The ray starts 10 units behind the camera, as NGUI's UI camera's near clip plane of -10 lets
+	// it see the widgets at and just in front of its own z.
 	GameObject Hit(Vector2 pos)
 	{
 		RaycastHit hit;
-		return Physics.Raycast(camera.ScreenPointToRay(pos), out hit) ? hit.collider.gameObject : null;
+		Ray ray = camera.ScreenPointToRay(pos);
+		return Physics.Raycast(new Ray(ray.GetPoint(-10f), ray.direction), out hit) ? hit.collider.gameObject : null;
 	}
 
 	void Notify(int id, MouseOrTouch touch, GameObject go, string message, object arg)

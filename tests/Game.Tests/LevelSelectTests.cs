@@ -64,19 +64,21 @@ public class LevelSelectTests
 	}
 
 	[Fact]
-	public void TheEndOfADragSlidesTheNearestSectorToTheAnchor()
+	public void TheEndOfEachDragSlidesTheNearestSectorToTheAnchor()
 	{
 		ToLevelSelect(0);
-		Vector2 from = new Vector2(600f, 300f), to = new Vector2(350f, 300f);
-		Host.SetTouches(new Touch { position = from, phase = TouchPhase.Began });
-		Host.Frame();
-		Host.SetTouches(new Touch { position = to, phase = TouchPhase.Moved });
-		Host.Frame();
-		Host.SetTouches(new Touch { position = to, phase = TouchPhase.Ended });
-		Host.Run(0.5f);
-
 		Transform anchor = GameObject.Find("UI Root (2D)/Camera/Anchor").transform;
-		Assert.Equal(anchor.position.x, Sector(2).transform.position.x, 4);
+		for (int sector = 2; sector <= 3; sector++)
+		{
+			Vector2 from = new Vector2(600f, 300f), to = new Vector2(350f, 300f);
+			Host.SetTouches(new Touch { position = from, phase = TouchPhase.Began });
+			Host.Frame();
+			Host.SetTouches(new Touch { position = to, phase = TouchPhase.Moved });
+			Host.Frame();
+			Host.SetTouches(new Touch { position = to, phase = TouchPhase.Ended });
+			Host.Run(0.5f);
+			Assert.Equal(anchor.position.x, Sector(sector).transform.position.x, 4);
+		}
 		Assert.Empty(Host.Exceptions);
 	}
 
