@@ -11,8 +11,19 @@ public static partial class SceneSetup
 		Child(panel, "Grid", typeof(UIGrid));
 	}
 
-	/// <summary>A sector item holding its own title and high score labels, three phase buttons and
-	/// the survival button; the locks placed on locked buttons.</summary>
+	/// <summary>A button in front of the panel's drag collider, its collider the size of its sprite.</summary>
+	static GameObject Button(GameObject parent, string name, Vector3 localPosition, Vector3 size)
+	{
+		GameObject button = Child(parent, name, typeof(UIButton));
+		Child(button, "Background", typeof(UISprite)).transform.localScale = size;
+		NGUITools.AddWidgetCollider(button);
+		button.transform.localPosition = localPosition;
+		return button;
+	}
+
+	/// <summary>A sector item holding its own title and high score labels, three phase buttons side
+	/// by side and the survival button below them, each starting its level; the locks placed on
+	/// locked buttons.</summary>
 	static void LevelSelectPrefabs()
 	{
 		const string path = "Interface/Level Select/";
@@ -21,9 +32,17 @@ public static partial class SceneSetup
 		item.highscore = Child(item.gameObject, "Highscore", typeof(UILabel)).GetComponent<UILabel>();
 		item.smallButtons = new GameObject[3];
 		for (int i = 0; i < 3; i++)
-			item.smallButtons[i] = Child(item.gameObject, "Phase " + (i + 1), typeof(UIButton), typeof(BoxCollider));
-		item.survivalButton = Child(item.gameObject, "Survival", typeof(UIButton), typeof(BoxCollider));
+			item.smallButtons[i] = LevelButton(item, i, "Phase " + (i + 1), new Vector3(65f * (i - 1), -150f, -1f), new Vector3(60f, 60f, 1f));
+		item.survivalButton = LevelButton(item, 3, "Survival", new Vector3(0f, -230f, -1f), new Vector3(180f, 50f, 1f));
 		Prefab(path + "Small Button Locked");
 		Prefab(path + "Survival Button Locked");
+	}
+
+	static GameObject LevelButton(LevelSelectItem item, int id, string name, Vector3 localPosition, Vector3 size)
+	{
+		LevelSelectButton button = Button(item.gameObject, name, localPosition, size).AddComponent<LevelSelectButton>();
+		button.item = item;
+		button.buttonId = id;
+		return button.gameObject;
 	}
 }

@@ -164,6 +164,7 @@ public class EnemyTests
 		// Phase 1 starts at level 3; the fighter is the third of its array, after entries of other kinds.
 		Run.Start(0, 1, () =>
 		{
+			Run.Save(PrefsName.PHASES_UNLOCKED, 1);
 			Tuning();
 			Constants.Spawn.spawnTimes = new[] { new SpawnTimes { spawnDelay = 0.2f, randomWaveTime = 1000f } };
 			Constants.Spawn.bonusDropSpawnTime = Constants.Spawn.bonusDropSpawnMinimumTime = 1000f;

@@ -41,6 +41,7 @@ public class GameplayTests
 	{
 		Run.Start(0, 1, () =>
 		{
+			Run.Save(PrefsName.PHASES_UNLOCKED, 1);
 			Run.Save(PrefsName.HULL_LEVEL, 2);
 			Run.Save(PrefsName.CANNON_LEVEL, 1);
 			Run.Save(PrefsName.CANNON_AMMO, 1f);

@@ -36,6 +36,7 @@ public class HudTests
 	{
 		Run.Start(1, 0, () =>
 		{
+			Run.Save(PrefsName.PHASES_UNLOCKED, 3);
 			Run.Save(PrefsName.HULL_LEVEL, 1);
 			Run.Save(PrefsName.FLAK_LEVEL, 2);
 			Run.Save(PrefsName.FLAK_AMMO, 995f);
@@ -157,7 +158,7 @@ public class HudTests
 	[InlineData(2, 30)]
 	public void AKillScoresTenMorePerSectorAndParachutesMissilesAndBombsAreNoKills(int sector, int score)
 	{
-		Run.Start(sector, 0, () => Run.Save(PrefsName.TUTORIAL_SPECIAL, 1));
+		Run.Start(sector, 0, () => { Run.Save(PrefsName.TUTORIAL_SPECIAL, 1); Run.Save(PrefsName.PHASES_UNLOCKED, 6); });
 		GameObject origin = Origin(600f, 400f);
 		int kills = PlayerPrefsManager.kills, missileKills = PlayerPrefsManager.missileKills;
 		foreach (EnemyType type in new[] { EnemyType.Parachute, EnemyType.MissileSmall, EnemyType.FighterBomb })

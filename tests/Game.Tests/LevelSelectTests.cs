@@ -21,9 +21,9 @@ public class LevelSelectTests
 	[Theory]
 	[InlineData(1, 2, 5)]
 	[InlineData(2, 3, null)]
-	public void PlayShowsTheSectorsAndAButtonStartsGameplayOnce(int sector, int button, int? phase)
+	public void PlayShowsTheSectorsAndATapOnAButtonStartsItsLevel(int sector, int button, int? phase)
 	{
-		ToLevelSelect(0);
+		ToLevelSelect(99);
 		string[] titles = { "DESTROYED CITY", "DARK CITY", "RUINED CITY", "COMING SOON" };
 		for (int i = 0; i < 4; i++)
 		{
@@ -32,9 +32,8 @@ public class LevelSelectTests
 		}
 
 		GlobalVars.activePhase = 0;
-		Managers.LevelSelect.StartLevel(sector, button);
-		Managers.LevelSelect.StartLevel(0, 1);
-		Play.Until(() => Application.loadedLevel == 4, 5f);
+		Play.Click(Run.LevelButton(sector, button), Play.UICamera);
+		Play.Until(() => Managers.Game.State is GameplayState, 5f);
 
 		Assert.Equal(sector, GlobalVars.activeSector);
 		Assert.Equal(phase, GlobalVars.activePhase);
@@ -61,6 +60,15 @@ public class LevelSelectTests
 	{
 		Assert.Equal(open, button.GetComponent<UIButton>().isEnabled);
 		Assert.Equal(open, button.transform.Find(lockName) == null);
+	}
+
+	[Fact]
+	public void ATapOnALockedButtonStartsNothing()
+	{
+		ToLevelSelect(0);
+		Play.Click(Run.LevelButton(0, 1), Play.UICamera);
+		Host.Run(2f);
+		Assert.IsType<LevelSelectState>(Managers.Game.State);
 	}
 
 	[Fact]

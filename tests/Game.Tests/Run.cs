@@ -8,18 +8,26 @@ using UnityEngine;
 public static class Run
 {
 	/// <summary>Boots to the menu, gives spawning its quiet tuning, runs `prepare` (save the
-	/// garage's choices with Save, or set other tuning), loads the progress as PLAY does
-	/// (GlobalVars.SetAllVars) and presses the level select's button (StartLevel: phase 0-2 of the
-	/// sector, 3 survival). Returns after the run's first frame of GameplayState.</summary>
+	/// garage's choices and the progress with Save, or set other tuning), taps PLAY and then the
+	/// level select's button (phase 0-2 of the sector, 3 survival; it must be unlocked). Returns
+	/// after the run's first frame of GameplayState.</summary>
 	public static void Start(int sector = 0, int button = 0, Action prepare = null)
 	{
 		Play.ToMenu();
 		QuietSpawns();
 		if (prepare != null) prepare();
-		GlobalVars.SetAllVars();
-		Managers.LevelSelect.StartLevel(sector, button);
+		Play.Click(Ui("Panel/PLAY"), Play.UICamera);
+		Play.Until(() => Managers.Game.State is LevelSelectState, 10f);
+		Play.Click(LevelButton(sector, button), Play.UICamera);
 		Play.Until(() => Managers.Game.State is GameplayState, 5f);
 		Host.Frame();
+	}
+
+	/// <summary>The level select's button: phase 0-2 of the sector, 3 survival.</summary>
+	public static GameObject LevelButton(int sector, int button)
+	{
+		LevelSelectItem item = Ui("Panel/Grid/Sector " + (sector + 1)).GetComponent<LevelSelectItem>();
+		return button < 3 ? item.smallButtons[button] : item.survivalButton;
 	}
 
 	/// <summary>Saves a value under a PrefsName as the garage does (levels and flags as ints, ammo
