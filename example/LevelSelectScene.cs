@@ -3,12 +3,16 @@ using UnityEngine;
 
 public static partial class SceneSetup
 {
-	/// <summary>The draggable panel (its collider takes the drags) and the grid the sector items go in.</summary>
+	/// <summary>The draggable panel (its collider takes the drags), the grid the sector items go in,
+	/// and the back button to the garage, on the anchor.</summary>
 	static void LevelSelect(GameObject panel)
 	{
 		panel.AddComponent<UIDraggablePanel>();
 		panel.AddComponent<BoxCollider>().size = new Vector3(1024f, 768f, 0f);
 		Child(panel, "Grid", typeof(UIGrid));
+		UIButtonMessage back = Button(panel.transform.parent.gameObject, "Back", new Vector3(-400f, 300f, -1f), new Vector3(150f, 60f, 1f)).AddComponent<UIButtonMessage>();
+		back.target = Managers.LevelSelect.gameObject;
+		back.functionName = "BackToGarage";
 	}
 
 	/// <summary>A button in front of the panel's drag collider, its collider the size of its sprite.</summary>

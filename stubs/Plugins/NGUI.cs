@@ -2,6 +2,7 @@
 // and NGUITools members that the game calls. Not NGUI's code: a plain replacement written from the
 // game's calls. It draws nothing; UICamera turns the host's mouse presses and touches into NGUI's
 // OnPress, OnDrag and OnClick messages sent to the object whose collider is under the point.
+// UIButtonMessage is there for the level select scene's back button.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -34,6 +35,15 @@ public class UIButton : MonoBehaviour
 		get { Collider c = collider; return c != null && c.enabled; }
 		set { Collider c = collider; if (c != null) c.enabled = value; }
 	}
+}
+
+/// <summary>Sends functionName to target when clicked.</summary>
+public class UIButtonMessage : MonoBehaviour
+{
+	public GameObject target;
+	public string functionName;
+
+	void OnClick() { target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver); }
 }
 
 /// <summary>Lays its children out in cells, a row of cellWidth steps.</summary>

@@ -97,7 +97,7 @@ public class LevelSelectTests
 	{
 		ToLevelSelect(0);
 		if (escape) Host.KeyDown(KeyCode.Escape);
-		else Managers.LevelSelect.BackToGarage();
+		else Play.Click(Run.Ui("Back"), Play.UICamera);
 		Play.Until(() => Application.loadedLevel == 2, 5f);
 		Assert.Empty(Host.Exceptions);
 	}
