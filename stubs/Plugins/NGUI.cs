@@ -2,6 +2,7 @@
 // and NGUITools members that the game calls. Not NGUI's code: a plain replacement written from the
 // game's calls. It draws nothing; UICamera turns the host's mouse presses and touches into NGUI's
 // OnPress, OnDrag and OnClick messages sent to the object whose collider is under the point.
+// UIButtonMessage is there for the level select scene's back button.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -34,6 +35,15 @@ public class UIButton : MonoBehaviour
 		get { Collider c = collider; return c != null && c.enabled; }
 		set { Collider c = collider; if (c != null) c.enabled = value; }
 	}
+}
+
+/// <summary>Sends functionName to target when clicked.</summary>
+public class UIButtonMessage : MonoBehaviour
+{
+	public GameObject target;
+	public string functionName;
+
+	void OnClick() { target.SendMessage(functionName, gameObject, SendMessageOptions.DontRequireReceiver); }
 }
 
 /// <summary>Lays its children out in cells, a row of cellWidth steps.</summary>
@@ -203,10 +213,13 @@ public class UICamera : MonoBehaviour
 		}
 	}
 
+	// The ray starts 10 units behind the camera, as NGUI's UI camera's near clip plane of -10 lets
+	// it see the widgets at and just in front of its own z.
 	GameObject Hit(Vector2 pos)
 	{
 		RaycastHit hit;
-		return Physics.Raycast(camera.ScreenPointToRay(pos), out hit) ? hit.collider.gameObject : null;
+		Ray ray = camera.ScreenPointToRay(pos);
+		return Physics.Raycast(new Ray(ray.GetPoint(-10f), ray.direction), out hit) ? hit.collider.gameObject : null;
 	}
 
 	void Notify(int id, MouseOrTouch touch, GameObject go, string message, object arg)

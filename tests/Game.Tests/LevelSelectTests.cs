@@ -21,9 +21,9 @@ public class LevelSelectTests
 	[Theory]
 	[InlineData(1, 2, 5)]
 	[InlineData(2, 3, null)]
-	public void PlayShowsTheSectorsAndAButtonStartsGameplayOnce(int sector, int button, int? phase)
+	public void PlayShowsTheSectorsAndATapOnAButtonStartsItsLevel(int sector, int button, int? phase)
 	{
-		ToLevelSelect(0);
+		ToLevelSelect(99);
 		string[] titles = { "DESTROYED CITY", "DARK CITY", "RUINED CITY", "COMING SOON" };
 		for (int i = 0; i < 4; i++)
 		{
@@ -32,9 +32,8 @@ public class LevelSelectTests
 		}
 
 		GlobalVars.activePhase = 0;
-		Managers.LevelSelect.StartLevel(sector, button);
-		Managers.LevelSelect.StartLevel(0, 1);
-		Play.Until(() => Application.loadedLevel == 4, 5f);
+		Play.Click(Run.LevelButton(sector, button), Play.UICamera);
+		Play.Until(() => Managers.Game.State is GameplayState, 5f);
 
 		Assert.Equal(sector, GlobalVars.activeSector);
 		Assert.Equal(phase, GlobalVars.activePhase);
@@ -64,19 +63,30 @@ public class LevelSelectTests
 	}
 
 	[Fact]
-	public void TheEndOfADragSlidesTheNearestSectorToTheAnchor()
+	public void ATapOnALockedButtonStartsNothing()
 	{
 		ToLevelSelect(0);
-		Vector2 from = new Vector2(600f, 300f), to = new Vector2(350f, 300f);
-		Host.SetTouches(new Touch { position = from, phase = TouchPhase.Began });
-		Host.Frame();
-		Host.SetTouches(new Touch { position = to, phase = TouchPhase.Moved });
-		Host.Frame();
-		Host.SetTouches(new Touch { position = to, phase = TouchPhase.Ended });
-		Host.Run(0.5f);
+		Play.Click(Run.LevelButton(0, 1), Play.UICamera);
+		Host.Run(2f);
+		Assert.IsType<LevelSelectState>(Managers.Game.State);
+	}
 
+	[Fact]
+	public void TheEndOfEachDragSlidesTheNearestSectorToTheAnchor()
+	{
+		ToLevelSelect(0);
 		Transform anchor = GameObject.Find("UI Root (2D)/Camera/Anchor").transform;
-		Assert.Equal(anchor.position.x, Sector(2).transform.position.x, 4);
+		for (int sector = 2; sector <= 3; sector++)
+		{
+			Vector2 from = new Vector2(600f, 300f), to = new Vector2(350f, 300f);
+			Host.SetTouches(new Touch { position = from, phase = TouchPhase.Began });
+			Host.Frame();
+			Host.SetTouches(new Touch { position = to, phase = TouchPhase.Moved });
+			Host.Frame();
+			Host.SetTouches(new Touch { position = to, phase = TouchPhase.Ended });
+			Host.Run(0.5f);
+			Assert.Equal(anchor.position.x, Sector(sector).transform.position.x, 4);
+		}
 		Assert.Empty(Host.Exceptions);
 	}
 
@@ -87,7 +97,7 @@ public class LevelSelectTests
 	{
 		ToLevelSelect(0);
 		if (escape) Host.KeyDown(KeyCode.Escape);
-		else Managers.LevelSelect.BackToGarage();
+		else Play.Click(Run.Ui("Back"), Play.UICamera);
 		Play.Until(() => Application.loadedLevel == 2, 5f);
 		Assert.Empty(Host.Exceptions);
 	}
