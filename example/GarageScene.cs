@@ -29,11 +29,7 @@ public static partial class SceneSetup
 	/// <summary>An NGUI button named for what it does (ShopManager.GarageButtonClicked).</summary>
 	static GameObject GarageButton(GameObject parent, string name, Vector3 localPosition)
 	{
-		GameObject button = Child(parent, name, typeof(GarageButton));
-		Child(button, "Background", typeof(UISprite)).transform.localScale = new Vector3(200f, 80f, 1f);
-		NGUITools.AddWidgetCollider(button);
-		button.transform.localPosition = localPosition;
-		return button;
+		return Button(parent, name, localPosition, new Vector3(200f, 80f, 1f), typeof(GarageButton));
 	}
 
 	static void GaragePrefabs()

@@ -10,19 +10,9 @@ public static partial class SceneSetup
 		panel.AddComponent<UIDraggablePanel>();
 		panel.AddComponent<BoxCollider>().size = new Vector3(1024f, 768f, 0f);
 		Child(panel, "Grid", typeof(UIGrid));
-		UIButtonMessage back = Button(panel.transform.parent.gameObject, "Back", new Vector3(-400f, 300f, -1f), new Vector3(150f, 60f, 1f)).AddComponent<UIButtonMessage>();
+		UIButtonMessage back = Button(panel.transform.parent.gameObject, "Back", new Vector3(-400f, 300f, -1f), new Vector3(150f, 60f, 1f), typeof(UIButton)).AddComponent<UIButtonMessage>();
 		back.target = Managers.LevelSelect.gameObject;
 		back.functionName = "BackToGarage";
-	}
-
-	/// <summary>A button in front of the panel's drag collider, its collider the size of its sprite.</summary>
-	static GameObject Button(GameObject parent, string name, Vector3 localPosition, Vector3 size)
-	{
-		GameObject button = Child(parent, name, typeof(UIButton));
-		Child(button, "Background", typeof(UISprite)).transform.localScale = size;
-		NGUITools.AddWidgetCollider(button);
-		button.transform.localPosition = localPosition;
-		return button;
 	}
 
 	/// <summary>A sector item holding its own title and high score labels, three phase buttons side
@@ -44,7 +34,7 @@ public static partial class SceneSetup
 
 	static GameObject LevelButton(LevelSelectItem item, int id, string name, Vector3 localPosition, Vector3 size)
 	{
-		LevelSelectButton button = Button(item.gameObject, name, localPosition, size).AddComponent<LevelSelectButton>();
+		LevelSelectButton button = Button(item.gameObject, name, localPosition, size, typeof(UIButton)).AddComponent<LevelSelectButton>();
 		button.item = item;
 		button.buttonId = id;
 		return button.gameObject;

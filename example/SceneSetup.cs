@@ -130,6 +130,17 @@ public static partial class SceneSetup
 		return go;
 	}
 
+	/// <summary>A button holding these components, with a background sprite of the given size and a
+	/// collider the size of its sprite.</summary>
+	public static GameObject Button(GameObject parent, string name, Vector3 localPosition, Vector3 size, params Type[] components)
+	{
+		GameObject button = Child(parent, name, components);
+		Child(button, "Background", typeof(UISprite)).transform.localScale = size;
+		NGUITools.AddWidgetCollider(button);
+		button.transform.localPosition = localPosition;
+		return button;
+	}
+
 	/// <summary>A child object holding these components, at its parent's origin and scale.</summary>
 	public static GameObject Child(GameObject parent, string name, params Type[] components)
 	{
