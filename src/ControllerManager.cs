@@ -26,6 +26,7 @@ public class ControllerManager : MonoBehaviour
     public bool gamepadButtonADown;
 	     int 	_gamepadButtonADownStep = 0;
     public bool gamepadButtonAUp;
+	     int 	_gamepadButtonAUpStep = 0;
 
     public bool gamepadButtonBDown;
 	     int 	_gamepadButtonBDownStep = 0;
@@ -39,9 +40,15 @@ public class ControllerManager : MonoBehaviour
 
     protected void Awake()
     {
-        // Handlers are added but never removed, so a destroyed instance stays subscribed.
+        // Handlers are added here and removed in OnDestroy.
         GDeviceHandler.onKeyPressed += new ButtonCallback(OnKeyPressed);
         GDeviceHandler.onKeyReleased += new ButtonCallback(OnKeyReleased);
+    }
+
+    protected void OnDestroy()
+    {
+        GDeviceHandler.onKeyPressed -= new ButtonCallback(OnKeyPressed);
+        GDeviceHandler.onKeyReleased -= new ButtonCallback(OnKeyReleased);
     }
 
     protected void Update()
@@ -128,6 +135,11 @@ public class ControllerManager : MonoBehaviour
             _gamepadButtonADownStep = 0;
             gamepadButtonADown = false;
         }
+        if (_gamepadButtonAUpStep > 0)
+        {
+            _gamepadButtonAUpStep = 0;
+            gamepadButtonAUp = false;
+        }
         if (_gamepadButtonBDownStep > 0)
         {
             _gamepadButtonBDownStep = 0;
@@ -178,7 +190,7 @@ public class ControllerManager : MonoBehaviour
     {
         if (button == 1)
         {
-            // gamepadButtonAUp is never cleared here, so it stays true after the first release.
+            _gamepadButtonAUpStep = 1;
             gamepadButtonAUp = true;
         }
     }

@@ -66,6 +66,10 @@ public class Controls : MonoBehaviour
 		if (UICamera.currentTouchID == this.specialTouchId.GetValueOrDefault() && this.specialTouchId.HasValue)
 		{
 			this.specialIsActive = isDown;
+			if (!isDown)
+			{
+				this.specialTouchId = null;
+			}
 		}
 	}
 

@@ -235,7 +235,7 @@ public class EnemyHelicopter : EnemyEntity {
 		
 	private string RandomizeDrop() {
 		// randomize drop entity from the current entities in drop list
-		int select = (int)Mathf.Floor(Random.value * enemiesDropped.Length);
+		int select = Random.Range(0, enemiesDropped.Length);
 		
 		return enemiesDropped[select];
 	}

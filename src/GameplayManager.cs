@@ -503,9 +503,7 @@ public class GameplayManager : MonoBehaviour {
 		}
 
 
-		// Random.value can return 1.0, which would give an index equal to Count; with one entry
-		// this means the picked index can be out of range.
-		int randomSelection = (int)Mathf.Floor(Random.value * (powerupList.Count));
+		int randomSelection = Random.Range(0, powerupList.Count);
 
 		GameObject newObject = MonoBehaviour.Instantiate (Resources.Load("Powerup/Powerup " + powerupList[randomSelection]), originObject.transform.position, Quaternion.identity) as GameObject;
 		Powerup newPowerup = newObject.GetComponent<Powerup>();

@@ -159,7 +159,7 @@ public class MathUtils {
 	public static float ClampAngle(float angle, float from, float to)
 	{
 		if (angle > 180)
-			angle = 360 - angle;
+			angle = angle - 360;
 		angle = Mathf.Clamp(angle, from, to);
 		if (angle < 0)
 			angle = 360 + angle;

@@ -706,7 +706,7 @@ public class PlayerCombat : PlayerEntity
 
     private void fireSpecialCannonOnRelease()
     {
-        if (GlobalVars.specialActive == ItemType.Heavy)
+        if (heavyCharging)
         {
             float rot = 0.0f;
             reloadCounterSpecial = Time.deltaTime;

@@ -373,8 +373,9 @@ public class PlayerProjectile : MonoBehaviour
                         smokeCounter = 0;
                 }
 
-                // A missile that reaches y 80 explodes on the ground with area damage.
-                if (transform.position.y < 80)
+                // A missile that reaches y 80 explodes on the ground with area damage, unless a hit
+                // has already ended it this frame.
+                if (!isDead && transform.position.y < 80)
                 {
                     areaDamage();
 
@@ -399,7 +400,7 @@ public class PlayerProjectile : MonoBehaviour
         RaycastHit hit;
         if (Physics.Raycast(transform.position, raycastLine, out hit, bulletReach + bulletSpeed * Time.deltaTime))
         {
-            if (hit.collider.gameObject.transform.parent.parent != null)
+            if (hit.collider.gameObject.transform.parent != null && hit.collider.gameObject.transform.parent.parent != null)
             {
                 if (hit.collider.gameObject.name == "Hitbox")
                 {

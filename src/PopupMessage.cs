@@ -36,7 +36,7 @@ public class PopupMessage : MonoBehaviour
         if (Managers.Gameplay.gameActive && _phase == 0 && Managers.Interface.queuedMessages.Count > 0)
             NextPhase(false);
 
-        if (Input.GetKeyDown(KeyCode.T))
+        if (Input.GetKeyDown(KeyCode.T) && Managers.Interface.queuedMessages.Count > 0)
             NextPhase(true);
     }
 

@@ -165,7 +165,7 @@ public class TerrainBackgroundController : MonoBehaviour
         {
             do
             {
-                itemNumber = (int)Mathf.Ceil(Random.value * numberOfObjects);
+                itemNumber = Random.Range(1, numberOfObjects + 1);
             }
             while (itemNumber == lastItemNumber);
             lastItemNumber = itemNumber;

@@ -92,7 +92,8 @@ public class GameplayTests
 		Host.Run(0.2f);
 		Assert.Equal(ItemType.Missile, GlobalVars.specialActive);
 
-		// The gamepad's right stick aims and fires too.
+		// The gamepad's right stick aims and fires too; the shot flies on past scenery that stands
+		// at the scene's root.
 		int basic = Run.Live(ProjectileType.Basic);
 		Host.SetAxis("Pad Axis 4", 0.7f);
 		Host.SetAxis("Pad Axis 5", 0.7f);
@@ -100,6 +101,12 @@ public class GameplayTests
 		Host.SetAxis("Pad Axis 4", 0f);
 		Host.SetAxis("Pad Axis 5", 0f);
 		Assert.Equal(basic + 1, Run.Live(ProjectileType.Basic));
+		Transform cannon = GameObject.Find("Player Vehicle/Bottom/Center/Basic Turret/Basic Cannon").transform;
+		GameObject rock = new GameObject("Rock", typeof(BoxCollider));
+		rock.transform.position = cannon.position + cannon.right * 200f;
+		rock.GetComponent<BoxCollider>().size = new Vector3(60f, 60f, 100f);
+		Host.Run(0.3f);
+		Assert.Empty(Host.Exceptions);
 
 		// Pause; the layout button moves the side buttons over; resume.
 		Press("Controls/Pause Menu");
@@ -206,6 +213,33 @@ public class GameplayTests
 		Release();
 		Host.Frame();
 		Assert.Equal(1, Run.Live(ProjectileType.Heavy));
+		Assert.Empty(Host.Exceptions);
+
+		// Switching the special mid-charge (pad X) fires the charged shot as a release does, and
+		// the ammo bar, blinking at full charge, stops blinking.
+		Run.Start(0, 0, () =>
+		{
+			Run.Save(PrefsName.HEAVY_LEVEL, 1);
+			Run.Save(PrefsName.HEAVY_AMMO, 200f);
+			Run.Save(PrefsName.FLAK_LEVEL, 1);
+			Run.Save(PrefsName.FLAK_AMMO, 100f);
+			Run.Save(PrefsName.SPECIAL_ACTIVE, "Heavy");
+		});
+		Host.Run(2f);
+		Renderer bar = Managers.Interface.ammoBar.bar.GetComponentInChildren<Renderer>();
+		Material plain = bar.sharedMaterial;
+		Fingers(TouchPhase.Began, TouchPhase.Began);
+		bool blinked = false;
+		for (int i = 0; i < 70; i++, Hold(true, 1))
+			blinked |= bar.sharedMaterial != plain;
+		Assert.True(blinked);
+		Assert.Equal(0, Run.Live(ProjectileType.Heavy));
+		Host.ButtonDown("Pad X");
+		Hold(true, 2);
+		Assert.Equal(ItemType.Flak, GlobalVars.specialActive);
+		Assert.Equal(1, Run.Live(ProjectileType.Heavy));
+		for (int i = 0; i < 20; i++, Hold(true, 1))
+			Assert.Same(plain, bar.sharedMaterial);
 		Assert.Empty(Host.Exceptions);
 	}
 

@@ -60,6 +60,11 @@ public class HudTests
 		Assert.Equal(new[] { "SECOND TOUCH TO FIRE SPECIAL", "LEVEL 10", "WAVE COMPLETED" }, shown);
 		Assert.Empty(Managers.Interface.queuedMessages);
 		Assert.Equal(2000f, popup.transform.localPosition.x);
+		// T, which skips a held message, does nothing with none queued.
+		Host.KeyDown(KeyCode.T);
+		Host.Frame();
+		Assert.Empty(Host.Exceptions);
+		Assert.Equal(2000f, popup.transform.localPosition.x);
 
 		// The ammo bar: flak's ammo against its level's maximum, in the level 2 bar (0.65 wide when full).
 		Assert.Equal(985f, GlobalVars.ammoFlak);
