@@ -91,12 +91,14 @@ public class ButtonManager : MonoBehaviour
         // Registering a name again first drops the old entry, so each name maps to one button.
         if (_buttons.ContainsKey(button.name))
         {
-            RemoveButton(button);
+            _buttons.Remove(button.name);
         }
 
-        // Objects that already carry a Button are left unregistered.
+        // An object that already carries a Button (registered before) keeps it and is registered
+        // with it again.
         if (button.GetComponent<Button>() != null)
         {
+            _buttons.Add(button.name, button.GetComponent<Button>());
             return;
         }
 

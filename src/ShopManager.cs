@@ -1500,11 +1500,7 @@ public class ShopManager : MonoBehaviour
 		}
 		else if (this.gamepadButtonPressed && (Input.GetKeyDown(KeyCode.Return) || Managers.Controller.gamepadButtonADown))
 		{
-			if (this._selectedButtonIndex == 1)
-			{
-				Managers.Button.SetDown("Back");
-			}
-			else if (this.selectedIcon == ShopIcon.Category_Tank)
+			if (this.selectedIcon == ShopIcon.Category_Tank)
 			{
 				Managers.Button.SetDown("Category Tank");
 			}

@@ -171,6 +171,64 @@ public class GarageTests : IDisposable
 		Assert.Empty(Host.Exceptions);
 	}
 
+	/// <summary>The pad's stick pushed one step (1 right, -1 left) and let back to the centre.</summary>
+	static void Stick(float x)
+	{
+		Host.SetAxis("Pad Axis 2", x);
+		Host.Frame();
+		Host.SetAxis("Pad Axis 2", 0f);
+		Host.Frame();
+	}
+
+	static void PadA()
+	{
+		Host.ButtonDown("Pad A");
+		Host.Run(0.1f);
+	}
+
+	[Fact]
+	public void ThePadOpensTheSecondCategoryAndBuysTheSecondItemOnlyWhereBuyIsShown()
+	{
+		ToGarage(600, (PrefsName.FLAK_LEVEL, 1));
+		Stick(1);
+		Stick(-1);
+		Stick(-1);
+		PadA();
+		Host.Run(1.5f);
+		Assert.NotNull(Icon("Flak 2"));
+
+		// The selection starts on the fourth item (Heavy 1); two steps left is the second, Flak 2.
+		Stick(-1);
+		Stick(-1);
+		Assert.NotNull(Buy);
+		PadA();
+		Assert.Equal(2, GlobalVars.itemLevel[ItemType.Flak]);
+		Assert.Equal(100, SavedInt(PrefsName.CURRENT_SCRAP));
+		Host.Run(1.5f);
+
+		// Flak 3 is too dear: its Buy is inactive and the pad's confirm buys nothing.
+		Stick(-1);
+		Assert.NotNull(BuyInactive);
+		PadA();
+		Assert.Equal(2, GlobalVars.itemLevel[ItemType.Flak]);
+		Assert.Equal(100, SavedInt(PrefsName.CURRENT_SCRAP));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void AButtonRegisteredAgainStillTakesTaps()
+	{
+		ToGarage(5000);
+		OpenCategory("Tank");
+		Tap(Icon("Hull 1"));
+		Managers.Button.RegisterButton(Buy);
+		Host.Frame();
+		Touch(Buy);
+		Assert.Equal(1, GlobalVars.itemLevel[ItemType.Hull]);
+		Assert.Equal(4000, SavedInt(PrefsName.CURRENT_SCRAP));
+		Assert.Empty(Host.Exceptions);
+	}
+
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
