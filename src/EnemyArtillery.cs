@@ -23,9 +23,9 @@ public class EnemyArtillery : EnemyEntity {
         sizeMod = artillery.size;
         missileType = artillery.missileType;
         reloadTime = artillery.reloadSpeed;
-        // The per-level shot term is added once, not multiplied by the level, so the pause
-        // threshold is the same at every level. Example: 3 + 0.5 floors to 3.
-        pauseAfterShots = (int) Mathf.Floor(artillery.pauseAfterNumberOfShots + artillery.pauseAfterNumberOfShotsPerLevel);
+        // The pause threshold grows by the per-level shot term each level. Example: 3 + 1 per level
+        // at level 2 gives 5.
+        pauseAfterShots = (int) Mathf.Floor(artillery.pauseAfterNumberOfShots + artillery.pauseAfterNumberOfShotsPerLevel*GlobalVars.level);
         pauseTime = artillery.pauseTime;
         state = "driving";
         moveSpeed = 100;

@@ -37,9 +37,8 @@ public class EnemyAssaultHelicopter : EnemyEntity {
         enemySkin = attackHelicopter.enemySkin;
         missileType = attackHelicopter.missileType;
         reloadTime = attackHelicopter.reloadSpeed;
-        // The threshold is computed from the table, where the per-level term is added once and not
-        // scaled by the level.
-        pauseAfterShots = Mathf.Floor(attackHelicopter.pauseAfterNumberOfShots + attackHelicopter.pauseAfterNumberOfShotsPerLevel);
+        // The threshold grows with the level, as the hitpoints do.
+        pauseAfterShots = Mathf.Floor(attackHelicopter.pauseAfterNumberOfShots + attackHelicopter.pauseAfterNumberOfShotsPerLevel * GlobalVars.level);
         pauseTime = attackHelicopter.pauseTime;
         attackingSpeedMaxX = attackHelicopter.maxAttackSpeedX;
         attackingSpeedMaxY = attackHelicopter.maxAttackSpeedY;
@@ -201,13 +200,14 @@ public class EnemyAssaultHelicopter : EnemyEntity {
 
                 transform.Translate(attackingSpeedX * Time.deltaTime, attackingSpeedY * Time.deltaTime, 0, Space.World);
 
-                // zRotation is computed here but never applied, because only the attacking case
-                // writes the rotation.
+                // The retreat leans more steeply than the attack for the same speed.
                 if(attackingSpeedX > 0) {
                     zRotation = 360 - attackingSpeedX/15;
                 } else {
                     zRotation = Mathf.Abs(attackingSpeedX)/15;
                 }
+
+                transform.localEulerAngles = new Vector3(0, 0, zRotation);
                 break;
             case "dying":
                 ActionCrashing();

@@ -105,7 +105,7 @@ public class EnemyEntity : MonoBehaviour {
 	
 	// materials and renderers
 	private Material whiteMaterial;
-	private Material baseMaterial;
+	private List<Material> baseMaterial = new List<Material> ();
 	private Renderer[] myRenderer;
 		
 	// marker showing if this helicopter is the target of the player weapons
@@ -188,11 +188,9 @@ public class EnemyEntity : MonoBehaviour {
 			destroyedObject.SetActive(false);
 		}
 		
-		// find the default material of the enemy
+		// find the default material of each part, in the order of myRenderer, for NormalTexture
 		foreach (Renderer part in myRenderer) {
-			// After the loop, baseMaterial holds the last renderer's material. NormalTexture puts
-			// that one material back on every part.
-			baseMaterial = part.sharedMaterial;
+			baseMaterial.Add(part.sharedMaterial);
 		}
 		
 		// the enemy is not dying diring the spawn
@@ -336,9 +334,10 @@ public class EnemyEntity : MonoBehaviour {
 	
 	// subfunction made apart from enemyhit to make it easier to invoke, invoke doesn't work well with parameters
 	private void NormalTexture() {
+		int i = 0;
 		foreach (Renderer part in myRenderer) {
 			// set the material back to regular
-			part.sharedMaterial = baseMaterial;
+			part.sharedMaterial = baseMaterial[i++];
 		}
 	}
 	
@@ -394,14 +393,13 @@ public class EnemyEntity : MonoBehaviour {
 				// if at the border turned the right amount, make the turn the exact amount
 				if (differenceAngle+turned > 0) {
 					// If this frame's step would overshoot, the angle is set exactly to the target
-					// so it does not oscillate. The snap and the rotate apply to this object's
-					// transform, not to object1.
-					transform.localEulerAngles = new Vector3(0, 0, angle);
+					// so it does not oscillate.
+					object1.transform.localEulerAngles = new Vector3(0, 0, angle);
 				}
 				// if still more to turn, rotate
 				else {
 					// moveDir is part of the rotation, so mirrored enemies turn the opposite way.
-					transform.Rotate (0, 0, moveDir * turnSpeed * Time.deltaTime);
+					object1.transform.Rotate (0, 0, moveDir * turnSpeed * Time.deltaTime);
 				}
 			}
 			// if the difference Angle is bigger than 0 check if the object is turned enough
@@ -410,11 +408,11 @@ public class EnemyEntity : MonoBehaviour {
 				
 				// if at the border turned the right amount, make the turn the exact amount
 				if (differenceAngle+turned < 0) {
-					transform.localEulerAngles = new Vector3(0, 0, angle);
+					object1.transform.localEulerAngles = new Vector3(0, 0, angle);
 				}
 				// if still more to turn, rotate
 				else {
-					transform.Rotate (0, 0, moveDir * -turnSpeed * Time.deltaTime);
+					object1.transform.Rotate (0, 0, moveDir * -turnSpeed * Time.deltaTime);
 				}
 			}
 		}

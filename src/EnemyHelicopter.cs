@@ -62,8 +62,8 @@ public class EnemyHelicopter : EnemyEntity {
 		spawnHeightMin = heliSpecs.spawnHeightMin;
 		spawnHeightMax = heliSpecs.spawnHeightMax;
 		movePattern = heliSpecs.movePattern;
-		// The per-level value is added once. Example: 2 plus 0.5 floors to 2 drops.
-		numberOfDrops = (int)Mathf.Floor (heliSpecs.numberOfDrops + heliSpecs.numberOfDropsPerLevel);
+		// The drops grow with the level. Example: 2 plus 1 per level at level 3 gives 5 drops.
+		numberOfDrops = (int)Mathf.Floor (heliSpecs.numberOfDrops + (heliSpecs.numberOfDropsPerLevel * GlobalVars.level));
 		enemiesDropped = heliSpecs.enemiesDropped;
 		dropsLeft = numberOfDrops;
 		dropReload = heliSpecs.dropReload;
@@ -235,7 +235,7 @@ public class EnemyHelicopter : EnemyEntity {
 		
 	private string RandomizeDrop() {
 		// randomize drop entity from the current entities in drop list
-		int select = (int)Mathf.Floor(Random.value * enemiesDropped.Length);
+		int select = Random.Range(0, enemiesDropped.Length);
 		
 		return enemiesDropped[select];
 	}

@@ -91,7 +91,8 @@ public class EnemyKamikaze : EnemyEntity
 		case "attacking":
 			attackingSpeedY += attackingSpeedModY * attackingDirectionY * Time.deltaTime;
 			// Within 150 units of the player's x it stops weaving, turns downward with a much
-			// larger vertical acceleration and gains horizontal speed.
+			// larger vertical acceleration and brakes its leftward speed, so the dive comes down
+			// on the tank rather than past it.
 			if (transform.position.x < playerEntity.transform.position.x + 150)
 			{
 				attackingDirectionY = -1;

@@ -569,6 +569,7 @@ public static class EnemyWaves{
 			setEnemy(0, 0.5f, "Grey Artillery", 1, EnemyWaves.grnd);
 			setEnemy(0, 1f, "Basic Artillery", 1, EnemyWaves.grnd);
 			setEnemy(0, 1f, "Grey Artillery", 1, EnemyWaves.grnd);
+			waitAfterDone = 15;
 			break;
 		case "Artillery Insanity":
 			setEnemy(0, 5f, "Grey Transport Helicopter", -1, 600);

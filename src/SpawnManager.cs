@@ -103,7 +103,7 @@ public class SpawnManager : MonoBehaviour {
 					// total. With chances 3 and 1, a roll under 3 picks the first enemy, otherwise
 					// the second. If the sum is zero nothing matches and the default Helicopter
 					// type spawns with an empty name.
-					foreach(RandomSpawnEnemies enemyInWave in Constants.Spawn.randomSpawnWaves[GlobalVars.level].randomSpawnEnemies)
+					foreach(RandomSpawnEnemies enemyInWave in Constants.Spawn.randomSpawnWaves[getLevelVal()].randomSpawnEnemies)
 					{
 						spawnLevel += enemyInWave.spawnChance;
 					}
@@ -114,7 +114,7 @@ public class SpawnManager : MonoBehaviour {
 
 					EnemyType enemyType = EnemyType.Helicopter;
 				
-					foreach(RandomSpawnEnemies enemyInWave in Constants.Spawn.randomSpawnWaves[GlobalVars.level].randomSpawnEnemies)
+					foreach(RandomSpawnEnemies enemyInWave in Constants.Spawn.randomSpawnWaves[getLevelVal()].randomSpawnEnemies)
 					{
 						spawnLevel += enemyInWave.spawnChance;
 						if(randomNumber < spawnLevel) {

@@ -15,8 +15,11 @@ public class EnemyTests
 		EnemyStats e = Constants.Enemy;
 		e.transportHelicopter = new[] {
 			new TransportHelicopter { name = "Basic Transport Helicopter", hitpoints = 8, hitpointsPerLevel = 1, flySpeed = 100, spawnHeightMin = 500, spawnHeightMax = 600, numberOfDrops = 3, dropReload = 0.5f, dropDelayMin = 0.5f, dropDelayMax = 1f, enemiesDropped = new[] { "Basic Infantry", "Basic Tank" } },
-			new TransportHelicopter { name = "Powerup Transport Helicopter", hitpoints = 5, flySpeed = 120, spawnHeightMin = 550, spawnHeightMax = 600, enemiesDropped = new string[0] } };
-		e.attackHelicopter = new[] { new AttackHelicopter { name = "Giant Assault Helicopter", hitpoints = 10, missileType = "Basic Missile", maxAttackSpeedX = 200, maxAttackSpeedY = 100, reloadSpeed = 1f } };
+			new TransportHelicopter { name = "Powerup Transport Helicopter", hitpoints = 5, flySpeed = 120, spawnHeightMin = 550, spawnHeightMax = 600, enemiesDropped = new string[0] },
+			new TransportHelicopter { name = "Leveled Transport Helicopter", hitpoints = 8, flySpeed = 100, spawnHeightMin = 500, spawnHeightMax = 600, numberOfDrops = 1, numberOfDropsPerLevel = 1, dropReload = 0.3f, dropDelayMin = 0.2f, dropDelayMax = 0.3f, enemiesDropped = new[] { "Basic Infantry" } } };
+		e.attackHelicopter = new[] {
+			new AttackHelicopter { name = "Giant Assault Helicopter", hitpoints = 10, missileType = "Basic Missile", maxAttackSpeedX = 200, maxAttackSpeedY = 100, reloadSpeed = 1f },
+			new AttackHelicopter { name = "Leveled Assault Helicopter", hitpoints = 10, missileType = "Basic Missile", maxAttackSpeedX = 200, maxAttackSpeedY = 100, reloadSpeed = 0.3f, pauseAfterNumberOfShots = 1, pauseAfterNumberOfShotsPerLevel = 1, pauseTime = 1000f } };
 		e.fighter = new[] {
 			new Fighter { name = "Basic Fighter", hitpoints = 2, bombType = "Basic Bomb", flySpeed = 300, spawnHeightMin = 400, spawnHeightMax = 600, dropDelayMin = 0.5f, dropDelayMax = 1f, numberOfBombs = 1 },
 			new Fighter { name = "Grey Fighter", hitpoints = 2, bombType = "Basic Bomb", flySpeed = 300, spawnHeightMin = 400, spawnHeightMax = 600, dropDelayMin = 0.5f, dropDelayMax = 1f, numberOfBombs = 1 },
@@ -226,6 +229,76 @@ public class EnemyTests
 			}
 			return seen.Count >= 30;
 		}, 20f);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Theory]
+	[InlineData("Leveled Transport Helicopter", EnemyType.Infantry)] // its drops
+	[InlineData("Leveled Assault Helicopter", EnemyType.MissileSmall)] // its shots before the pause
+	public void AtLevelThreeAHelicopterDropsOrFiresItsCountPlusThreeTimesThePerLevelCount(string helicopter, EnemyType spawned)
+	{
+		// Phase 1 starts at level 3; the one random pick is the helicopter (the seed sends it left):
+		// 1 + 1 per level gives 4.
+		Run.Start(0, 1, () =>
+		{
+			UnityEngine.Random.seed = 2;
+			Run.Save(PrefsName.PHASES_UNLOCKED, 1);
+			Tuning();
+			Constants.Spawn.spawnTimes = new[] { new SpawnTimes { spawnDelay = 1000f, randomWaveTime = 1000f } };
+			Constants.Spawn.bonusDropSpawnTime = Constants.Spawn.bonusDropSpawnMinimumTime = 1000f;
+			foreach (RandomSpawnWaves wave in Constants.Spawn.randomSpawnWaves)
+				wave.randomSpawnEnemies = new[] { new RandomSpawnEnemies { name = helicopter, spawnChance = 1 } };
+		});
+
+		var seen = new HashSet<EnemyEntity>();
+		float end = Time.time + 10f;
+		Play.Until(() => { seen.UnionWith(Enemies.Where(e => e.GetEnemyType() == spawned)); return Time.time > end; }, 11f);
+		Assert.Single(Enemies, e => e.name == helicopter);
+		Assert.Equal(4, seen.Count);
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void AHitEnemyFlashesWhiteAndEachPartGetsItsOwnMaterialBack()
+	{
+		Run.Start(0, 0, () =>
+		{
+			Tuning();
+			Constants.Spawn.spawnTimes = new[] { new SpawnTimes { spawnDelay = 1000f, randomWaveTime = 1000f } };
+			Constants.Spawn.bonusDropSpawnTime = Constants.Spawn.bonusDropSpawnMinimumTime = 1000f;
+			foreach (RandomSpawnWaves wave in Constants.Spawn.randomSpawnWaves)
+				wave.randomSpawnEnemies = new[] { new RandomSpawnEnemies { name = "Giant Assault Helicopter", spawnChance = 1 } };
+			// Its body and wreck are drawn with materials of their own (a skin other than grey keeps them).
+			EnemyEntity prefab = ((GameObject)Resources.Load("Enemy/Enemy Assault Helicopter")).GetComponent<EnemyEntity>();
+			prefab.operationalObject.AddComponent<MeshRenderer>().sharedMaterial = new Material { name = "Body" };
+			prefab.destroyedObject.AddComponent<MeshRenderer>().sharedMaterial = new Material { name = "Wreck" };
+		});
+
+		Play.Until(() => Enemies.Any(), 5f);
+		EnemyEntity helicopter = Enemies.Single();
+		Renderer[] parts = helicopter.GetComponentsInChildren<Renderer>(true);
+		Play.Until(() => { Aim(false); return helicopter.getHitpoints() < 10; }, 10f);
+		Aim(null);
+		Assert.DoesNotContain(parts, p => p.sharedMaterial.name == "Body" || p.sharedMaterial.name == "Wreck");
+		Host.Run(1f);
+		Assert.Equal(new[] { "Body", "Wreck" }, parts.Select(p => p.sharedMaterial.name));
+		Assert.Empty(Host.Exceptions);
+	}
+
+	[Fact]
+	public void SurvivalPlaysOnPastTheRandomTablesLastRow()
+	{
+		// The quiet tuning with one row in each table, a pick every 0.2 s and a level every 0.5 s
+		// or so; the picks start after 2 s.
+		Run.Start(0, 3, () =>
+		{
+			Run.Save(PrefsName.PHASES_UNLOCKED, 3);
+			Constants.Spawn.spawnTimes[0].spawnDelay = 0.2f;
+			Constants.Spawn.spawnTimes[0].randomWaveTime = 0.5f;
+			Constants.Spawn.randomSpawnWaves = new[] { Constants.Spawn.randomSpawnWaves[0] };
+		});
+
+		Play.Until(() => GlobalVars.level >= 8, 10f);
 		Assert.Empty(Host.Exceptions);
 	}
 
