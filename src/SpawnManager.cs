@@ -108,7 +108,7 @@ public class SpawnManager : MonoBehaviour {
 						spawnLevel += enemyInWave.spawnChance;
 					}
 				
-					float randomNumber = Random.value * (float)spawnLevel;
+					float randomNumber = Random.Range(0, spawnLevel);
 				
 					spawnLevel = 0;
 
@@ -346,7 +346,7 @@ public class SpawnManager : MonoBehaviour {
 
 
 
-		float randomNumber = Random.value * (float)totalChance;
+		float randomNumber = Random.Range(0, totalChance);
 		totalChance = 0;
 		index = 0;
 

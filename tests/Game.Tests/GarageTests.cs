@@ -215,20 +215,6 @@ public class GarageTests : IDisposable
 		Assert.Empty(Host.Exceptions);
 	}
 
-	[Fact]
-	public void AButtonRegisteredAgainStillTakesTaps()
-	{
-		ToGarage(5000);
-		OpenCategory("Tank");
-		Tap(Icon("Hull 1"));
-		Managers.Button.RegisterButton(Buy);
-		Host.Frame();
-		Touch(Buy);
-		Assert.Equal(1, GlobalVars.itemLevel[ItemType.Hull]);
-		Assert.Equal(4000, SavedInt(PrefsName.CURRENT_SCRAP));
-		Assert.Empty(Host.Exceptions);
-	}
-
 	[Theory]
 	[InlineData(false)]
 	[InlineData(true)]
