@@ -232,6 +232,17 @@ public class EnemyTests
 		Assert.Empty(Host.Exceptions);
 	}
 
+	/// <summary>The tests' tuning, with no carriers and no random pick but the first, which places
+	/// the named enemy.</summary>
+	static void OnlyOnePick(string name)
+	{
+		Tuning();
+		Constants.Spawn.spawnTimes = new[] { new SpawnTimes { spawnDelay = 1000f, randomWaveTime = 1000f } };
+		Constants.Spawn.bonusDropSpawnTime = Constants.Spawn.bonusDropSpawnMinimumTime = 1000f;
+		foreach (RandomSpawnWaves wave in Constants.Spawn.randomSpawnWaves)
+			wave.randomSpawnEnemies = new[] { new RandomSpawnEnemies { name = name, spawnChance = 1 } };
+	}
+
 	[Theory]
 	[InlineData("Leveled Transport Helicopter", EnemyType.Infantry)] // its drops
 	[InlineData("Leveled Assault Helicopter", EnemyType.MissileSmall)] // its shots before the pause
@@ -243,11 +254,7 @@ public class EnemyTests
 		{
 			UnityEngine.Random.seed = 2;
 			Run.Save(PrefsName.PHASES_UNLOCKED, 1);
-			Tuning();
-			Constants.Spawn.spawnTimes = new[] { new SpawnTimes { spawnDelay = 1000f, randomWaveTime = 1000f } };
-			Constants.Spawn.bonusDropSpawnTime = Constants.Spawn.bonusDropSpawnMinimumTime = 1000f;
-			foreach (RandomSpawnWaves wave in Constants.Spawn.randomSpawnWaves)
-				wave.randomSpawnEnemies = new[] { new RandomSpawnEnemies { name = helicopter, spawnChance = 1 } };
+			OnlyOnePick(helicopter);
 		});
 
 		var seen = new HashSet<EnemyEntity>();
@@ -263,11 +270,7 @@ public class EnemyTests
 	{
 		Run.Start(0, 0, () =>
 		{
-			Tuning();
-			Constants.Spawn.spawnTimes = new[] { new SpawnTimes { spawnDelay = 1000f, randomWaveTime = 1000f } };
-			Constants.Spawn.bonusDropSpawnTime = Constants.Spawn.bonusDropSpawnMinimumTime = 1000f;
-			foreach (RandomSpawnWaves wave in Constants.Spawn.randomSpawnWaves)
-				wave.randomSpawnEnemies = new[] { new RandomSpawnEnemies { name = "Giant Assault Helicopter", spawnChance = 1 } };
+			OnlyOnePick("Giant Assault Helicopter");
 			// Its body and wreck are drawn with materials of their own (a skin other than grey keeps them).
 			EnemyEntity prefab = ((GameObject)Resources.Load("Enemy/Enemy Assault Helicopter")).GetComponent<EnemyEntity>();
 			prefab.operationalObject.AddComponent<MeshRenderer>().sharedMaterial = new Material { name = "Body" };
