@@ -185,79 +185,68 @@ public class EnemyStats : MonoBehaviour
 		int key = 0;
 		foreach (TransportHelicopter transportHelicopter in this.transportHelicopter)
 		{
-			EnemyArrayData arrayData = new EnemyArrayData(EnemyType.Helicopter, key);
-			this.stringEnemyType.Add(transportHelicopter.name, arrayData);
+			this.stringEnemyType.Add(transportHelicopter.name, new EnemyArrayData(EnemyType.Helicopter, key));
 			key++;
 		}
 		key = 0;
 		foreach (AttackHelicopter attackHelicopter in this.attackHelicopter)
 		{
-			EnemyArrayData arrayData2 = new EnemyArrayData(EnemyType.AssaultHelicopter, key);
-			this.stringEnemyType.Add(attackHelicopter.name, arrayData2);
+			this.stringEnemyType.Add(attackHelicopter.name, new EnemyArrayData(EnemyType.AssaultHelicopter, key));
 			key++;
 		}
 		key = 0;
 		foreach (Fighter fighter in this.fighter)
 		{
-			EnemyArrayData arrayData3 = new EnemyArrayData(EnemyType.Fighter, key);
-			this.stringEnemyType.Add(fighter.name, arrayData3);
+			this.stringEnemyType.Add(fighter.name, new EnemyArrayData(EnemyType.Fighter, key));
 			key++;
 		}
 		key = 0;
 		foreach (Kamikaze kamikaze in this.kamikaze)
 		{
-			EnemyArrayData arrayData4 = new EnemyArrayData(EnemyType.Kamikaze, key);
-			this.stringEnemyType.Add(kamikaze.name, arrayData4);
+			this.stringEnemyType.Add(kamikaze.name, new EnemyArrayData(EnemyType.Kamikaze, key));
 			key++;
 		}
 		key = 0;
 		foreach (Artillery artillery in this.artillery)
 		{
-			EnemyArrayData arrayData5 = new EnemyArrayData(EnemyType.Artillery, key);
-			this.stringEnemyType.Add(artillery.name, arrayData5);
+			this.stringEnemyType.Add(artillery.name, new EnemyArrayData(EnemyType.Artillery, key));
 			key++;
 		}
 		key = 0;
 		foreach (Tank tank in this.tank)
 		{
-			EnemyArrayData arrayData6 = new EnemyArrayData(EnemyType.Tank, key);
-			this.stringEnemyType.Add(tank.name, arrayData6);
+			this.stringEnemyType.Add(tank.name, new EnemyArrayData(EnemyType.Tank, key));
 			key++;
 		}
 		key = 0;
 		foreach (Infantry infantry in this.infantry)
 		{
-			EnemyArrayData arrayData7 = new EnemyArrayData(EnemyType.Infantry, key);
-			this.stringEnemyType.Add(infantry.name, arrayData7);
+			this.stringEnemyType.Add(infantry.name, new EnemyArrayData(EnemyType.Infantry, key));
 			key++;
 		}
 		key = 0;
 		foreach (Bomb bomb in this.bomb)
 		{
 			// Bomb entries are filed under the FighterBomb type.
-			EnemyArrayData arrayData8 = new EnemyArrayData(EnemyType.FighterBomb, key);
-			this.stringEnemyType.Add(bomb.name, arrayData8);
+			this.stringEnemyType.Add(bomb.name, new EnemyArrayData(EnemyType.FighterBomb, key));
 			key++;
 		}
 		key = 0;
 		foreach (SmallMissile smallMissile in this.smallMissile)
 		{
-			EnemyArrayData arrayData9 = new EnemyArrayData(EnemyType.MissileSmall, key);
-			this.stringEnemyType.Add(smallMissile.name, arrayData9);
+			this.stringEnemyType.Add(smallMissile.name, new EnemyArrayData(EnemyType.MissileSmall, key));
 			key++;
 		}
 		key = 0;
 		foreach (Cargo cargo in this.cargo)
 		{
-			EnemyArrayData arrayData10 = new EnemyArrayData(EnemyType.Cargo, key);
-			this.stringEnemyType.Add(cargo.name, arrayData10);
+			this.stringEnemyType.Add(cargo.name, new EnemyArrayData(EnemyType.Cargo, key));
 			key++;
 		}
 		key = 0;
 		foreach (Parachute parachute in this.parachute)
 		{
-			EnemyArrayData arrayData11 = new EnemyArrayData(EnemyType.Parachute, key);
-			this.stringEnemyType.Add(parachute.name, arrayData11);
+			this.stringEnemyType.Add(parachute.name, new EnemyArrayData(EnemyType.Parachute, key));
 			key++;
 		}
 	}
