@@ -97,7 +97,7 @@ public class SpawnManager : MonoBehaviour {
 				
 					float height = 0f;
 					string toSpawn = string.Empty;
-					int spawnLevel = 0;
+					int totalChance = 0;
 				
 					// Weighted pick: sum the chances, roll in [0, sum), then walk the running
 					// total. With chances 3 and 1, a roll under 3 picks the first enemy, otherwise
@@ -105,19 +105,19 @@ public class SpawnManager : MonoBehaviour {
 					// type spawns with an empty name.
 					foreach(RandomSpawnEnemies enemyInWave in Constants.Spawn.randomSpawnWaves[getLevelVal()].randomSpawnEnemies)
 					{
-						spawnLevel += enemyInWave.spawnChance;
+						totalChance += enemyInWave.spawnChance;
 					}
 				
-					float randomNumber = Random.Range(0, spawnLevel);
+					float randomNumber = Random.Range(0, totalChance);
 				
-					spawnLevel = 0;
+					totalChance = 0;
 
 					EnemyType enemyType = EnemyType.Helicopter;
 				
 					foreach(RandomSpawnEnemies enemyInWave in Constants.Spawn.randomSpawnWaves[getLevelVal()].randomSpawnEnemies)
 					{
-						spawnLevel += enemyInWave.spawnChance;
-						if(randomNumber < spawnLevel) {
+						totalChance += enemyInWave.spawnChance;
+						if(randomNumber < totalChance) {
 							toSpawn = enemyInWave.name;
 							enemyType = Constants.Enemy.stringEnemyType[toSpawn].enemyType;
 							break;
