@@ -7,7 +7,7 @@ public class EnemyMissileSmall : EnemyEntity
 	public Vector3 missileSpawnOffset;
 	public Vector3 missileSpawnRotate;
 	public float missileDeployTime;
-	float deployDistance;
+	float deployCounter;
 	public float missileStartSpeed;
 	public float missileMaxSpeed;
 	public float missileLaunchTime;
@@ -56,8 +56,8 @@ public class EnemyMissileSmall : EnemyEntity
 		case "deploying":
 			// Deploy movement is scaled by the carrier's size so it matches larger carriers.
 			transform.Translate(missileDeployMove * parentScript.sizeMod * Time.deltaTime);
-			deployDistance += Time.deltaTime;
-			if (deployDistance > missileDeployTime)
+			deployCounter += Time.deltaTime;
+			if (deployCounter > missileDeployTime)
 			{
 				ParticleEnemyMarker();
 				state = stateAfterDeploying;
