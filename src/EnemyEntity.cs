@@ -653,58 +653,58 @@ public class EnemyEntity : MonoBehaviour {
 	 */
 	// The actual particle effect instatiation for explosions for fire
 	protected void ParticleFireExplosion () {
-		GameObject particleType;
+		GameObject particle;
 		
-		particleType = Instantiate(Resources.Load("Particle/explosion_fire1"),
+		particle = Instantiate(Resources.Load("Particle/explosion_fire1"),
 		                           new Vector3 (transform.position.x, transform.position.y, -10), Quaternion.identity) as GameObject;
-		particleType.name = "Fire Explosion";
+		particle.name = "Fire Explosion";
 	}
 	
 	// white flashes
 	protected void ParticleWhiteFlashes () {
-		GameObject particleType;
+		GameObject particle;
 		
-		particleType = Instantiate(Resources.Load("Particle/particles_explosion_white"),
+		particle = Instantiate(Resources.Load("Particle/particles_explosion_white"),
 		                           new Vector3 (transform.position.x, transform.position.y, -15), Quaternion.identity) as GameObject;
-		particleType.name = "White Flashes";
+		particle.name = "White Flashes";
 	}
 	
 	protected void ParticleRedMetal () {
-		GameObject particleType;
-		particleType = Instantiate(Resources.Load("Particle/metal_red1"),
+		GameObject particle;
+		particle = Instantiate(Resources.Load("Particle/metal_red1"),
 		                           new Vector3 (transform.position.x, transform.position.y, -10), Quaternion.identity) as GameObject;
-		particleType.name = "Red Metal";
+		particle.name = "Red Metal";
 	}
 	
 	protected void ParticleBlackMetal () {
-		GameObject particleType;
+		GameObject particle;
 		
-		particleType = Instantiate(Resources.Load("Particle/metal_black1"),
+		particle = Instantiate(Resources.Load("Particle/metal_black1"),
 		                           new Vector3 (transform.position.x, transform.position.y, -10), Quaternion.identity) as GameObject;
-		particleType.name = "Black Metal";
+		particle.name = "Black Metal";
 	}
 	
 	// particle effect for taking out the parachute
 	protected void ParticleCloth() {
-		GameObject particleType = Instantiate(Resources.Load("Particle/particles_cloth"),
+		GameObject particle = Instantiate(Resources.Load("Particle/particles_cloth"),
 		                           new Vector3 (transform.position.x, transform.position.y+50.0f, -10), Quaternion.identity) as GameObject;
 		
-		particleType.name = "Cloth";
+		particle.name = "Cloth";
 	}
 	
 	// needed to set the Z value for different layers, back, middle and front
 	protected void ParticleEnemyMarker () {
-		GameObject particleType;
+		GameObject particle;
 		
 		// set a new particle instance with the particle marker
-		particleType = Instantiate(Resources.Load("Particle/particles_enemy_attack"),
+		particle = Instantiate(Resources.Load("Particle/particles_enemy_attack"),
 		                           new Vector3 (transform.position.x, transform.position.y, 50), Quaternion.identity) as GameObject;
 		
 		// set the particle as a child of the enemy for when the enemy moves and to destroy target on death
 		// set the object name for when it needs to be destroyed
-		particleType.name = "Enemy Marker";
+		particle.name = "Enemy Marker";
 		// As a child, the marker follows the enemy and is destroyed with it.
-		particleType.transform.parent = gameObject.transform;
+		particle.transform.parent = gameObject.transform;
 	}
 	
 	// smoke is used when aircraft falls towards the ground by themselves
