@@ -65,7 +65,7 @@ public class EnemyKamikaze : EnemyEntity
 			
 			transform.Translate(moveDir * flySpeed * Time.deltaTime,0,0,Space.World);
 			// Tilt is fixed by flySpeed: 220 / 15 adds about 14.7 degrees to 360.
-			transform.localEulerAngles = new Vector3(0,0,360 - -flySpeed / 15.0f);
+			transform.localEulerAngles = new Vector3(0,0,360 + flySpeed / 15.0f);
 			
 			// The dive starts once the flyer passes the attack x while moving left; until then it
 			// only bobs and flies straight.
