@@ -148,7 +148,7 @@ public class SpawnManager : MonoBehaviour {
 						break;
 					case EnemyType.Artillery:
 				
-						height = 90f;
+						height = EnemyWaves.grnd;
 						Managers.Gameplay.SpawnEnemy(toSpawn, 1, height, null, false);
 				
 						break;
