@@ -11,7 +11,7 @@ public class AudioButton : MonoBehaviour
 	{
 		// Sound buttons get index 0 and music buttons index 1, so with a 1.5 step and 80-unit
 		// scale they sit 80 and 200 units in from the left screen edge.
-		float buttonIndex = (float)((audioButtonType == AudioButtonType.sound) ? 0 : 1);
+		float buttonIndex = (audioButtonType == AudioButtonType.sound) ? 0 : 1;
 		this.transform.localPosition = new Vector3(-GlobalVars.screenWidth / 2f + 80f * (buttonIndex * 1.5f + 1f), this.transform.localPosition.y, 0f);
 		// Children named "On" and "Off" must both exist, or UpdateStatus dereferences a null
 		// field.
@@ -47,12 +47,12 @@ public class AudioButton : MonoBehaviour
 		switch (this.audioButtonType)
 		{
 		case AudioButtonType.sound:
-			this._on.SetActive((!AudioManager.soundEnabled) ? false : true);
-			this._off.SetActive((!AudioManager.soundEnabled) ? true : false);
+			this._on.SetActive(AudioManager.soundEnabled);
+			this._off.SetActive(!AudioManager.soundEnabled);
 			break;
 		case AudioButtonType.music:
-			this._on.SetActive((!AudioManager.musicEnabled) ? false : true);
-			this._off.SetActive((!AudioManager.musicEnabled) ? true : false);
+			this._on.SetActive(AudioManager.musicEnabled);
+			this._off.SetActive(!AudioManager.musicEnabled);
 			break;
 		}
 	}
