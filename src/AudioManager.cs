@@ -343,13 +343,13 @@ public class AudioManager : MonoBehaviour
 		switch (buttonType)
 		{
 		case AudioButtonType.sound:
-			AudioManager.soundEnabled = ((!AudioManager.soundEnabled) ? true : false);
+			AudioManager.soundEnabled = !AudioManager.soundEnabled;
 			PlayerPrefs.SetInt("SFX", (!AudioManager.soundEnabled) ? 0 : 1);
 			// Keeps video-ad sound in step with the game's sound setting.
 			Vungle.setSoundEnabled(AudioManager.soundEnabled);
 			break;
 		case AudioButtonType.music:
-			AudioManager.musicEnabled = ((!AudioManager.musicEnabled) ? true : false);
+			AudioManager.musicEnabled = !AudioManager.musicEnabled;
 			PlayerPrefs.SetInt("Music", (!AudioManager.musicEnabled) ? 0 : 1);
 			// On mute the current music volume is saved so unmuting can restore it instead of
 			// jumping to zero or full.
@@ -365,8 +365,8 @@ public class AudioManager : MonoBehaviour
 	public static void LoadAudioSettings()
 	{
 		// Missing keys default to 1, so both sound and music start enabled on a fresh install.
-		AudioManager.soundEnabled = ((PlayerPrefs.GetInt("SFX", 1) != 1) ? false : true);
-		AudioManager.musicEnabled = ((PlayerPrefs.GetInt("Music", 1) != 1) ? false : true);
+		AudioManager.soundEnabled = PlayerPrefs.GetInt("SFX", 1) == 1;
+		AudioManager.musicEnabled = PlayerPrefs.GetInt("Music", 1) == 1;
 		Vungle.setSoundEnabled(AudioManager.soundEnabled);
 	}
 }
