@@ -165,7 +165,7 @@ public class AudioManager : MonoBehaviour
 	{
 		for (int i = 0; i < this.soundArray.Length; i++)
 		{
-			this.soundArray[i] = (new UnityEngine.Object() as AudioClip);
+			this.soundArray[i] = null;
 		}
 	}
 
