@@ -14,12 +14,12 @@ public class CloudLoading : MonoBehaviour
 	private void Start()
 	{
 		this.goToApplication = GlobalVars.goToApplication;
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
-		TextSprite component = gameObject.GetComponent<TextSprite>();
-		component.Text = "syncing with icloud";
-		component.Center = true;
-		component.Scale = 1f;
-		component.initialize();
+		GameObject textObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(0f, 0f, 0f), Quaternion.identity) as GameObject;
+		TextSprite textSprite = textObject.GetComponent<TextSprite>();
+		textSprite.Text = "syncing with icloud";
+		textSprite.Center = true;
+		textSprite.Scale = 1f;
+		textSprite.initialize();
 	}
 
 	private void Update()
