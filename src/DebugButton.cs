@@ -8,8 +8,7 @@ public class DebugButton : MonoBehaviour
 	/// </summary>
 	public void OnClick()
 	{
-		string name = base.gameObject.name;
-		switch (name)
+		switch (base.gameObject.name)
 		{
 		case "Add Scrap":
 			ScrapDebug.SetScrapTo(1000);
