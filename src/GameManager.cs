@@ -134,19 +134,19 @@ public class GameManager : MonoBehaviour
         }
         switch (Application.loadedLevel)
         {
-            case 1:
+            case (int)Scene.menu:
                 SetState(typeof(MainMenuState));
                 break;
-            case 2:
+            case (int)Scene.shop:
                 SetState(typeof(ShopState));
                 break;
-            case 3:
+            case (int)Scene.selectLevel:
                 SetState(typeof(LevelSelectState));
                 break;
-            case 4:
+            case (int)Scene.gameplay:
                 SetState(typeof(GameplayState));
                 break;
-            case 5:
+            case (int)Scene.victory:
                 SetState(typeof(VictoryState));
                 break;
             default:
