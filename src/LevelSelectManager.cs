@@ -56,7 +56,7 @@ public class LevelSelectManager : MonoBehaviour {
             }
 
             GameObject levelThumb = CreateAndParentNGUIElement(levelThumbFileName, item);
-            levelThumb.transform.localPosition = Vector3.up * 90;
+            levelThumb.transform.localPosition = Vector3.up * LevelSelectItem.thumbOffsetY;
 
             GameObject lockedButton = null;
 
