@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class MainMenuManager : MonoBehaviour
 {
-	private const float _creditsRollSpeed = 15f;
+	private const float _creditsRollDuration = 15f;
 	private const int _buttonDistance = 140;
 
 	private GameObject _scrapSymbol;					// The rotating symbol in the background.
@@ -410,10 +410,10 @@ public class MainMenuManager : MonoBehaviour
 		
 		_credits.transform.localPosition = Vector3.down * 384;
 		
-		TweenPosition.Begin(_credits, _creditsRollSpeed, Vector3.up * 2000);
+		TweenPosition.Begin(_credits, _creditsRollDuration, Vector3.up * 2000);
 		
 		_nextAction = "remove credits";
-		_timer = _creditsRollSpeed;
+		_timer = _creditsRollDuration;
 	}
 
 	/// <summary>
