@@ -15,13 +15,13 @@ public class MainMenuManager : MonoBehaviour
 	private bool _gamepadActivated;						// Whether or not the gamepad has been activated for use.
 	private bool _showPromotion;						// Whether or not to show a promotion for another app.
 
-	private Vector3[] _promotionStoreButtonPositions;	// Postiion of each promotional store button.
+	private Vector3[] _promotionStoreButtonPositions;	// Position of each promotional store button.
 
 	private float[] _promotionStorePopupTime;			// Time until the promotion buttons will pop up after the main menu appears.
 	private float promotionCounter;						// The timer that will be incremented until the promotion buttons pop up.
 
 	private string[] _promotionLinks;					// The install link for each promotion.
-	private string[] _promotionLinkNames;				// The names ofthe android bundles placed in the URLs.
+	private string[] _promotionLinkNames;				// The names of the android bundles placed in the URLs.
 	private string _promotionLinkPlatform;				// Which store's link to get.
 	private string _privolixLink;						// Link to the developer's website for extra links.
 
