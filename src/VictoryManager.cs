@@ -197,20 +197,20 @@ public class VictoryManager : MonoBehaviour {
 
 	void CheckAndCreateInfoLabels(){
 
-		GameObject _toReturn = null;
+		GameObject label = null;
 		
 		switch(_stepCounter){
 
 		case 0:
-			_toReturn = CreateAndParentNGUIElement("Totals Name Label", _NGUIPanel);
-			_toReturn.GetComponent<UILabel>().text = "ENEMIES DESTROYED";
+			label = CreateAndParentNGUIElement("Totals Name Label", _NGUIPanel);
+			label.GetComponent<UILabel>().text = "ENEMIES DESTROYED";
 			// Each row sits lower than the one before; name and value labels use different
 			// offsets, so the pairs drift apart (300/307, 225/242, 150/177).
-			_toReturn.transform.localPosition = new Vector3(-_labelEdgePos, 300 - 75 * _stepCounter, 0);
+			label.transform.localPosition = new Vector3(-_labelEdgePos, 300 - 75 * _stepCounter, 0);
 			
-			_toReturn = CreateAndParentNGUIElement("Totals Value Label", _NGUIPanel);
-			_toReturn.GetComponent<NumberLerp>().SetTargetValue(GlobalVars.finalKills);
-			_toReturn.transform.localPosition = new Vector3(_labelEdgePos, 307 - 65 * _stepCounter, 0);
+			label = CreateAndParentNGUIElement("Totals Value Label", _NGUIPanel);
+			label.GetComponent<NumberLerp>().SetTargetValue(GlobalVars.finalKills);
+			label.transform.localPosition = new Vector3(_labelEdgePos, 307 - 65 * _stepCounter, 0);
 
 			_timeNextStep = true;
 
@@ -218,13 +218,13 @@ public class VictoryManager : MonoBehaviour {
 
 		case 1:
 				
-			_toReturn = CreateAndParentNGUIElement("Totals Name Label", _NGUIPanel);
-			_toReturn.GetComponent<UILabel>().text = "SCRAP COLLECTED" + (GlobalVars.scrapDoubler ? " (x2 DOUBLER)" : string.Empty);
-			_toReturn.transform.localPosition = new Vector3(-_labelEdgePos, 300 - 75 * _stepCounter, 0);
+			label = CreateAndParentNGUIElement("Totals Name Label", _NGUIPanel);
+			label.GetComponent<UILabel>().text = "SCRAP COLLECTED" + (GlobalVars.scrapDoubler ? " (x2 DOUBLER)" : string.Empty);
+			label.transform.localPosition = new Vector3(-_labelEdgePos, 300 - 75 * _stepCounter, 0);
 
-			_toReturn = CreateAndParentNGUIElement("Totals Value Label", _NGUIPanel);
-			_toReturn.GetComponent<NumberLerp>().SetTargetValue(GlobalVars.scrapMetal);
-			_toReturn.transform.localPosition = new Vector3(_labelEdgePos, 307 - 65 * _stepCounter, 0);
+			label = CreateAndParentNGUIElement("Totals Value Label", _NGUIPanel);
+			label.GetComponent<NumberLerp>().SetTargetValue(GlobalVars.scrapMetal);
+			label.transform.localPosition = new Vector3(_labelEdgePos, 307 - 65 * _stepCounter, 0);
 
 			_timeNextStep = true;
 
@@ -232,14 +232,14 @@ public class VictoryManager : MonoBehaviour {
 
 		case 2:
 		
-			_toReturn = CreateAndParentNGUIElement("Totals Name Label", _NGUIPanel);
-			_toReturn.GetComponent<UILabel>().text = "LEVEL REACHED";
-			_toReturn.transform.localPosition = new Vector3(-_labelEdgePos, 300 - 75 * _stepCounter, 0);
+			label = CreateAndParentNGUIElement("Totals Name Label", _NGUIPanel);
+			label.GetComponent<UILabel>().text = "LEVEL REACHED";
+			label.transform.localPosition = new Vector3(-_labelEdgePos, 300 - 75 * _stepCounter, 0);
 
-			_toReturn = CreateAndParentNGUIElement("Totals Value Label", _NGUIPanel);
+			label = CreateAndParentNGUIElement("Totals Value Label", _NGUIPanel);
 			// The stored level is zero-based, so one is added for display.
-			_toReturn.GetComponent<NumberLerp>().SetTargetValue(GlobalVars.level + 1);
-			_toReturn.transform.localPosition = new Vector3(_labelEdgePos, 307 - (65 * _stepCounter), 0);
+			label.GetComponent<NumberLerp>().SetTargetValue(GlobalVars.level + 1);
+			label.transform.localPosition = new Vector3(_labelEdgePos, 307 - (65 * _stepCounter), 0);
 
 			_timeNextStep = true;
 
@@ -247,22 +247,22 @@ public class VictoryManager : MonoBehaviour {
 
 		case 3:
 		
-			_toReturn = CreateAndParentNGUIElement("Score Name Label", _NGUIPanel);
-			_toReturn.GetComponent<UILabel>().text = newHighScore ? "NEW HIGHSCORE" : "FINAL SCORE";
-			_toReturn.transform.localPosition = Vector3.up * 20;
+			label = CreateAndParentNGUIElement("Score Name Label", _NGUIPanel);
+			label.GetComponent<UILabel>().text = newHighScore ? "NEW HIGHSCORE" : "FINAL SCORE";
+			label.transform.localPosition = Vector3.up * 20;
 		
 			scoreObj = CreateAndParentNGUIElement("Score Value Label", _NGUIPanel);
 			scoreScript = scoreObj.GetComponent<UILabel>();
 			scoreObj.transform.localPosition = Vector3.down * 70;
 		
-			_toReturn = CreateAndParentNGUIElement("Score Name Label", _NGUIPanel);
-			_toReturn.GetComponent<UILabel>().text = "TOTAL SCRAP EARNED";
-			_toReturn.transform.localPosition = Vector3.down * 200;
+			label = CreateAndParentNGUIElement("Score Name Label", _NGUIPanel);
+			label.GetComponent<UILabel>().text = "TOTAL SCRAP EARNED";
+			label.transform.localPosition = Vector3.down * 200;
 		
-			_toReturn = CreateAndParentNGUIElement("Total Scrap Label", _NGUIPanel);
-			_totalScrapLabelScript = _toReturn.GetComponent<UILabel>();
+			label = CreateAndParentNGUIElement("Total Scrap Label", _NGUIPanel);
+			_totalScrapLabelScript = label.GetComponent<UILabel>();
 			_totalScrapLabelScript.text = _totalScrap.ToString();
-			_toReturn.transform.localPosition = Vector3.down * 290;
+			label.transform.localPosition = Vector3.down * 290;
 			
 			DetermineNextScoreLerp();
 			
@@ -302,10 +302,10 @@ public class VictoryManager : MonoBehaviour {
 
 	void CreateBonusScrapPopup(int number)
 	{
-		GameObject _toReturn = CreateAndParentNGUIElement("Bonus Scrap Label", _NGUIPanel);
-		_toReturn.transform.localPosition = _totalScrapLabelScript.transform.localPosition + (Vector3.up * 270);
-		_toReturn.GetComponent<UILabel>().text = "+" + number.ToString();
-		TweenPosition.Begin(_toReturn, _bonusScrapTweenDuration, _totalScrapLabelScript.transform.localPosition);
+		GameObject popup = CreateAndParentNGUIElement("Bonus Scrap Label", _NGUIPanel);
+		popup.transform.localPosition = _totalScrapLabelScript.transform.localPosition + (Vector3.up * 270);
+		popup.GetComponent<UILabel>().text = "+" + number.ToString();
+		TweenPosition.Begin(popup, _bonusScrapTweenDuration, _totalScrapLabelScript.transform.localPosition);
 	}
 
 }
