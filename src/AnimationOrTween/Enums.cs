@@ -107,7 +107,7 @@ public enum Achievement
 
 #region UserManager
 /// <summary>
-/// The names are presumably used as preference keys, so renaming an entry would orphan stored data.
+/// Each entry's stored key is its string in PlayerPrefsManager.prefsNames, not the entry's name.
 /// </summary>
 public enum PrefsName
 {
