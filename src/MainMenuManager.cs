@@ -3,7 +3,7 @@ using System.Collections.Generic;
 
 public class MainMenuManager : MonoBehaviour
 {
-	private const float _creditsRollSpeed = 15f;
+	private const float _creditsRollDuration = 15f;
 	private const int _buttonDistance = 140;
 
 	private GameObject _scrapSymbol;					// The rotating symbol in the background.
@@ -15,13 +15,13 @@ public class MainMenuManager : MonoBehaviour
 	private bool _gamepadActivated;						// Whether or not the gamepad has been activated for use.
 	private bool _showPromotion;						// Whether or not to show a promotion for another app.
 
-	private Vector3[] _promotionStoreButtonPositions;	// Postiion of each promotional store button.
+	private Vector3[] _promotionStoreButtonPositions;	// Position of each promotional store button.
 
 	private float[] _promotionStorePopupTime;			// Time until the promotion buttons will pop up after the main menu appears.
 	private float promotionCounter;						// The timer that will be incremented until the promotion buttons pop up.
 
 	private string[] _promotionLinks;					// The install link for each promotion.
-	private string[] _promotionLinkNames;				// The names ofthe android bundles placed in the URLs.
+	private string[] _promotionLinkNames;				// The names of the android bundles placed in the URLs.
 	private string _promotionLinkPlatform;				// Which store's link to get.
 	private string _privolixLink;						// Link to the developer's website for extra links.
 
@@ -410,10 +410,10 @@ public class MainMenuManager : MonoBehaviour
 		
 		_credits.transform.localPosition = Vector3.down * 384;
 		
-		TweenPosition.Begin(_credits, _creditsRollSpeed, Vector3.up * 2000);
+		TweenPosition.Begin(_credits, _creditsRollDuration, Vector3.up * 2000);
 		
 		_nextAction = "remove credits";
-		_timer = _creditsRollSpeed;
+		_timer = _creditsRollDuration;
 	}
 
 	/// <summary>
