@@ -42,9 +42,8 @@ public class Controls : MonoBehaviour
 		{
 			this.specialTouchId = touchId;
 		}
-		// Compares with GetValueOrDefault and also checks HasValue, so a touch id of 0 does not
-		// match an unassigned slot.
-		if (UICamera.currentTouchID == this.aimingTouchId.GetValueOrDefault() && this.aimingTouchId.HasValue)
+		// An unassigned slot (null) matches no touch id, 0 included.
+		if (UICamera.currentTouchID == this.aimingTouchId)
 		{
 			this.aimIsActive = isDown;
 			if (isDown)
@@ -63,7 +62,7 @@ public class Controls : MonoBehaviour
 				this.targettingBox.SetActive(false);
 			}
 		}
-		if (UICamera.currentTouchID == this.specialTouchId.GetValueOrDefault() && this.specialTouchId.HasValue)
+		if (UICamera.currentTouchID == this.specialTouchId)
 		{
 			this.specialIsActive = isDown;
 			if (!isDown)
@@ -75,7 +74,7 @@ public class Controls : MonoBehaviour
 
 	private void OnDrag(Vector2 delta)
 	{
-		if (UICamera.currentTouchID == this.aimingTouchId.GetValueOrDefault() && this.aimingTouchId.HasValue)
+		if (UICamera.currentTouchID == this.aimingTouchId)
 		{
 			this.UpdatePosition();
 		}
