@@ -23,7 +23,7 @@ public class GroundRect : MonoBehaviour
 	/// <summary>
 	/// Shared by all ground tiles and loaded on first use, one material for each colour.
 	/// </summary>
-	private static Material[] materials = new Material[3];
+	private static Material[] materials = new Material[(int)GroundColor.NUM_COLORS];
 
 	/// <summary>
 	/// Initializes this class.
