@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 public class MathUtils {
-	public static float E = ((float) 2.7182817f);
+	public static float E = 2.7182817f;
 	
 	public static Vector3 RotateZ(Vector3 toRotate, float degrees){
 		degrees = Mathf.PI * degrees / 180;
