@@ -271,7 +271,6 @@ public class PlayerCombat : PlayerEntity
     private void fireBasicCannon()
     {
         var pos = new Vector2(50, 0);
-        GameObject loadEffect;
         // Starting the counter from deltaTime marks the turret as reloading. The barrel counter
         // cycles through 2 or 3 positions at turret levels 2 and 3.
         reloadCounterBasic = Time.deltaTime;
@@ -315,7 +314,7 @@ public class PlayerCombat : PlayerEntity
             gunLoopSource.Play();
         }
 
-        loadEffect = Instantiate(Resources.Load("Particle/particles_turret_normal"), new Vector3(basicCannonObject.transform.position.x, basicCannonObject.transform.position.y, 10), basicCannonObject.transform.rotation) as GameObject;
+        GameObject loadEffect = Instantiate(Resources.Load("Particle/particles_turret_normal"), new Vector3(basicCannonObject.transform.position.x, basicCannonObject.transform.position.y, 10), basicCannonObject.transform.rotation) as GameObject;
         loadEffect.transform.Translate(50, 0, 0);
     }
 
@@ -323,10 +322,9 @@ public class PlayerCombat : PlayerEntity
     {
         if (GlobalVars.ammoCannon > 0 && GlobalVars.itemLevel[ItemType.Cannon] > 0)
         {
-            float rot = 0.0f;
             reloadCounterCannon = Time.deltaTime;
             GameObject loadEffect = Instantiate(Resources.Load("Particle/particles_turret_normal"), new Vector3(frontCannonObject.transform.position.x, frontCannonObject.transform.position.y, 10), frontCannonObject.transform.rotation) as GameObject;
-            loadEffect.transform.Translate(20, rot, 0);
+            loadEffect.transform.Translate(20, 0, 0);
             spawnCannonBullet(20, 0.0f);
             // At tutorial step 4 the front cannon fires without using ammo.
             if (GlobalVars.tutorialChecker != 4) ConsumeAmmo(ItemType.Cannon);
@@ -343,10 +341,9 @@ public class PlayerCombat : PlayerEntity
                 {
                     ConsumeAmmo(ItemType.Flak);
 
-                    float rot = 0.0f;
                     reloadCounterSpecial = Time.deltaTime;
                     GameObject loadEffect = Instantiate(Resources.Load("Particle/particles_turret_flak"), new Vector3(specialCannonObject.transform.position.x, specialCannonObject.transform.position.y, 10), specialCannonObject.transform.rotation) as GameObject;
-                    loadEffect.transform.Translate(60, rot, 0);
+                    loadEffect.transform.Translate(60, 0, 0);
 
                     switch (GlobalVars.itemLevel[ItemType.Flak])
                     {
@@ -708,10 +705,9 @@ public class PlayerCombat : PlayerEntity
     {
         if (heavyCharging)
         {
-            float rot = 0.0f;
             reloadCounterSpecial = Time.deltaTime;
             GameObject loadEffect = Instantiate(Resources.Load("Particle/particles_turret_heavy"), new Vector3(specialCannonObject.transform.position.x, specialCannonObject.transform.position.y, 10), specialCannonObject.transform.rotation) as GameObject;
-            loadEffect.transform.Translate(60, rot, 0);
+            loadEffect.transform.Translate(60, 0, 0);
             spawnHeavyBullet(60f, 0, heavyPower);
             heavyPower = 0;
             // Heavy ammo is written to prefs only when the shot is released, not during the
@@ -736,7 +732,7 @@ public class PlayerCombat : PlayerEntity
         {
             case ItemType.Cannon:
                 // Cannon ammo is capped at the cannon's item level, not at maxAmmo.
-                GlobalVars.ammoCannon = Mathf.Clamp(GlobalVars.ammoCannon - GlobalVars.ammoCost[item], 0, (float)GlobalVars.itemLevel[ItemType.Cannon]);
+                GlobalVars.ammoCannon = Mathf.Clamp(GlobalVars.ammoCannon - GlobalVars.ammoCost[item], 0, GlobalVars.itemLevel[ItemType.Cannon]);
                 PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CANNON_AMMO], GlobalVars.ammoCannon);
                 Managers.Interface.ammoBarCannon.UpdateFunction();
                 break;
