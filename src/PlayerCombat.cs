@@ -842,7 +842,7 @@ public class PlayerCombat : PlayerEntity
 
     private void BasicCannonControl(Vector2 inputPos, bool gamepad)
     {
-        bool k = false;
+        bool loopStopped = false;
         cannonsUpdated = false;
 
         if (cannonsUpdated == false)
@@ -874,13 +874,13 @@ public class PlayerCombat : PlayerEntity
                 fireBasicCannon();
             }
 
-            if (k == false)
+            if (loopStopped == false)
             {
                 gunLoopSource.loop = false;
             }
 
             cannonsUpdated = true;
-            k = true;
+            loopStopped = true;
         }
     }
 
