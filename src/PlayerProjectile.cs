@@ -40,7 +40,7 @@ public class PlayerProjectile : MonoBehaviour
     private float missileHomeRange = 200;
     private float missileRotationSpeed;
     private float missileHomeRangeCovered;
-    private bool missiledLocked;
+    private bool missileLocked;
     private EnemyEntity targetedEnemy;
 
     void Awake()
@@ -59,7 +59,7 @@ public class PlayerProjectile : MonoBehaviour
         laserCounter = 0;
         targetedEnemy = null;
         missileHomeRangeCovered = 0;
-        missiledLocked = false;
+        missileLocked = false;
         bombStep = 0;
         cannonCounter = 0;
 
@@ -295,7 +295,7 @@ public class PlayerProjectile : MonoBehaviour
                 // Homing starts only after 200 units of straight flight.
                 if (missileHomeRangeCovered > missileHomeRange)
                 {
-                    if (!missiledLocked)
+                    if (!missileLocked)
                     {
                         bool found = false;
                         // Each pass raises the allowed lock count, so enemies with fewer missiles
@@ -303,7 +303,7 @@ public class PlayerProjectile : MonoBehaviour
                         // searched again.
                         for (int lockNumber = 0; lockNumber < 10; lockNumber++)
                         {
-                            missiledLocked = true;
+                            missileLocked = true;
 
                             foreach (EnemyEntity entity in SortDistanceAscending(Managers.Gameplay.enemy, transform))
                             {
