@@ -577,7 +577,7 @@ public class PlayerProjectile : MonoBehaviour
         }
 
         // Angle from object1 to object2 in degrees, wrapped to 0–360 below.
-        float angle = Mathf.Atan2(object1.transform.position.y - object2.transform.position.y, object1.transform.position.x - object2.transform.position.x) * 180 / 3.1415927f - 180;
+        float angle = Mathf.Atan2(object1.transform.position.y - object2.transform.position.y, object1.transform.position.x - object2.transform.position.x) * 180 / Mathf.PI - 180;
 
         if (angle > 360)
         {
