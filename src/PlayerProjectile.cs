@@ -361,8 +361,7 @@ public class PlayerProjectile : MonoBehaviour
                 // Spawns a smoke puff roughly every smokeTime seconds.
                 if (smokeCounter == 0)
                 {
-                    GameObject tempSmoke;
-                    tempSmoke = Instantiate(Resources.Load("Particle/particles_missile_smoke"), new Vector3(transform.position.x, transform.position.y, 50), Quaternion.identity) as GameObject;
+                    GameObject tempSmoke = Instantiate(Resources.Load("Particle/particles_missile_smoke"), new Vector3(transform.position.x, transform.position.y, 50), Quaternion.identity) as GameObject;
                     tempSmoke.name = "Smoke";
                     smokeCounter = Time.deltaTime;
                 }
@@ -379,8 +378,7 @@ public class PlayerProjectile : MonoBehaviour
                 {
                     areaDamage();
 
-                    GameObject tempExplosion;
-                    tempExplosion = Instantiate(Resources.Load("Particle/particles_missile_explosion"), new Vector3(transform.position.x, transform.position.y, -9), Quaternion.identity) as GameObject;
+                    GameObject tempExplosion = Instantiate(Resources.Load("Particle/particles_missile_explosion"), new Vector3(transform.position.x, transform.position.y, -9), Quaternion.identity) as GameObject;
                     tempExplosion.name = "Missile Explosion";
 
                     Die();
@@ -418,8 +416,6 @@ public class PlayerProjectile : MonoBehaviour
 
                         if (entity.getState() != "dying")
                         {
-                            int entityBonusPoints = 0;
-
                             switch (hit.collider.gameObject.transform.parent.parent.tag)
                             {
                                 case "Enemy Helicopter":
@@ -471,8 +467,7 @@ public class PlayerProjectile : MonoBehaviour
                                     {
                                         areaDamage();
 
-                                        GameObject tempExplosion;
-                                        tempExplosion = Instantiate(Resources.Load("Particle/particles_missile_explosion"), new Vector3(transform.position.x, transform.position.y, -9), Quaternion.identity) as GameObject;
+                                        GameObject tempExplosion = Instantiate(Resources.Load("Particle/particles_missile_explosion"), new Vector3(transform.position.x, transform.position.y, -9), Quaternion.identity) as GameObject;
                                         tempExplosion.name = "Missile Explosion";
                                     }
                                     // Heavy shots and lasers pierce; all other shots end on their
@@ -482,8 +477,7 @@ public class PlayerProjectile : MonoBehaviour
 
                                     if (projectileType == ProjectileType.Heavy)
                                     {
-                                        GameObject tempExplosion;
-                                        tempExplosion = Instantiate(Resources.Load("Particle/particles_turret_heavy_hit"), new Vector3(transform.position.x, transform.position.y, -10), Quaternion.identity) as GameObject;
+                                        GameObject tempExplosion = Instantiate(Resources.Load("Particle/particles_turret_heavy_hit"), new Vector3(transform.position.x, transform.position.y, -10), Quaternion.identity) as GameObject;
                                         tempExplosion.name = "Heavy Turret Hit Particle";
                                         if (hitpoints <= 0)
                                             Die();
