@@ -643,9 +643,9 @@ public class PlayerProjectile : MonoBehaviour
             {
                 if (Vector3.Distance(list[i].transform.position, refPos.position) > Vector3.Distance(list[i + 1].transform.position, refPos.position))
                 {
-                    EnemyEntity tempGO = list[i];
+                    EnemyEntity temp = list[i];
                     list[i] = list[i + 1];
-                    list[i + 1] = tempGO;
+                    list[i + 1] = temp;
                     swapped = true;
                 }
             }
