@@ -91,8 +91,7 @@ public class GameplayManager : MonoBehaviour {
 		// Fifty basic shots are always pooled; the prefab name adds the turret level, so each
 		// turret upgrade loads its own prefab.
 		for (int i = 0; i < 50; i++) {
-			GameObject basicBullet = null;
-			basicBullet = Instantiate(Resources.Load("Player/BasicProjectile" + GlobalVars.itemLevel[ItemType.Turret])) as GameObject;
+			GameObject basicBullet = Instantiate(Resources.Load("Player/BasicProjectile" + GlobalVars.itemLevel[ItemType.Turret])) as GameObject;
 			PlayerProjectile newBullet = basicBullet.GetComponent<PlayerProjectile>();
 			registerProjectileForPool(newBullet);
 			newBullet.transform.parent = bulletContainer.transform;
@@ -259,8 +258,7 @@ public class GameplayManager : MonoBehaviour {
 		bool spawnOppositeSide = false;
 		bool childObject = false;
 
-		Vector3 enemyPosition;
-		enemyPosition = new Vector3();
+		Vector3 enemyPosition = new Vector3();
 		EnemyType enemyType = Constants.Enemy.stringEnemyType[enemyString].enemyType;
 
 		switch (enemyType) {
@@ -354,9 +352,7 @@ public class GameplayManager : MonoBehaviour {
 		}
 
 
-		Vector3 enemyPosition;
-		enemyPosition = new Vector3();
-		enemyPosition = originObject.transform.position;
+		Vector3 enemyPosition = originObject.transform.position;
 		enemyPosition.y += yOffset;
 
 		GameObject newObject = MonoBehaviour.Instantiate(Resources.Load("Enemy/" + parachuteType),enemyPosition,originObject.transform.rotation) as GameObject;
