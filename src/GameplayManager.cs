@@ -562,20 +562,20 @@ public class GameplayManager : MonoBehaviour {
 	}
 
 	public int CountSpecialWeapons() {
-		int fSpecialCounter = 0;
+		int specialWeaponCount = 0;
 		if (GlobalVars.itemLevel[ItemType.Flak] > 0) {
-			fSpecialCounter++;
+			specialWeaponCount++;
 		}
 		if (GlobalVars.itemLevel[ItemType.Heavy] > 0) {
-			fSpecialCounter++;
+			specialWeaponCount++;
 		}
 		if (GlobalVars.itemLevel[ItemType.Laser] > 0) {
-			fSpecialCounter++;
+			specialWeaponCount++;
 		}
 		if (GlobalVars.itemLevel[ItemType.Missile] > 0) {
-			fSpecialCounter++;
+			specialWeaponCount++;
 		}
-		return fSpecialCounter;
+		return specialWeaponCount;
 	}
 
 	private void StartSpecialTutorial() {
