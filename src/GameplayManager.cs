@@ -446,7 +446,6 @@ public class GameplayManager : MonoBehaviour {
 	}
 
 	public void UnpauseGame() {
-		// The camera has to be on before the interface removes the pause screen.
 		_mainCamera.enabled = true; // you must turn the camera back on before updating the interface
 		gameActive = true;
 
