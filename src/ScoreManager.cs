@@ -25,9 +25,9 @@ public class ScoreManager : MonoBehaviour
 	/// <summary>
 	/// When an enemy is destroyed, drop scrap for each point of its scrap reward.
 	/// </summary>
-	public void enemyDestroyed(EnemyType enemyDestroyed, int enemyLevel, float scrapReward, Vector3 pos, ProjectileType hitBy)
+	public void enemyDestroyed(EnemyType enemyType, int enemyLevel, float scrapReward, Vector3 pos, ProjectileType hitBy)
 	{
-		PlayerPrefsManager.UnitKilled(enemyDestroyed, hitBy);
+		PlayerPrefsManager.UnitKilled(enemyType, hitBy);
 		
 		if(scrapReward > 0)
 		{
