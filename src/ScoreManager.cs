@@ -33,10 +33,8 @@ public class ScoreManager : MonoBehaviour
 		{
 			GameObject scrap;
 		
-			float scrapCount = scrapReward;
-		
 			// A fractional reward rounds up: 2.5 gives three pieces, each worth 1.
-			for(int i = 0; i < scrapCount; i++)
+			for(int i = 0; i < scrapReward; i++)
 			{
 				scrap = Instantiate(Resources.Load("Player/Scrap Metal"), pos, Quaternion.identity) as GameObject;
 				scrap.transform.localScale = new Vector3(2, 2, 1);
