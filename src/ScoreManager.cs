@@ -14,7 +14,7 @@ public class ScoreManager : MonoBehaviour
 	public float bonusScrapEarned;
 
     /// <summary>
-    /// Call from GameplayManager's SpawnPlayer() function to initialize the Score Manager.
+    /// Called from GameplayState.OnActivate to initialize the Score Manager.
     /// </summary>
     public void OnActivate()
     {
