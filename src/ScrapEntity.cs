@@ -170,9 +170,9 @@ public class ScrapEntity : MonoBehaviour
 	/// Rotate an object to face the given position
 	/// </summary>
 	/// <param name="object1">Object that should face.</param>
-	/// <param name="object2">Position it should face.</param>
+	/// <param name="targetPosition">Position it should face.</param>
 	/// <param name="turnSpeed">Turning speed.</param>
-	public void lookAt(GameObject object1, Vector3 object2, float turnSpeed)
+	public void lookAt(GameObject object1, Vector3 targetPosition, float turnSpeed)
 	{
 		//check if the rotation goes out of range
 		if(object1.transform.eulerAngles.z > 360.0f)
@@ -185,7 +185,7 @@ public class ScrapEntity : MonoBehaviour
 		}
 		
 		//get target angle
-		float targetAngle = (Mathf.Atan2(object1.transform.position.y - object2.y, object1.transform.position.x - object2.x) * 180.0f / Mathf.PI) - 180f;
+		float targetAngle = (Mathf.Atan2(object1.transform.position.y - targetPosition.y, object1.transform.position.x - targetPosition.x) * 180.0f / Mathf.PI) - 180f;
 		
 		//clamp the target angle
 		if(targetAngle > 360)
