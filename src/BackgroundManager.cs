@@ -56,10 +56,10 @@ public class BackgroundManager : MonoBehaviour
     /// <summary>
     /// Each call adds another layer; calling it repeatedly for one name stacks duplicate layers.
     /// </summary>
-    public void SetTerrainBackgroundController(string pObjectName, float pDistance, float pYPos, float pOutOffScreenOffset, float pRandowLowSpawn, float pRandomHighSpawn)
+    public void SetTerrainBackgroundController(string pObjectName, float pDistance, float pYPos, float pOutOfScreenOffset, float pRandomLowSpawn, float pRandomHighSpawn)
     {
         TerrainBackgroundController temp = _terrain.AddComponent<TerrainBackgroundController>();
-        temp.SetVars(pObjectName, pDistance, pYPos, pOutOffScreenOffset, pRandowLowSpawn, pRandomHighSpawn);
+        temp.SetVars(pObjectName, pDistance, pYPos, pOutOfScreenOffset, pRandomLowSpawn, pRandomHighSpawn);
         backgroundControllers.Add(temp);
     }
 

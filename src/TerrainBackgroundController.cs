@@ -75,10 +75,10 @@ public class TerrainBackgroundController : MonoBehaviour
     /// <param name="pObjectName">P object name.</param>
     /// <param name="pDistance">P distance.</param>
     /// <param name="pYPos">P y position.</param>
-    /// <param name="pOutOffScreenOffset">P out off screen offset.</param>
-    /// <param name="pRandowLowSpawn">P randow low spawn.</param>
+    /// <param name="pOutOfScreenOffset">P out of screen offset.</param>
+    /// <param name="pRandomLowSpawn">P random low spawn.</param>
     /// <param name="pRandomHighSpawn">P random high spawn.</param>
-    public void SetVars(string pObjectName, float pDistance, float pYPos, float pOutOffScreenOffset, float pRandowLowSpawn, float pRandomHighSpawn)
+    public void SetVars(string pObjectName, float pDistance, float pYPos, float pOutOfScreenOffset, float pRandomLowSpawn, float pRandomHighSpawn)
     {
         backgroundObjectName = pObjectName;
         zPos = pDistance;
@@ -88,8 +88,8 @@ public class TerrainBackgroundController : MonoBehaviour
         distanceSpeedMod = (1000 - pDistance) * 0.001f;
 
         yPos = pYPos;
-        outOfScreenOffset = pOutOffScreenOffset;
-        randomLowSpawn = pRandowLowSpawn;
+        outOfScreenOffset = pOutOfScreenOffset;
+        randomLowSpawn = pRandomLowSpawn;
         randomHighSpawn = pRandomHighSpawn;
 
         float i = 0;
