@@ -92,15 +92,15 @@ public class TerrainBackgroundController : MonoBehaviour
         randomLowSpawn = pRandomLowSpawn;
         randomHighSpawn = pRandomHighSpawn;
 
-        float i = 0;
+        float coveredWidth = 0;
         // Creates enough objects to cover the screen, the offset and 200 more at the minimum
         // spacing.
         do
         {
             AddNewObject();
-            i = i+(randomLowSpawn);
+            coveredWidth = coveredWidth+(randomLowSpawn);
         }
-        while (i < (GlobalVars.screenWidth + outOfScreenOffset) + 200);
+        while (coveredWidth < (GlobalVars.screenWidth + outOfScreenOffset) + 200);
     }
 
     /// <summary>
