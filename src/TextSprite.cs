@@ -497,7 +497,4 @@ public class TextSprite : MonoBehaviour {
 	{
 		Destroy(gameObject);
 	}
-	
-	private static Dictionary<string, int> bf;
-	private static Dictionary<string, int> bg;
 }
