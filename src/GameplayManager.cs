@@ -91,8 +91,7 @@ public class GameplayManager : MonoBehaviour {
 		// Fifty basic shots are always pooled; the prefab name adds the turret level, so each
 		// turret upgrade loads its own prefab.
 		for (int i = 0; i < 50; i++) {
-			GameObject basicBullet = null;
-			basicBullet = Instantiate(Resources.Load("Player/BasicProjectile" + GlobalVars.itemLevel[ItemType.Turret])) as GameObject;
+			GameObject basicBullet = Instantiate(Resources.Load("Player/BasicProjectile" + GlobalVars.itemLevel[ItemType.Turret])) as GameObject;
 			PlayerProjectile newBullet = basicBullet.GetComponent<PlayerProjectile>();
 			registerProjectileForPool(newBullet);
 			newBullet.transform.parent = bulletContainer.transform;
@@ -259,8 +258,7 @@ public class GameplayManager : MonoBehaviour {
 		bool spawnOppositeSide = false;
 		bool childObject = false;
 
-		Vector3 enemyPosition;
-		enemyPosition = new Vector3();
+		Vector3 enemyPosition = new Vector3();
 		EnemyType enemyType = Constants.Enemy.stringEnemyType[enemyString].enemyType;
 
 		switch (enemyType) {
@@ -354,9 +352,7 @@ public class GameplayManager : MonoBehaviour {
 		}
 
 
-		Vector3 enemyPosition;
-		enemyPosition = new Vector3();
-		enemyPosition = originObject.transform.position;
+		Vector3 enemyPosition = originObject.transform.position;
 		enemyPosition.y += yOffset;
 
 		GameObject newObject = MonoBehaviour.Instantiate(Resources.Load("Enemy/" + parachuteType),enemyPosition,originObject.transform.rotation) as GameObject;
@@ -450,7 +446,6 @@ public class GameplayManager : MonoBehaviour {
 	}
 
 	public void UnpauseGame() {
-		// The camera has to be on before the interface removes the pause screen.
 		_mainCamera.enabled = true; // you must turn the camera back on before updating the interface
 		gameActive = true;
 
@@ -566,20 +561,20 @@ public class GameplayManager : MonoBehaviour {
 	}
 
 	public int CountSpecialWeapons() {
-		int fSpecialCounter = 0;
+		int specialWeaponCount = 0;
 		if (GlobalVars.itemLevel[ItemType.Flak] > 0) {
-			fSpecialCounter++;
+			specialWeaponCount++;
 		}
 		if (GlobalVars.itemLevel[ItemType.Heavy] > 0) {
-			fSpecialCounter++;
+			specialWeaponCount++;
 		}
 		if (GlobalVars.itemLevel[ItemType.Laser] > 0) {
-			fSpecialCounter++;
+			specialWeaponCount++;
 		}
 		if (GlobalVars.itemLevel[ItemType.Missile] > 0) {
-			fSpecialCounter++;
+			specialWeaponCount++;
 		}
-		return fSpecialCounter;
+		return specialWeaponCount;
 	}
 
 	private void StartSpecialTutorial() {

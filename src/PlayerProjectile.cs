@@ -40,7 +40,7 @@ public class PlayerProjectile : MonoBehaviour
     private float missileHomeRange = 200;
     private float missileRotationSpeed;
     private float missileHomeRangeCovered;
-    private bool missiledLocked;
+    private bool missileLocked;
     private EnemyEntity targetedEnemy;
 
     void Awake()
@@ -59,7 +59,7 @@ public class PlayerProjectile : MonoBehaviour
         laserCounter = 0;
         targetedEnemy = null;
         missileHomeRangeCovered = 0;
-        missiledLocked = false;
+        missileLocked = false;
         bombStep = 0;
         cannonCounter = 0;
 
@@ -295,7 +295,7 @@ public class PlayerProjectile : MonoBehaviour
                 // Homing starts only after 200 units of straight flight.
                 if (missileHomeRangeCovered > missileHomeRange)
                 {
-                    if (!missiledLocked)
+                    if (!missileLocked)
                     {
                         bool found = false;
                         // Each pass raises the allowed lock count, so enemies with fewer missiles
@@ -303,7 +303,7 @@ public class PlayerProjectile : MonoBehaviour
                         // searched again.
                         for (int lockNumber = 0; lockNumber < 10; lockNumber++)
                         {
-                            missiledLocked = true;
+                            missileLocked = true;
 
                             foreach (EnemyEntity entity in SortDistanceAscending(Managers.Gameplay.enemy, transform))
                             {
@@ -361,8 +361,7 @@ public class PlayerProjectile : MonoBehaviour
                 // Spawns a smoke puff roughly every smokeTime seconds.
                 if (smokeCounter == 0)
                 {
-                    GameObject tempSmoke;
-                    tempSmoke = Instantiate(Resources.Load("Particle/particles_missile_smoke"), new Vector3(transform.position.x, transform.position.y, 50), Quaternion.identity) as GameObject;
+                    GameObject tempSmoke = Instantiate(Resources.Load("Particle/particles_missile_smoke"), new Vector3(transform.position.x, transform.position.y, 50), Quaternion.identity) as GameObject;
                     tempSmoke.name = "Smoke";
                     smokeCounter = Time.deltaTime;
                 }
@@ -379,8 +378,7 @@ public class PlayerProjectile : MonoBehaviour
                 {
                     areaDamage();
 
-                    GameObject tempExplosion;
-                    tempExplosion = Instantiate(Resources.Load("Particle/particles_missile_explosion"), new Vector3(transform.position.x, transform.position.y, -9), Quaternion.identity) as GameObject;
+                    GameObject tempExplosion = Instantiate(Resources.Load("Particle/particles_missile_explosion"), new Vector3(transform.position.x, transform.position.y, -9), Quaternion.identity) as GameObject;
                     tempExplosion.name = "Missile Explosion";
 
                     Die();
@@ -418,8 +416,6 @@ public class PlayerProjectile : MonoBehaviour
 
                         if (entity.getState() != "dying")
                         {
-                            int entityBonusPoints = 0;
-
                             switch (hit.collider.gameObject.transform.parent.parent.tag)
                             {
                                 case "Enemy Helicopter":
@@ -471,8 +467,7 @@ public class PlayerProjectile : MonoBehaviour
                                     {
                                         areaDamage();
 
-                                        GameObject tempExplosion;
-                                        tempExplosion = Instantiate(Resources.Load("Particle/particles_missile_explosion"), new Vector3(transform.position.x, transform.position.y, -9), Quaternion.identity) as GameObject;
+                                        GameObject tempExplosion = Instantiate(Resources.Load("Particle/particles_missile_explosion"), new Vector3(transform.position.x, transform.position.y, -9), Quaternion.identity) as GameObject;
                                         tempExplosion.name = "Missile Explosion";
                                     }
                                     // Heavy shots and lasers pierce; all other shots end on their
@@ -482,8 +477,7 @@ public class PlayerProjectile : MonoBehaviour
 
                                     if (projectileType == ProjectileType.Heavy)
                                     {
-                                        GameObject tempExplosion;
-                                        tempExplosion = Instantiate(Resources.Load("Particle/particles_turret_heavy_hit"), new Vector3(transform.position.x, transform.position.y, -10), Quaternion.identity) as GameObject;
+                                        GameObject tempExplosion = Instantiate(Resources.Load("Particle/particles_turret_heavy_hit"), new Vector3(transform.position.x, transform.position.y, -10), Quaternion.identity) as GameObject;
                                         tempExplosion.name = "Heavy Turret Hit Particle";
                                         if (hitpoints <= 0)
                                             Die();
@@ -577,7 +571,7 @@ public class PlayerProjectile : MonoBehaviour
         }
 
         // Angle from object1 to object2 in degrees, wrapped to 0–360 below.
-        float angle = Mathf.Atan2(object1.transform.position.y - object2.transform.position.y, object1.transform.position.x - object2.transform.position.x) * 180 / 3.1415927f - 180;
+        float angle = Mathf.Atan2(object1.transform.position.y - object2.transform.position.y, object1.transform.position.x - object2.transform.position.x) * 180 / Mathf.PI - 180;
 
         if (angle > 360)
         {
@@ -649,9 +643,9 @@ public class PlayerProjectile : MonoBehaviour
             {
                 if (Vector3.Distance(list[i].transform.position, refPos.position) > Vector3.Distance(list[i + 1].transform.position, refPos.position))
                 {
-                    EnemyEntity tempGO = list[i];
+                    EnemyEntity temp = list[i];
                     list[i] = list[i + 1];
-                    list[i + 1] = tempGO;
+                    list[i + 1] = temp;
                     swapped = true;
                 }
             }

@@ -14,7 +14,7 @@ public class ScoreManager : MonoBehaviour
 	public float bonusScrapEarned;
 
     /// <summary>
-    /// Call from GameplayManager's SpawnPlayer() function to initialize the Score Manager.
+    /// Called from GameplayState.OnActivate to initialize the Score Manager.
     /// </summary>
     public void OnActivate()
     {
@@ -25,18 +25,16 @@ public class ScoreManager : MonoBehaviour
 	/// <summary>
 	/// When an enemy is destroyed, drop scrap for each point of its scrap reward.
 	/// </summary>
-	public void enemyDestroyed(EnemyType enemyDestroyed, int enemyLevel, float scrapReward, Vector3 pos, ProjectileType hitBy)
+	public void enemyDestroyed(EnemyType enemyType, int enemyLevel, float scrapReward, Vector3 pos, ProjectileType hitBy)
 	{
-		PlayerPrefsManager.UnitKilled(enemyDestroyed, hitBy);
+		PlayerPrefsManager.UnitKilled(enemyType, hitBy);
 		
 		if(scrapReward > 0)
 		{
 			GameObject scrap;
 		
-			float scrapCount = scrapReward;
-		
 			// A fractional reward rounds up: 2.5 gives three pieces, each worth 1.
-			for(int i = 0; i < scrapCount; i++)
+			for(int i = 0; i < scrapReward; i++)
 			{
 				scrap = Instantiate(Resources.Load("Player/Scrap Metal"), pos, Quaternion.identity) as GameObject;
 				scrap.transform.localScale = new Vector3(2, 2, 1);
