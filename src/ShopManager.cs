@@ -1585,7 +1585,7 @@ public class ShopManager : MonoBehaviour
 					this.selectionBorder.transform.position = new Vector3(targetObject.transform.position.x - 1f, targetObject.transform.position.y - 1.5f, targetObject.transform.position.z + 1f);
 				}
 				this.selectionBorder.transform.parent = targetObject.transform;
-				nullable = new ShopIcon?(targetObject.GetComponent<ShopIconObject>().iconType);
+				nullable = targetObject.GetComponent<ShopIconObject>().iconType;
 				this.selectedIcon = nullable;
 				this.lastIconClicked = targetObject.gameObject;
 				break;
@@ -1627,7 +1627,7 @@ public class ShopManager : MonoBehaviour
 				this.selectionBorderMap.transform.position = new Vector3(5000f, 0f, 0f);
 				this.selectionBorder.transform.position = new Vector3(targetObject.transform.position.x - 1f, targetObject.transform.position.y - 1.5f, targetObject.transform.position.z + 4f);
 				this.selectionBorder.transform.parent = targetObject.transform;
-				nullable = new ShopIcon?(targetObject.GetComponent<ShopIconObject>().iconType);
+				nullable = targetObject.GetComponent<ShopIconObject>().iconType;
 				if (this.itemNames.ContainsKey(nullable))
 				{
 					this.CreateTitleBar(targetObject.gameObject, 0f, nullable, 0.9f);
@@ -1794,75 +1794,75 @@ public class ShopManager : MonoBehaviour
 		{
 			case "Categories":
 			{
-				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Tank), "Category Tank");
-				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Weapons), "Category Weapons");
-				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Consumables), "Category Consumables");
-				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Scrap), "Category Scrap");
+				this.CreateMainButton(ShopIcon.Category_Tank, "Category Tank");
+				this.CreateMainButton(ShopIcon.Category_Weapons, "Category Weapons");
+				this.CreateMainButton(ShopIcon.Category_Consumables, "Category Consumables");
+				this.CreateMainButton(ShopIcon.Category_Scrap, "Category Scrap");
 				break;
 			}
 			case "Category Tank":
 			{
-				this.CreateButton(new ShopIcon?(ShopIcon.Hull_1), "Hull 1");
+				this.CreateButton(ShopIcon.Hull_1, "Hull 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Hull_2), "Hull 2");
+				this.CreateButton(ShopIcon.Hull_2, "Hull 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Hull_3), "Hull 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Turret_1), "Turret 1");
+				this.CreateButton(ShopIcon.Hull_3, "Hull 3");
+				this.CreateButton(ShopIcon.Turret_1, "Turret 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Turret_2), "Turret 2");
+				this.CreateButton(ShopIcon.Turret_2, "Turret 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Turret_3), "Turret 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_1), "Cannon 1");
+				this.CreateButton(ShopIcon.Turret_3, "Turret 3");
+				this.CreateButton(ShopIcon.Cannon_1, "Cannon 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_2), "Cannon 2");
+				this.CreateButton(ShopIcon.Cannon_2, "Cannon 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_3), "Cannon 3");
+				this.CreateButton(ShopIcon.Cannon_3, "Cannon 3");
 				this.CreateCategoriesButton();
 				break;
 			}
 			case "Category Weapons":
 			{
-				this.CreateButton(new ShopIcon?(ShopIcon.Flak_1), "Flak 1");
+				this.CreateButton(ShopIcon.Flak_1, "Flak 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Flak_2), "Flak 2");
+				this.CreateButton(ShopIcon.Flak_2, "Flak 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Flak_3), "Flak 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_1), "Heavy 1");
+				this.CreateButton(ShopIcon.Flak_3, "Flak 3");
+				this.CreateButton(ShopIcon.Heavy_1, "Heavy 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_2), "Heavy 2");
+				this.CreateButton(ShopIcon.Heavy_2, "Heavy 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_3), "Heavy 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Laser_1), "Laser 1");
+				this.CreateButton(ShopIcon.Heavy_3, "Heavy 3");
+				this.CreateButton(ShopIcon.Laser_1, "Laser 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Laser_2), "Laser 2");
+				this.CreateButton(ShopIcon.Laser_2, "Laser 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Laser_3), "Laser 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Missile_1), "Missile 1");
+				this.CreateButton(ShopIcon.Laser_3, "Laser 3");
+				this.CreateButton(ShopIcon.Missile_1, "Missile 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Missile_2), "Missile 2");
+				this.CreateButton(ShopIcon.Missile_2, "Missile 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Missile_3), "Missile 3");
+				this.CreateButton(ShopIcon.Missile_3, "Missile 3");
 				this.CreateCategoriesButton();
 				break;
 			}
 			case "Category Consumables":
 			{
-				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_Ammo), "Ammo Cannon");
-				this.CreateButton(new ShopIcon?(ShopIcon.Flak_Ammo), "Ammo Flak");
-				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_Ammo), "Ammo Heavy");
-				this.CreateButton(new ShopIcon?(ShopIcon.Laser_Ammo), "Ammo Laser");
-				this.CreateButton(new ShopIcon?(ShopIcon.Missile_Ammo), "Ammo Missile");
+				this.CreateButton(ShopIcon.Cannon_Ammo, "Ammo Cannon");
+				this.CreateButton(ShopIcon.Flak_Ammo, "Ammo Flak");
+				this.CreateButton(ShopIcon.Heavy_Ammo, "Ammo Heavy");
+				this.CreateButton(ShopIcon.Laser_Ammo, "Ammo Laser");
+				this.CreateButton(ShopIcon.Missile_Ammo, "Ammo Missile");
 				this.CreateCategoriesButton();
 				break;
 			}
 			case "Category Scrap":
 			{
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_Double), "Scrap Double");
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_1), "Scrap 1");
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_2), "Scrap 2");
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_3), "Scrap 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_4), "Scrap 4");
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_5), "Scrap 5");
+				this.CreateButton(ShopIcon.Scrap_Double, "Scrap Double");
+				this.CreateButton(ShopIcon.Scrap_1, "Scrap 1");
+				this.CreateButton(ShopIcon.Scrap_2, "Scrap 2");
+				this.CreateButton(ShopIcon.Scrap_3, "Scrap 3");
+				this.CreateButton(ShopIcon.Scrap_4, "Scrap 4");
+				this.CreateButton(ShopIcon.Scrap_5, "Scrap 5");
 				this.CreateCategoriesButton();
 				break;
 			}
