@@ -284,7 +284,7 @@ public class ShopManager : MonoBehaviour
 			{
 				case ShopIcon.Cannon_Ammo:
 				{
-					GlobalVars.ammoCannon = Mathf.Clamp(GlobalVars.ammoCannon + 1f, 0f, (float)GlobalVars.itemLevel[ItemType.Cannon]);
+					GlobalVars.ammoCannon = Mathf.Clamp(GlobalVars.ammoCannon + 1f, 0f, GlobalVars.itemLevel[ItemType.Cannon]);
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CANNON_AMMO], GlobalVars.ammoCannon, false);
 					AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
 					break;
@@ -360,7 +360,7 @@ public class ShopManager : MonoBehaviour
 				{
 					GlobalVars.itemLevel[ItemType.Cannon] = GlobalVars.itemLevel[ItemType.Cannon] + 1;
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CANNON_LEVEL], GlobalVars.itemLevel[ItemType.Cannon], false);
-					GlobalVars.ammoCannon = (float)GlobalVars.itemLevel[ItemType.Cannon];
+					GlobalVars.ammoCannon = GlobalVars.itemLevel[ItemType.Cannon];
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CANNON_AMMO], GlobalVars.ammoCannon, false);
 					this.RemoveButtonPlate("Category Tank");
 					flag = true;
