@@ -329,7 +329,7 @@ public class ShopManager : MonoBehaviour
 
 	private void BuyItem(ShopIcon? shopIcon)
 	{
-		bool flag = false;
+		bool upgradeBought = false;
 		if (shopIcon.HasValue)
 		{
 			switch (shopIcon.Value)
@@ -341,7 +341,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.itemLevel[ItemType.Hull] = GlobalVars.itemLevel[ItemType.Hull] + 1;
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.HULL_LEVEL], GlobalVars.itemLevel[ItemType.Hull], false);
 					this.RemoveButtonPlate("Category Tank");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Turret_1:
@@ -351,7 +351,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.itemLevel[ItemType.Turret] = GlobalVars.itemLevel[ItemType.Turret] + 1;
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.TURRET_LEVEL], GlobalVars.itemLevel[ItemType.Turret], false);
 					this.RemoveButtonPlate("Category Tank");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Cannon_1:
@@ -363,7 +363,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.ammoCannon = GlobalVars.itemLevel[ItemType.Cannon];
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CANNON_AMMO], GlobalVars.ammoCannon, false);
 					this.RemoveButtonPlate("Category Tank");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Flak_1:
@@ -375,7 +375,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.ammoFlak = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Flak]];
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.FLAK_AMMO], GlobalVars.ammoFlak, false);
 					this.RemoveButtonPlate("Category Weapons");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Heavy_1:
@@ -387,7 +387,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.ammoHeavy = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Heavy]];
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.HEAVY_AMMO], GlobalVars.ammoHeavy, false);
 					this.RemoveButtonPlate("Category Weapons");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Laser_1:
@@ -399,7 +399,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.ammoLaser = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Laser]];
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.LASER_AMMO], GlobalVars.ammoLaser, false);
 					this.RemoveButtonPlate("Category Weapons");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Missile_1:
@@ -411,7 +411,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.ammoMissile = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Missile]];
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.MISSILE_AMMO], GlobalVars.ammoMissile, false);
 					this.RemoveButtonPlate("Category Weapons");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Cannon_Ammo:
@@ -492,7 +492,7 @@ public class ShopManager : MonoBehaviour
 				}
 			}
 		}
-		if (flag)
+		if (upgradeBought)
 		{
 			GlobalVars.scrapMetal -= this.itemPrices[shopIcon];
 			this.playerVehicle.GetComponent<PlayerGarage>().vehicleBuyEffect(shopIcon);
