@@ -495,7 +495,7 @@ public class ShopManager : MonoBehaviour
 		if (upgradeBought)
 		{
 			GlobalVars.scrapMetal -= this.itemPrices[shopIcon];
-			this.playerVehicle.GetComponent<PlayerGarage>().vehicleBuyEffect(shopIcon);
+			this.playerVehicle.vehicleBuyEffect(shopIcon);
 		}
 		PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CURRENT_SCRAP], GlobalVars.scrapMetal, false);
 		this.setScrap();
@@ -1633,8 +1633,8 @@ public class ShopManager : MonoBehaviour
 					this.CreateTitleBar(targetObject.gameObject, 0f, nullable, 0.9f);
 				}
 				this.SetInfoScreen(targetObject.name, nullable);
-				this.playerVehicle.GetComponent<PlayerGarage>().activateWeapon(nullable);
-				this.playerVehicle.GetComponent<PlayerGarage>().updateVehicle();
+				this.playerVehicle.activateWeapon(nullable);
+				this.playerVehicle.updateVehicle();
 				this.selectedIcon = nullable;
 				this.lastIconClicked = targetObject.gameObject;
 				break;
