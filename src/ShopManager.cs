@@ -946,27 +946,27 @@ public class ShopManager : MonoBehaviour
 
 	private void CreateAmmoBars()
 	{
-		foreach (GameObject ammoStatu in this.ammoStatus)
+		foreach (GameObject ammoBar in this.ammoStatus)
 		{
-			UnityEngine.Object.Destroy(ammoStatu);
+			UnityEngine.Object.Destroy(ammoBar);
 		}
 		this.ammoStatus.Clear();
-		int num = 0;
+		int barCounter = 0;
 		if (GlobalVars.itemLevel[ItemType.Flak] > 0)
 		{
-			this.SetAmmoBar(ItemType.Flak, ref num);
+			this.SetAmmoBar(ItemType.Flak, ref barCounter);
 		}
 		if (GlobalVars.itemLevel[ItemType.Heavy] > 0)
 		{
-			this.SetAmmoBar(ItemType.Heavy, ref num);
+			this.SetAmmoBar(ItemType.Heavy, ref barCounter);
 		}
 		if (GlobalVars.itemLevel[ItemType.Laser] > 0)
 		{
-			this.SetAmmoBar(ItemType.Laser, ref num);
+			this.SetAmmoBar(ItemType.Laser, ref barCounter);
 		}
 		if (GlobalVars.itemLevel[ItemType.Missile] > 0)
 		{
-			this.SetAmmoBar(ItemType.Missile, ref num);
+			this.SetAmmoBar(ItemType.Missile, ref barCounter);
 		}
 		if (GlobalVars.itemLevel[ItemType.Cannon] > 0)
 		{
@@ -1145,9 +1145,9 @@ public class ShopManager : MonoBehaviour
 		{
 			this.ammoBarCannon.DestroyObject();
 		}
-		foreach (GameObject ammoStatu in this.ammoStatus)
+		foreach (GameObject ammoBar in this.ammoStatus)
 		{
-			UnityEngine.Object.Destroy(ammoStatu);
+			UnityEngine.Object.Destroy(ammoBar);
 		}
 	}
 
@@ -2030,9 +2030,9 @@ public class ShopManager : MonoBehaviour
 
 	private void UpdateAmmoBar()
 	{
-		foreach (GameObject ammoStatu in this.ammoStatus)
+		foreach (GameObject ammoBar in this.ammoStatus)
 		{
-			ammoStatu.GetComponent<AmmoBar>().UpdateFunction();
+			ammoBar.GetComponent<AmmoBar>().UpdateFunction();
 		}
 		if (this.ammoBarCannon)
 		{
