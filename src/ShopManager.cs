@@ -1765,9 +1765,9 @@ public class ShopManager : MonoBehaviour
 
 	private void SetAmmoBar(ItemType itemType, ref int barCounter)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Ammo Bar"), new Vector3((float)(380 + barCounter * 190), GlobalVars.screenHeight - 350f, -1f), Quaternion.identity) as GameObject;
-		gameObject.GetComponent<AmmoBar>().SetIcon(itemType);
-		this.ammoStatus.Add(gameObject);
+		GameObject ammoBar = UnityEngine.Object.Instantiate(Resources.Load("Shop/Ammo Bar"), new Vector3(380 + barCounter * 190, GlobalVars.screenHeight - 350f, -1f), Quaternion.identity) as GameObject;
+		ammoBar.GetComponent<AmmoBar>().SetIcon(itemType);
+		this.ammoStatus.Add(ammoBar);
 		barCounter = barCounter + 1;
 	}
 
@@ -1777,8 +1777,8 @@ public class ShopManager : MonoBehaviour
 		{
 			this.ammoBarCannon.DestroyObject();
 		}
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Ammo Bar Cannon"), new Vector3(500f, GlobalVars.screenHeight - 450f, -1f), Quaternion.identity) as GameObject;
-		this.ammoBarCannon = gameObject.GetComponent<AmmoBarCannon>();
+		GameObject cannonBar = UnityEngine.Object.Instantiate(Resources.Load("Shop/Ammo Bar Cannon"), new Vector3(500f, GlobalVars.screenHeight - 450f, -1f), Quaternion.identity) as GameObject;
+		this.ammoBarCannon = cannonBar.GetComponent<AmmoBarCannon>();
 		this.ammoBarCannon.UpdateFunction();
 	}
 
