@@ -977,44 +977,44 @@ public class ShopManager : MonoBehaviour
 
 	private void CreateButton(ShopIcon? shopIconEnum, string prefabName)
 	{
-		Vector3 vector3 = new Vector3((float)(72 + 130 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 20f, -10f);
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Plate"), vector3, Quaternion.identity) as GameObject;
-		this.buttonX.Add(vector3.x);
-		gameObject.name = string.Concat(prefabName, " Plate");
-		gameObject.transform.parent = this.buttonHolder.transform;
-		this.button.Add(gameObject);
+		Vector3 platePosition = new Vector3((float)(72 + 130 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 20f, -10f);
+		GameObject plate = UnityEngine.Object.Instantiate(Resources.Load("Shop/Plate"), platePosition, Quaternion.identity) as GameObject;
+		this.buttonX.Add(platePosition.x);
+		plate.name = string.Concat(prefabName, " Plate");
+		plate.transform.parent = this.buttonHolder.transform;
+		this.button.Add(plate);
 		this.numberOfButtons++;
-		Vector3 vector31 = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 19f, gameObject.transform.position.z - 8f);
-		GameObject gameObject1 = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Shop/Icon/", prefabName)), vector31, Quaternion.identity) as GameObject;
-		gameObject1.name = prefabName;
-		gameObject1.AddComponent<BoxCollider>();
-		gameObject1.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
-		gameObject1.GetComponent<BoxCollider>().size = new Vector3(110f, 110f, 1f);
-		gameObject1.transform.parent = gameObject.transform;
-		this.icons.Add(gameObject1);
+		Vector3 iconPosition = new Vector3(plate.transform.position.x, plate.transform.position.y + 19f, plate.transform.position.z - 8f);
+		GameObject icon = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Shop/Icon/", prefabName)), iconPosition, Quaternion.identity) as GameObject;
+		icon.name = prefabName;
+		icon.AddComponent<BoxCollider>();
+		icon.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
+		icon.GetComponent<BoxCollider>().size = new Vector3(110f, 110f, 1f);
+		icon.transform.parent = plate.transform;
+		this.icons.Add(icon);
 		if (!this.itemPrices.ContainsKey(shopIconEnum))
 		{
-			this.CreateIconPrice(gameObject1, -70f, shopIconEnum);
+			this.CreateIconPrice(icon, -70f, shopIconEnum);
 		}
 		else
 		{
 			int num = this.CheckBuyState(shopIconEnum);
 			if (num == -1)
 			{
-				this.CreateStar(gameObject1, -70f);
+				this.CreateStar(icon, -70f);
 			}
 			else
 			{
-				this.CreateIconPrice(gameObject1, -70f, shopIconEnum);
+				this.CreateIconPrice(icon, -70f, shopIconEnum);
 			}
 		}
 		int num1 = this.CheckBuyState(shopIconEnum);
 		if (num1 == 0)
 		{
-			Renderer[] componentsInChildren = gameObject1.GetComponentsInChildren<Renderer>();
-			for (int i = 0; i < componentsInChildren.Length; i++)
+			Renderer[] renderers = icon.GetComponentsInChildren<Renderer>();
+			for (int i = 0; i < renderers.Length; i++)
 			{
-				componentsInChildren[i].material.SetFloat("_Saturation", 0f);
+				renderers[i].material.SetFloat("_Saturation", 0f);
 			}
 		}
 		this.buyButtonCounter++;
