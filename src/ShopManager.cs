@@ -998,8 +998,7 @@ public class ShopManager : MonoBehaviour
 		}
 		else
 		{
-			int num = this.CheckBuyState(shopIconEnum);
-			if (num == -1)
+			if (this.CheckBuyState(shopIconEnum) == -1)
 			{
 				this.CreateStar(icon, -70f);
 			}
@@ -1008,8 +1007,7 @@ public class ShopManager : MonoBehaviour
 				this.CreateIconPrice(icon, -70f, shopIconEnum);
 			}
 		}
-		int num1 = this.CheckBuyState(shopIconEnum);
-		if (num1 == 0)
+		if (this.CheckBuyState(shopIconEnum) == 0)
 		{
 			Renderer[] renderers = icon.GetComponentsInChildren<Renderer>();
 			for (int i = 0; i < renderers.Length; i++)
