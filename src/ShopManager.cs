@@ -1026,68 +1026,68 @@ public class ShopManager : MonoBehaviour
 
 	private void CreateIconPrice(GameObject icon, float yPos, ShopIcon? shopIconEnum)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
-		TextSprite component = gameObject.GetComponent<TextSprite>();
-		component.transform.parent = icon.transform;
+		GameObject priceObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		TextSprite priceText = priceObject.GetComponent<TextSprite>();
+		priceText.transform.parent = icon.transform;
 		if (shopIconEnum.HasValue)
 		{
 			switch (shopIconEnum.Value)
 			{
 				case ShopIcon.Scrap_1:
 				{
-					component.Text = this.GetPriceFromProduct(1);
+					priceText.Text = this.GetPriceFromProduct(1);
 					break;
 				}
 				case ShopIcon.Scrap_2:
 				{
-					component.Text = this.GetPriceFromProduct(2);
+					priceText.Text = this.GetPriceFromProduct(2);
 					break;
 				}
 				case ShopIcon.Scrap_3:
 				{
-					component.Text = this.GetPriceFromProduct(3);
+					priceText.Text = this.GetPriceFromProduct(3);
 					break;
 				}
 				case ShopIcon.Scrap_4:
 				{
-					component.Text = this.GetPriceFromProduct(4);
+					priceText.Text = this.GetPriceFromProduct(4);
 					break;
 				}
 				case ShopIcon.Scrap_5:
 				{
-					component.Text = this.GetPriceFromProduct(5);
+					priceText.Text = this.GetPriceFromProduct(5);
 					break;
 				}
 				case ShopIcon.Scrap_Double:
 				{
-					component.Text = this.GetPriceFromProduct(0);
+					priceText.Text = this.GetPriceFromProduct(0);
 					break;
 				}
 				default:
 				{
-					component.Text = this.itemPrices[shopIconEnum].ToString();
+					priceText.Text = this.itemPrices[shopIconEnum].ToString();
 					break;
 				}
 			}
 		}
 		else
 		{
-			component.Text = this.itemPrices[shopIconEnum].ToString();
+			priceText.Text = this.itemPrices[shopIconEnum].ToString();
 		}
-		component.Scale = 0.7f;
-		component.Center = true;
-		component.initialize();
+		priceText.Scale = 0.7f;
+		priceText.Center = true;
+		priceText.initialize();
 	}
 
 	private void CreateIconTitle(GameObject icon, float yPos, ShopIcon? shopIconEnum, float fontScale)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
-		TextSprite component = gameObject.GetComponent<TextSprite>();
-		component.transform.parent = icon.transform;
-		component.Text = this.itemNames[shopIconEnum];
-		component.Scale = fontScale;
-		component.Center = true;
-		component.initialize();
+		GameObject titleObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		TextSprite titleText = titleObject.GetComponent<TextSprite>();
+		titleText.transform.parent = icon.transform;
+		titleText.Text = this.itemNames[shopIconEnum];
+		titleText.Scale = fontScale;
+		titleText.Center = true;
+		titleText.initialize();
 	}
 
 	private void CreateMainButton(ShopIcon? shopIconEnum, string prefabName)
@@ -1128,13 +1128,13 @@ public class ShopManager : MonoBehaviour
 	{
 		UnityEngine.Object.Destroy(this.itemTitleBar);
 		this.itemTitleBar = UnityEngine.Object.Instantiate(Resources.Load("Shop/Item Title Bar"), new Vector3(GlobalVars.screenWidth / 2f, GlobalVars.screenHeight - 40f, -21f), Quaternion.identity) as GameObject;
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(this.itemTitleBar.transform.position.x, this.itemTitleBar.transform.position.y, this.itemTitleBar.transform.position.z - 1f), Quaternion.identity) as GameObject;
-		TextSprite component = gameObject.GetComponent<TextSprite>();
-		component.transform.parent = this.itemTitleBar.transform;
-		component.Text = this.itemNames[shopIconEnum];
-		component.Scale = fontScale;
-		component.Center = true;
-		component.initialize();
+		GameObject titleObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(this.itemTitleBar.transform.position.x, this.itemTitleBar.transform.position.y, this.itemTitleBar.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		TextSprite titleText = titleObject.GetComponent<TextSprite>();
+		titleText.transform.parent = this.itemTitleBar.transform;
+		titleText.Text = this.itemNames[shopIconEnum];
+		titleText.Scale = fontScale;
+		titleText.Center = true;
+		titleText.initialize();
 	}
 
 	private void DestroyAmmoBars()
