@@ -1092,36 +1092,36 @@ public class ShopManager : MonoBehaviour
 
 	private void CreateMainButton(ShopIcon? shopIconEnum, string prefabName)
 	{
-		Vector3 vector3 = new Vector3(GlobalVars.screenWidth / 2f - 375f + (float)(250 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 15f, -10f);
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Shop/Icon/", prefabName)), vector3, Quaternion.identity) as GameObject;
-		gameObject.name = prefabName;
-		gameObject.AddComponent<BoxCollider>();
-		gameObject.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
-		gameObject.GetComponent<BoxCollider>().size = new Vector3(110f, 110f, 1f);
-		gameObject.transform.parent = this.buttonHolder.transform;
-		this.icons.Add(gameObject);
-		Managers.Button.RegisterButton(gameObject);
+		Vector3 iconPosition = new Vector3(GlobalVars.screenWidth / 2f - 375f + (float)(250 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 15f, -10f);
+		GameObject icon = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Shop/Icon/", prefabName)), iconPosition, Quaternion.identity) as GameObject;
+		icon.name = prefabName;
+		icon.AddComponent<BoxCollider>();
+		icon.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
+		icon.GetComponent<BoxCollider>().size = new Vector3(110f, 110f, 1f);
+		icon.transform.parent = this.buttonHolder.transform;
+		this.icons.Add(icon);
+		Managers.Button.RegisterButton(icon);
 		if (this.itemNames.ContainsKey(shopIconEnum))
 		{
-			this.CreateIconTitle(gameObject, 80f, shopIconEnum, 0.8f);
+			this.CreateIconTitle(icon, 80f, shopIconEnum, 0.8f);
 		}
 		this.buyButtonCounter++;
 	}
 
 	private void CreateRedArrow()
 	{
-		Vector3 vector3 = new Vector3((float)(9 + 130 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 39f, this.buttonPlate.transform.position.z - 3f);
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Red Arrow"), vector3, Quaternion.identity) as GameObject;
-		this.buttonX.Add(vector3.x);
-		gameObject.name = "Red Arrow";
-		gameObject.transform.parent = this.buttonHolder.transform;
-		this.button.Add(gameObject);
+		Vector3 arrowPosition = new Vector3((float)(9 + 130 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 39f, this.buttonPlate.transform.position.z - 3f);
+		GameObject arrow = UnityEngine.Object.Instantiate(Resources.Load("Shop/Red Arrow"), arrowPosition, Quaternion.identity) as GameObject;
+		this.buttonX.Add(arrowPosition.x);
+		arrow.name = "Red Arrow";
+		arrow.transform.parent = this.buttonHolder.transform;
+		this.button.Add(arrow);
 	}
 
 	private void CreateStar(GameObject icon, float yPos)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Star Full"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
-		gameObject.transform.parent = icon.transform;
+		GameObject star = UnityEngine.Object.Instantiate(Resources.Load("Shop/Star Full"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		star.transform.parent = icon.transform;
 	}
 
 	private void CreateTitleBar(GameObject icon, float yPos, ShopIcon? shopIconEnum, float fontScale)
