@@ -1271,11 +1271,11 @@ public class ShopManager : MonoBehaviour
 		this.wheel1 = GameObject.Find("Wheel 1");
 		this.wheel2 = GameObject.Find("Wheel 2");
 		this.godray = GameObject.Find("Godray");
-		this._popupMessagePanel = GameObject.Find("UI Root (2D)/Camera/Anchor/Popup Message Panel");
-		this._popupMessage = GameObject.Find("UI Root (2D)/Camera/Anchor/Popup Message Panel/Extra Scrap");
-		this._scrap = GameObject.Find("UI Root (2D)/Camera/Anchor/Scrap Panel/Scrap");
-		this._scrapLabel = GameObject.Find("UI Root (2D)/Camera/Anchor/Scrap Panel/Scrap/Label").GetComponent<UILabel>();
-		GameObject addedScrap = GameObject.Find("UI Root (2D)/Camera/Anchor/Scrap Panel/Added Scrap");
+		this._popupMessagePanel = GameObject.Find(_anchorPath + "Popup Message Panel");
+		this._popupMessage = GameObject.Find(_anchorPath + "Popup Message Panel/Extra Scrap");
+		this._scrap = GameObject.Find(_anchorPath + "Scrap Panel/Scrap");
+		this._scrapLabel = GameObject.Find(_anchorPath + "Scrap Panel/Scrap/Label").GetComponent<UILabel>();
+		GameObject addedScrap = GameObject.Find(_anchorPath + "Scrap Panel/Added Scrap");
 		this._addedScrapLabel = addedScrap.GetComponent<UILabel>();
 		this._addedScrapPositionTween = addedScrap.GetComponent<TweenPosition>();
 		this._addedScrapScaleTween = addedScrap.GetComponent<TweenScale>();
