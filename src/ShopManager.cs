@@ -1214,9 +1214,8 @@ public class ShopManager : MonoBehaviour
 
 	private void MoveSelectionIndex(int amount)
 	{
-		int num = 0;
 		this._selectedButtonIndex = this._selectedButtonIndex + amount;
-		this._selectedButtonIndex = Mathf.Clamp(this._selectedButtonIndex, num, this.icons.Count - 1);
+		this._selectedButtonIndex = Mathf.Clamp(this._selectedButtonIndex, 0, this.icons.Count - 1);
 		this.SelectButton(this.icons[this._selectedButtonIndex]);
 	}
 
