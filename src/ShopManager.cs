@@ -1338,7 +1338,7 @@ public class ShopManager : MonoBehaviour
 		{
 			this.GarageButtonClicked("Menu");
 		}
-		bool flag = this.mouseDown && !(Input.GetAxis("Fire1") > 0f);
+		bool mouseReleased = this.mouseDown && !(Input.GetAxis("Fire1") > 0f);
 		this.mouseDown = Input.GetAxis("Fire1") > 0f;
 		if (Camera.main != null && this.mouseDown)
 		{
@@ -1350,8 +1350,8 @@ public class ShopManager : MonoBehaviour
 			}
 			this.mouseDelta = this.mousePos - this.lastFrameMousePos;
 			this.mouseMovedX += this.mouseDelta.x;
-			float numberOfButtons = (float)(this.numberOfButtons * 130 + 14);
-			if (numberOfButtons > GlobalVars.screenWidth && this.mousePos.y > 470f && this.mousePos.y < 700f)
+			float rowWidth = (float)(this.numberOfButtons * 130 + 14);
+			if (rowWidth > GlobalVars.screenWidth && this.mousePos.y > 470f && this.mousePos.y < 700f)
 			{
 				if (this.mouseMovedX < -20f || this.mouseMovedX > startScrollingAfter)
 				{
@@ -1359,26 +1359,26 @@ public class ShopManager : MonoBehaviour
 				}
 				if (this.scrollModeEnabled)
 				{
-					if (numberOfButtons > GlobalVars.screenWidth + plateWidth)
+					if (rowWidth > GlobalVars.screenWidth + plateWidth)
 					{
-						foreach (GameObject gameObject in this.button)
+						foreach (GameObject rowObject in this.button)
 						{
-							gameObject.transform.Translate(this.mouseDelta.x, 0f, 0f);
-							if (gameObject.transform.position.x < -65f)
+							rowObject.transform.Translate(this.mouseDelta.x, 0f, 0f);
+							if (rowObject.transform.position.x < -65f)
 							{
-								gameObject.transform.Translate(plateWidth * (float)this.numberOfButtons, 0f, 0f);
+								rowObject.transform.Translate(plateWidth * (float)this.numberOfButtons, 0f, 0f);
 							}
-							else if (gameObject.transform.position.x > GlobalVars.screenWidth + 65f)
+							else if (rowObject.transform.position.x > GlobalVars.screenWidth + 65f)
 							{
-								gameObject.transform.Translate(-(plateWidth * (float)this.numberOfButtons), 0f, 0f);
+								rowObject.transform.Translate(-(plateWidth * (float)this.numberOfButtons), 0f, 0f);
 							}
 						}
 					}
-					else if (numberOfButtons > GlobalVars.screenWidth)
+					else if (rowWidth > GlobalVars.screenWidth)
 					{
-						foreach (GameObject gameObject1 in this.button)
+						foreach (GameObject rowObject in this.button)
 						{
-							gameObject1.transform.Translate(this.mouseDelta.x, 0f, 0f);
+							rowObject.transform.Translate(this.mouseDelta.x, 0f, 0f);
 						}
 						if (this.button[0].transform.position.x > this.buttonX[0])
 						{
@@ -1389,10 +1389,10 @@ public class ShopManager : MonoBehaviour
 						}
 						else if (this.button[this.button.Count - 1].transform.position.x < GlobalVars.screenWidth - 65f - 7f)
 						{
-							float screenWidth = GlobalVars.screenWidth - 65f - 7f - this.buttonX[this.button.Count - 1];
+							float snapOffset = GlobalVars.screenWidth - 65f - 7f - this.buttonX[this.button.Count - 1];
 							for (int j = 0; j < this.button.Count; j++)
 							{
-								this.button[j].transform.position = new Vector3(this.buttonX[j] + screenWidth, this.button[j].transform.position.y, this.button[j].transform.position.z);
+								this.button[j].transform.position = new Vector3(this.buttonX[j] + snapOffset, this.button[j].transform.position.y, this.button[j].transform.position.z);
 							}
 						}
 					}
@@ -1400,7 +1400,7 @@ public class ShopManager : MonoBehaviour
 			}
 			this.lastFrameMousePos = this.mousePos;
 		}
-		else if (Camera.main != null && flag)
+		else if (Camera.main != null && mouseReleased)
 		{
 			if (!this.scrollModeEnabled && this.garageButtonsActive)
 			{
