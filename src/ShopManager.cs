@@ -1350,10 +1350,10 @@ public class ShopManager : MonoBehaviour
 			}
 			this.mouseDelta = this.mousePos - this.lastFrameMousePos;
 			this.mouseMovedX += this.mouseDelta.x;
-			float rowWidth = (float)(this.numberOfButtons * 130 + 14);
+			float rowWidth = this.numberOfButtons * plateWidth + 14f;
 			if (rowWidth > GlobalVars.screenWidth && this.mousePos.y > 470f && this.mousePos.y < 700f)
 			{
-				if (this.mouseMovedX < -20f || this.mouseMovedX > startScrollingAfter)
+				if (this.mouseMovedX < -startScrollingAfter || this.mouseMovedX > startScrollingAfter)
 				{
 					this.scrollModeEnabled = true;
 				}
@@ -1366,11 +1366,11 @@ public class ShopManager : MonoBehaviour
 							rowObject.transform.Translate(this.mouseDelta.x, 0f, 0f);
 							if (rowObject.transform.position.x < -65f)
 							{
-								rowObject.transform.Translate(plateWidth * (float)this.numberOfButtons, 0f, 0f);
+								rowObject.transform.Translate(plateWidth * this.numberOfButtons, 0f, 0f);
 							}
 							else if (rowObject.transform.position.x > GlobalVars.screenWidth + 65f)
 							{
-								rowObject.transform.Translate(-(plateWidth * (float)this.numberOfButtons), 0f, 0f);
+								rowObject.transform.Translate(-(plateWidth * this.numberOfButtons), 0f, 0f);
 							}
 						}
 					}
