@@ -977,7 +977,7 @@ public class ShopManager : MonoBehaviour
 
 	private void CreateButton(ShopIcon? shopIconEnum, string prefabName)
 	{
-		Vector3 platePosition = new Vector3((float)(72 + 130 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 20f, -10f);
+		Vector3 platePosition = new Vector3(72f + plateWidth * this.buyButtonCounter, this.buttonPlate.transform.position.y + 20f, -10f);
 		GameObject plate = UnityEngine.Object.Instantiate(Resources.Load("Shop/Plate"), platePosition, Quaternion.identity) as GameObject;
 		this.buttonX.Add(platePosition.x);
 		plate.name = string.Concat(prefabName, " Plate");
@@ -1092,7 +1092,7 @@ public class ShopManager : MonoBehaviour
 
 	private void CreateMainButton(ShopIcon? shopIconEnum, string prefabName)
 	{
-		Vector3 iconPosition = new Vector3(GlobalVars.screenWidth / 2f - 375f + (float)(250 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 15f, -10f);
+		Vector3 iconPosition = new Vector3(GlobalVars.screenWidth / 2f - 375f + 250 * this.buyButtonCounter, this.buttonPlate.transform.position.y + 15f, -10f);
 		GameObject icon = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Shop/Icon/", prefabName)), iconPosition, Quaternion.identity) as GameObject;
 		icon.name = prefabName;
 		icon.AddComponent<BoxCollider>();
@@ -1110,7 +1110,7 @@ public class ShopManager : MonoBehaviour
 
 	private void CreateRedArrow()
 	{
-		Vector3 arrowPosition = new Vector3((float)(9 + 130 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 39f, this.buttonPlate.transform.position.z - 3f);
+		Vector3 arrowPosition = new Vector3(9f + plateWidth * this.buyButtonCounter, this.buttonPlate.transform.position.y + 39f, this.buttonPlate.transform.position.z - 3f);
 		GameObject arrow = UnityEngine.Object.Instantiate(Resources.Load("Shop/Red Arrow"), arrowPosition, Quaternion.identity) as GameObject;
 		this.buttonX.Add(arrowPosition.x);
 		arrow.name = "Red Arrow";
