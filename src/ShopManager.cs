@@ -1562,7 +1562,7 @@ public class ShopManager : MonoBehaviour
 
 	private void SelectButton(GameObject targetObject)
 	{
-		ShopIcon? nullable;
+		ShopIcon? icon;
 		switch (targetObject.name)
 		{
 			case "Categories":
@@ -1582,8 +1582,8 @@ public class ShopManager : MonoBehaviour
 					this.selectionBorder.transform.position = new Vector3(targetObject.transform.position.x - 1f, targetObject.transform.position.y - 1.5f, targetObject.transform.position.z + 1f);
 				}
 				this.selectionBorder.transform.parent = targetObject.transform;
-				nullable = targetObject.GetComponent<ShopIconObject>().iconType;
-				this.selectedIcon = nullable;
+				icon = targetObject.GetComponent<ShopIconObject>().iconType;
+				this.selectedIcon = icon;
 				this.lastIconClicked = targetObject.gameObject;
 				break;
 			}
@@ -1624,15 +1624,15 @@ public class ShopManager : MonoBehaviour
 				this.selectionBorderMap.transform.position = new Vector3(5000f, 0f, 0f);
 				this.selectionBorder.transform.position = new Vector3(targetObject.transform.position.x - 1f, targetObject.transform.position.y - 1.5f, targetObject.transform.position.z + 4f);
 				this.selectionBorder.transform.parent = targetObject.transform;
-				nullable = targetObject.GetComponent<ShopIconObject>().iconType;
-				if (this.itemNames.ContainsKey(nullable))
+				icon = targetObject.GetComponent<ShopIconObject>().iconType;
+				if (this.itemNames.ContainsKey(icon))
 				{
-					this.CreateTitleBar(targetObject.gameObject, 0f, nullable, 0.9f);
+					this.CreateTitleBar(targetObject.gameObject, 0f, icon, 0.9f);
 				}
-				this.SetInfoScreen(targetObject.name, nullable);
-				this.playerVehicle.activateWeapon(nullable);
+				this.SetInfoScreen(targetObject.name, icon);
+				this.playerVehicle.activateWeapon(icon);
 				this.playerVehicle.updateVehicle();
-				this.selectedIcon = nullable;
+				this.selectedIcon = icon;
 				this.lastIconClicked = targetObject.gameObject;
 				break;
 			}
