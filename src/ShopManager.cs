@@ -1584,7 +1584,7 @@ public class ShopManager : MonoBehaviour
 				this.selectionBorder.transform.parent = targetObject.transform;
 				icon = targetObject.GetComponent<ShopIconObject>().iconType;
 				this.selectedIcon = icon;
-				this.lastIconClicked = targetObject.gameObject;
+				this.lastIconClicked = targetObject;
 				break;
 			}
 			case "Hull 1":
@@ -1627,13 +1627,13 @@ public class ShopManager : MonoBehaviour
 				icon = targetObject.GetComponent<ShopIconObject>().iconType;
 				if (this.itemNames.ContainsKey(icon))
 				{
-					this.CreateTitleBar(targetObject.gameObject, 0f, icon, 0.9f);
+					this.CreateTitleBar(targetObject, 0f, icon, 0.9f);
 				}
 				this.SetInfoScreen(targetObject.name, icon);
 				this.playerVehicle.activateWeapon(icon);
 				this.playerVehicle.updateVehicle();
 				this.selectedIcon = icon;
-				this.lastIconClicked = targetObject.gameObject;
+				this.lastIconClicked = targetObject;
 				break;
 			}
 			default:
