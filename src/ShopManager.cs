@@ -2010,18 +2010,18 @@ public class ShopManager : MonoBehaviour
 			this.buyItemButton.transform.parent = this.infoScreen.transform;
 			this.buyItemButton.name = "Buy Inactive";
 		}
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Info Screen Background"), new Vector3(GlobalVars.screenWidth - 204f, 200f, -50f), Quaternion.identity) as GameObject;
-		gameObject.transform.parent = this.infoScreen.transform;
-		int num1 = 0;
-		foreach (string item in this.itemInfo[iconName])
+		GameObject background = UnityEngine.Object.Instantiate(Resources.Load("Interface/Info Screen Background"), new Vector3(GlobalVars.screenWidth - 204f, 200f, -50f), Quaternion.identity) as GameObject;
+		background.transform.parent = this.infoScreen.transform;
+		int lineIndex = 0;
+		foreach (string line in this.itemInfo[iconName])
 		{
-			GameObject gameObject1 = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(GlobalVars.screenWidth - 370f, (float)(290 - 40 * num1), -55f), Quaternion.identity) as GameObject;
-			gameObject1.transform.parent = this.infoScreen.transform;
-			TextSprite component = gameObject1.GetComponent<TextSprite>();
-			component.Text = item;
-			num1++;
-			component.Scale = 0.6f;
-			component.initialize();
+			GameObject lineObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(GlobalVars.screenWidth - 370f, (float)(290 - 40 * lineIndex), -55f), Quaternion.identity) as GameObject;
+			lineObject.transform.parent = this.infoScreen.transform;
+			TextSprite lineText = lineObject.GetComponent<TextSprite>();
+			lineText.Text = line;
+			lineIndex++;
+			lineText.Scale = 0.6f;
+			lineText.initialize();
 		}
 	}
 
