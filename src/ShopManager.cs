@@ -2015,7 +2015,7 @@ public class ShopManager : MonoBehaviour
 		int lineIndex = 0;
 		foreach (string line in this.itemInfo[iconName])
 		{
-			GameObject lineObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(GlobalVars.screenWidth - 370f, (float)(290 - 40 * lineIndex), -55f), Quaternion.identity) as GameObject;
+			GameObject lineObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(GlobalVars.screenWidth - 370f, 290 - 40 * lineIndex, -55f), Quaternion.identity) as GameObject;
 			lineObject.transform.parent = this.infoScreen.transform;
 			TextSprite lineText = lineObject.GetComponent<TextSprite>();
 			lineText.Text = line;
