@@ -2039,8 +2039,8 @@ public class ShopManager : MonoBehaviour
 
 	private void UpdateButtonPlate()
 	{
-		int num = this.buttonPlateMovement;
-		if (num == -1)
+		int movement = this.buttonPlateMovement;
+		if (movement == -1)
 		{
 			this.buttonPlate.transform.Translate(0f, -500f * Time.deltaTime, 0f);
 			if (this.buttonPlate.transform.position.y < GlobalVars.screenHeight - 197f)
@@ -2049,7 +2049,7 @@ public class ShopManager : MonoBehaviour
 				this.buttonPlateMovement = 0;
 			}
 		}
-		else if (num == 1)
+		else if (movement == 1)
 		{
 			this.buttonPlate.transform.Translate(0f, 500f * Time.deltaTime, 0f);
 			if (this.buttonPlate.transform.position.y > GlobalVars.screenHeight + 51f)
