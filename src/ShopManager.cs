@@ -2069,9 +2069,9 @@ public class ShopManager : MonoBehaviour
 
 	public void UpdateFreeScrapButton()
 	{
-		int varsInt = PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.PHASES_UNLOCKED]);
-		int vars = (int)Mathf.Floor((float)(varsInt / 3));
-		this.freeScrapBonus = 200 + vars * 100;
+		int phasesUnlocked = PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.PHASES_UNLOCKED]);
+		int zonesUnlocked = (int)Mathf.Floor((float)(phasesUnlocked / 3));
+		this.freeScrapBonus = 200 + zonesUnlocked * 100;
 		this._garageButtons["Free Scrap"].gameObject.GetComponentsInChildren<UILabel>(true)[0].text = this.freeScrapBonus.ToString();
 		string str = P31Prefs.getString(PlayerPrefsManager.prefsNames[PrefsName.LAST_VUNGLE_DATETIME]);
 		if (string.IsNullOrEmpty(str))
