@@ -980,12 +980,12 @@ public class ShopManager : MonoBehaviour
 		Vector3 platePosition = new Vector3(72f + plateWidth * this.buyButtonCounter, this.buttonPlate.transform.position.y + 20f, -10f);
 		GameObject plate = UnityEngine.Object.Instantiate(Resources.Load("Shop/Plate"), platePosition, Quaternion.identity) as GameObject;
 		this.buttonX.Add(platePosition.x);
-		plate.name = string.Concat(prefabName, " Plate");
+		plate.name = prefabName + " Plate";
 		plate.transform.parent = this.buttonHolder.transform;
 		this.button.Add(plate);
 		this.numberOfButtons++;
 		Vector3 iconPosition = new Vector3(plate.transform.position.x, plate.transform.position.y + 19f, plate.transform.position.z - 8f);
-		GameObject icon = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Shop/Icon/", prefabName)), iconPosition, Quaternion.identity) as GameObject;
+		GameObject icon = UnityEngine.Object.Instantiate(Resources.Load("Shop/Icon/" + prefabName), iconPosition, Quaternion.identity) as GameObject;
 		icon.name = prefabName;
 		icon.AddComponent<BoxCollider>();
 		icon.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
@@ -1093,7 +1093,7 @@ public class ShopManager : MonoBehaviour
 	private void CreateMainButton(ShopIcon? shopIconEnum, string prefabName)
 	{
 		Vector3 iconPosition = new Vector3(GlobalVars.screenWidth / 2f - 375f + 250 * this.buyButtonCounter, this.buttonPlate.transform.position.y + 15f, -10f);
-		GameObject icon = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Shop/Icon/", prefabName)), iconPosition, Quaternion.identity) as GameObject;
+		GameObject icon = UnityEngine.Object.Instantiate(Resources.Load("Shop/Icon/" + prefabName), iconPosition, Quaternion.identity) as GameObject;
 		icon.name = prefabName;
 		icon.AddComponent<BoxCollider>();
 		icon.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
@@ -1174,7 +1174,7 @@ public class ShopManager : MonoBehaviour
 				case "Free Scrap":
 				{
 					this.garageButtonsActive = false;
-					this._popupMessage.GetComponent<FreeScrapPopupWindow>().uiLabel.text = string.Concat("WATCH A VIDEO AND GET ", this.freeScrapBonus.ToString(), " SCRAP!");
+					this._popupMessage.GetComponent<FreeScrapPopupWindow>().uiLabel.text = "WATCH A VIDEO AND GET " + this.freeScrapBonus.ToString() + " SCRAP!";
 					this._popupMessagePanel.transform.localPosition = Vector3.zero;
 					break;
 				}
