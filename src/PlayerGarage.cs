@@ -50,12 +50,12 @@ public class PlayerGarage : PlayerEntity {
 
 			// Clamping makes the exact comparisons with 1.0 and 0.0 below reachable.
 			transitionTimer = Mathf.Clamp(transitionTimer, 0.0f, 1.0f);
-			float newValue = Mathf.Lerp(0.0f, 1.0f, transitionTimer);
-			Color tempColor = new Color(newValue,  newValue, newValue, 0.0f);
+			float glow = Mathf.Lerp(0.0f, 1.0f, transitionTimer);
+			Color glowColor = new Color(glow,  glow, glow, 0.0f);
 
 			foreach (Renderer renderer in GetComponentsInChildren<Renderer>()) {
 				for (int i = 0; i < renderer.sharedMaterials.Length; ++i) {
-					renderer.sharedMaterials[i].SetColor("_EmissiveColor", tempColor);
+					renderer.sharedMaterials[i].SetColor("_EmissiveColor", glowColor);
 				}
 			}
 
