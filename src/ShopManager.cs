@@ -137,138 +137,138 @@ public class ShopManager : MonoBehaviour
 	public ShopManager()
 	{
 		this.productPrice = new string[] { "$0.99", "$0.99", "$1.99", "$2.99", "$3.99", "$5.99" };
-		Dictionary<string, string[]> strs = new Dictionary<string, string[]>();
-		string[] strArrays = new string[] { "tougher tank", "4 hitpoints" };
-		strs.Add("Hull 1", strArrays);
-		strArrays = new string[] { "tougher tank", "5 hitpoints" };
-		strs.Add("Hull 2", strArrays);
-		strArrays = new string[] { "tougher tank", "6 hitpoints" };
-		strs.Add("Hull 3", strArrays);
-		strArrays = new string[] { "stronger basic gun" };
-		strs.Add("Turret 1", strArrays);
-		strArrays = new string[] { "stronger basic gun" };
-		strs.Add("Turret 2", strArrays);
-		strArrays = new string[] { "stronger basic gun" };
-		strs.Add("Turret 3", strArrays);
-		strArrays = new string[] { "installs", "super shot cannon", "holds 1 super shot" };
-		strs.Add("Cannon 1", strArrays);
-		strArrays = new string[] { "holds 2 super shots" };
-		strs.Add("Cannon 2", strArrays);
-		strArrays = new string[] { "holds 3 super shots" };
-		strs.Add("Cannon 3", strArrays);
-		strArrays = new string[] { "installs", "flak cannon", "fires 4 shots" };
-		strs.Add("Flak 1", strArrays);
-		strArrays = new string[] { "fires 6 shots", "increased max ammo" };
-		strs.Add("Flak 2", strArrays);
-		strArrays = new string[] { "fires 8 shots", "increased max ammo" };
-		strs.Add("Flak 3", strArrays);
-		strArrays = new string[] { "installs", "fusion cannon" };
-		strs.Add("Heavy 1", strArrays);
-		strArrays = new string[] { "increases max power", "increased max ammo" };
-		strs.Add("Heavy 2", strArrays);
-		strArrays = new string[] { "increases max power", "increased max ammo" };
-		strs.Add("Heavy 3", strArrays);
-		strArrays = new string[] { "installs", "laser beam" };
-		strs.Add("Laser 1", strArrays);
-		strArrays = new string[] { "stronger beam", "increased max ammo" };
-		strs.Add("Laser 2", strArrays);
-		strArrays = new string[] { "stronger beam", "increased max ammo" };
-		strs.Add("Laser 3", strArrays);
-		strArrays = new string[] { "installs", "missile launcher", "1 homing missile" };
-		strs.Add("Missile 1", strArrays);
-		strArrays = new string[] { "3 homing missiles", "increased max ammo" };
-		strs.Add("Missile 2", strArrays);
-		strArrays = new string[] { "5 homing missiles", "increased max ammo" };
-		strs.Add("Missile 3", strArrays);
-		strArrays = new string[] { "buy 1 supershot" };
-		strs.Add("Ammo Cannon", strArrays);
-		strArrays = new string[] { "buy flak ammo" };
-		strs.Add("Ammo Flak", strArrays);
-		strArrays = new string[] { "buy fusion ammo" };
-		strs.Add("Ammo Heavy", strArrays);
-		strArrays = new string[] { "buy laser ammo" };
-		strs.Add("Ammo Laser", strArrays);
-		strArrays = new string[] { "buy missile ammo" };
-		strs.Add("Ammo Missile", strArrays);
-		strArrays = new string[] { "doubles earned scrap" };
-		strs.Add("Scrap Double", strArrays);
-		strArrays = new string[] { "2,500 extra scrap" };
-		strs.Add("Scrap 1", strArrays);
-		strArrays = new string[] { "5,500 extra scrap" };
-		strs.Add("Scrap 2", strArrays);
-		strArrays = new string[] { "12,000 extra scrap" };
-		strs.Add("Scrap 3", strArrays);
-		strArrays = new string[] { "30,000 extra scrap" };
-		strs.Add("Scrap 4", strArrays);
-		strArrays = new string[] { "100,000 extra scrap" };
-		strs.Add("Scrap 5", strArrays);
-		this.itemInfo = strs;
-		Dictionary<ShopIcon?, int> nullables = new Dictionary<ShopIcon?, int>();
-		nullables.Add(new ShopIcon?(ShopIcon.Hull_1), 1000);
-		nullables.Add(new ShopIcon?(ShopIcon.Hull_2), 3000);
-		nullables.Add(new ShopIcon?(ShopIcon.Hull_3), 9000);
-		nullables.Add(new ShopIcon?(ShopIcon.Turret_1), 600);
-		nullables.Add(new ShopIcon?(ShopIcon.Turret_2), 3500);
-		nullables.Add(new ShopIcon?(ShopIcon.Turret_3), 9900);
-		nullables.Add(new ShopIcon?(ShopIcon.Cannon_1), 100);
-		nullables.Add(new ShopIcon?(ShopIcon.Cannon_2), 3000);
-		nullables.Add(new ShopIcon?(ShopIcon.Cannon_3), 9000);
-		nullables.Add(new ShopIcon?(ShopIcon.Flak_1), 30);
-		nullables.Add(new ShopIcon?(ShopIcon.Flak_2), 500);
-		nullables.Add(new ShopIcon?(ShopIcon.Flak_3), 8000);
-		nullables.Add(new ShopIcon?(ShopIcon.Heavy_1), 700);
-		nullables.Add(new ShopIcon?(ShopIcon.Heavy_2), 2500);
-		nullables.Add(new ShopIcon?(ShopIcon.Heavy_3), 8000);
-		nullables.Add(new ShopIcon?(ShopIcon.Laser_1), 60);
-		nullables.Add(new ShopIcon?(ShopIcon.Laser_2), 2500);
-		nullables.Add(new ShopIcon?(ShopIcon.Laser_3), 8000);
-		nullables.Add(new ShopIcon?(ShopIcon.Missile_1), 700);
-		nullables.Add(new ShopIcon?(ShopIcon.Missile_2), 2500);
-		nullables.Add(new ShopIcon?(ShopIcon.Missile_3), 8000);
-		nullables.Add(new ShopIcon?(ShopIcon.Cannon_Ammo), 55);
-		nullables.Add(new ShopIcon?(ShopIcon.Flak_Ammo), 20);
-		nullables.Add(new ShopIcon?(ShopIcon.Heavy_Ammo), 55);
-		nullables.Add(new ShopIcon?(ShopIcon.Laser_Ammo), 25);
-		nullables.Add(new ShopIcon?(ShopIcon.Missile_Ammo), 75);
-		this.itemPrices = nullables;
-		Dictionary<ShopIcon?, string> nullables1 = new Dictionary<ShopIcon?, string>();
-		nullables1.Add(new ShopIcon?(ShopIcon.Category_Tank), "tank");
-		nullables1.Add(new ShopIcon?(ShopIcon.Category_Weapons), "weapons");
-		nullables1.Add(new ShopIcon?(ShopIcon.Category_Consumables), "ammo");
-		nullables1.Add(new ShopIcon?(ShopIcon.Category_Scrap), "more scrap");
-		nullables1.Add(new ShopIcon?(ShopIcon.Hull_1), "scraptank mark II");
-		nullables1.Add(new ShopIcon?(ShopIcon.Hull_2), "scraptank mark III");
-		nullables1.Add(new ShopIcon?(ShopIcon.Hull_3), "scraptank mark IV");
-		nullables1.Add(new ShopIcon?(ShopIcon.Turret_1), "charged blazer");
-		nullables1.Add(new ShopIcon?(ShopIcon.Turret_2), "double blazer");
-		nullables1.Add(new ShopIcon?(ShopIcon.Turret_3), "charged double blazer");
-		nullables1.Add(new ShopIcon?(ShopIcon.Cannon_1), "destroyer cannon");
-		nullables1.Add(new ShopIcon?(ShopIcon.Cannon_2), "obliterator cannon");
-		nullables1.Add(new ShopIcon?(ShopIcon.Cannon_3), "annihilator cannon");
-		nullables1.Add(new ShopIcon?(ShopIcon.Flak_1), "flak cannon");
-		nullables1.Add(new ShopIcon?(ShopIcon.Flak_2), "high-density flak cannon");
-		nullables1.Add(new ShopIcon?(ShopIcon.Flak_3), "advanced flak cannon");
-		nullables1.Add(new ShopIcon?(ShopIcon.Heavy_1), "fusion cannon");
-		nullables1.Add(new ShopIcon?(ShopIcon.Heavy_2), "optimized fusion cannon");
-		nullables1.Add(new ShopIcon?(ShopIcon.Heavy_3), "portable lhc");
-		nullables1.Add(new ShopIcon?(ShopIcon.Laser_1), "laser beam");
-		nullables1.Add(new ShopIcon?(ShopIcon.Laser_2), "cooled laser beam");
-		nullables1.Add(new ShopIcon?(ShopIcon.Laser_3), "overcharged laser beam");
-		nullables1.Add(new ShopIcon?(ShopIcon.Missile_1), "missile launcher");
-		nullables1.Add(new ShopIcon?(ShopIcon.Missile_2), "missile tri-pod ");
-		nullables1.Add(new ShopIcon?(ShopIcon.Missile_3), "missile hive");
-		nullables1.Add(new ShopIcon?(ShopIcon.Cannon_Ammo), "cannon");
-		nullables1.Add(new ShopIcon?(ShopIcon.Flak_Ammo), "flak");
-		nullables1.Add(new ShopIcon?(ShopIcon.Heavy_Ammo), "heavy");
-		nullables1.Add(new ShopIcon?(ShopIcon.Laser_Ammo), "laser");
-		nullables1.Add(new ShopIcon?(ShopIcon.Missile_Ammo), "missile");
-		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_Double), "scrap doubler");
-		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_1), "2,500 scrap");
-		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_2), "5,500 scrap");
-		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_3), "12,000 scrap");
-		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_4), "30,000 scrap");
-		nullables1.Add(new ShopIcon?(ShopIcon.Scrap_5), "100,000 scrap");
-		this.itemNames = nullables1;
+		Dictionary<string, string[]> info = new Dictionary<string, string[]>();
+		string[] lines = new string[] { "tougher tank", "4 hitpoints" };
+		info.Add("Hull 1", lines);
+		lines = new string[] { "tougher tank", "5 hitpoints" };
+		info.Add("Hull 2", lines);
+		lines = new string[] { "tougher tank", "6 hitpoints" };
+		info.Add("Hull 3", lines);
+		lines = new string[] { "stronger basic gun" };
+		info.Add("Turret 1", lines);
+		lines = new string[] { "stronger basic gun" };
+		info.Add("Turret 2", lines);
+		lines = new string[] { "stronger basic gun" };
+		info.Add("Turret 3", lines);
+		lines = new string[] { "installs", "super shot cannon", "holds 1 super shot" };
+		info.Add("Cannon 1", lines);
+		lines = new string[] { "holds 2 super shots" };
+		info.Add("Cannon 2", lines);
+		lines = new string[] { "holds 3 super shots" };
+		info.Add("Cannon 3", lines);
+		lines = new string[] { "installs", "flak cannon", "fires 4 shots" };
+		info.Add("Flak 1", lines);
+		lines = new string[] { "fires 6 shots", "increased max ammo" };
+		info.Add("Flak 2", lines);
+		lines = new string[] { "fires 8 shots", "increased max ammo" };
+		info.Add("Flak 3", lines);
+		lines = new string[] { "installs", "fusion cannon" };
+		info.Add("Heavy 1", lines);
+		lines = new string[] { "increases max power", "increased max ammo" };
+		info.Add("Heavy 2", lines);
+		lines = new string[] { "increases max power", "increased max ammo" };
+		info.Add("Heavy 3", lines);
+		lines = new string[] { "installs", "laser beam" };
+		info.Add("Laser 1", lines);
+		lines = new string[] { "stronger beam", "increased max ammo" };
+		info.Add("Laser 2", lines);
+		lines = new string[] { "stronger beam", "increased max ammo" };
+		info.Add("Laser 3", lines);
+		lines = new string[] { "installs", "missile launcher", "1 homing missile" };
+		info.Add("Missile 1", lines);
+		lines = new string[] { "3 homing missiles", "increased max ammo" };
+		info.Add("Missile 2", lines);
+		lines = new string[] { "5 homing missiles", "increased max ammo" };
+		info.Add("Missile 3", lines);
+		lines = new string[] { "buy 1 supershot" };
+		info.Add("Ammo Cannon", lines);
+		lines = new string[] { "buy flak ammo" };
+		info.Add("Ammo Flak", lines);
+		lines = new string[] { "buy fusion ammo" };
+		info.Add("Ammo Heavy", lines);
+		lines = new string[] { "buy laser ammo" };
+		info.Add("Ammo Laser", lines);
+		lines = new string[] { "buy missile ammo" };
+		info.Add("Ammo Missile", lines);
+		lines = new string[] { "doubles earned scrap" };
+		info.Add("Scrap Double", lines);
+		lines = new string[] { "2,500 extra scrap" };
+		info.Add("Scrap 1", lines);
+		lines = new string[] { "5,500 extra scrap" };
+		info.Add("Scrap 2", lines);
+		lines = new string[] { "12,000 extra scrap" };
+		info.Add("Scrap 3", lines);
+		lines = new string[] { "30,000 extra scrap" };
+		info.Add("Scrap 4", lines);
+		lines = new string[] { "100,000 extra scrap" };
+		info.Add("Scrap 5", lines);
+		this.itemInfo = info;
+		Dictionary<ShopIcon?, int> prices = new Dictionary<ShopIcon?, int>();
+		prices.Add(ShopIcon.Hull_1, 1000);
+		prices.Add(ShopIcon.Hull_2, 3000);
+		prices.Add(ShopIcon.Hull_3, 9000);
+		prices.Add(ShopIcon.Turret_1, 600);
+		prices.Add(ShopIcon.Turret_2, 3500);
+		prices.Add(ShopIcon.Turret_3, 9900);
+		prices.Add(ShopIcon.Cannon_1, 100);
+		prices.Add(ShopIcon.Cannon_2, 3000);
+		prices.Add(ShopIcon.Cannon_3, 9000);
+		prices.Add(ShopIcon.Flak_1, 30);
+		prices.Add(ShopIcon.Flak_2, 500);
+		prices.Add(ShopIcon.Flak_3, 8000);
+		prices.Add(ShopIcon.Heavy_1, 700);
+		prices.Add(ShopIcon.Heavy_2, 2500);
+		prices.Add(ShopIcon.Heavy_3, 8000);
+		prices.Add(ShopIcon.Laser_1, 60);
+		prices.Add(ShopIcon.Laser_2, 2500);
+		prices.Add(ShopIcon.Laser_3, 8000);
+		prices.Add(ShopIcon.Missile_1, 700);
+		prices.Add(ShopIcon.Missile_2, 2500);
+		prices.Add(ShopIcon.Missile_3, 8000);
+		prices.Add(ShopIcon.Cannon_Ammo, 55);
+		prices.Add(ShopIcon.Flak_Ammo, 20);
+		prices.Add(ShopIcon.Heavy_Ammo, 55);
+		prices.Add(ShopIcon.Laser_Ammo, 25);
+		prices.Add(ShopIcon.Missile_Ammo, 75);
+		this.itemPrices = prices;
+		Dictionary<ShopIcon?, string> names = new Dictionary<ShopIcon?, string>();
+		names.Add(ShopIcon.Category_Tank, "tank");
+		names.Add(ShopIcon.Category_Weapons, "weapons");
+		names.Add(ShopIcon.Category_Consumables, "ammo");
+		names.Add(ShopIcon.Category_Scrap, "more scrap");
+		names.Add(ShopIcon.Hull_1, "scraptank mark II");
+		names.Add(ShopIcon.Hull_2, "scraptank mark III");
+		names.Add(ShopIcon.Hull_3, "scraptank mark IV");
+		names.Add(ShopIcon.Turret_1, "charged blazer");
+		names.Add(ShopIcon.Turret_2, "double blazer");
+		names.Add(ShopIcon.Turret_3, "charged double blazer");
+		names.Add(ShopIcon.Cannon_1, "destroyer cannon");
+		names.Add(ShopIcon.Cannon_2, "obliterator cannon");
+		names.Add(ShopIcon.Cannon_3, "annihilator cannon");
+		names.Add(ShopIcon.Flak_1, "flak cannon");
+		names.Add(ShopIcon.Flak_2, "high-density flak cannon");
+		names.Add(ShopIcon.Flak_3, "advanced flak cannon");
+		names.Add(ShopIcon.Heavy_1, "fusion cannon");
+		names.Add(ShopIcon.Heavy_2, "optimized fusion cannon");
+		names.Add(ShopIcon.Heavy_3, "portable lhc");
+		names.Add(ShopIcon.Laser_1, "laser beam");
+		names.Add(ShopIcon.Laser_2, "cooled laser beam");
+		names.Add(ShopIcon.Laser_3, "overcharged laser beam");
+		names.Add(ShopIcon.Missile_1, "missile launcher");
+		names.Add(ShopIcon.Missile_2, "missile tri-pod ");
+		names.Add(ShopIcon.Missile_3, "missile hive");
+		names.Add(ShopIcon.Cannon_Ammo, "cannon");
+		names.Add(ShopIcon.Flak_Ammo, "flak");
+		names.Add(ShopIcon.Heavy_Ammo, "heavy");
+		names.Add(ShopIcon.Laser_Ammo, "laser");
+		names.Add(ShopIcon.Missile_Ammo, "missile");
+		names.Add(ShopIcon.Scrap_Double, "scrap doubler");
+		names.Add(ShopIcon.Scrap_1, "2,500 scrap");
+		names.Add(ShopIcon.Scrap_2, "5,500 scrap");
+		names.Add(ShopIcon.Scrap_3, "12,000 scrap");
+		names.Add(ShopIcon.Scrap_4, "30,000 scrap");
+		names.Add(ShopIcon.Scrap_5, "100,000 scrap");
+		this.itemNames = names;
 	}
 
 	public void BillingSupported()
@@ -284,7 +284,7 @@ public class ShopManager : MonoBehaviour
 			{
 				case ShopIcon.Cannon_Ammo:
 				{
-					GlobalVars.ammoCannon = Mathf.Clamp(GlobalVars.ammoCannon + 1f, 0f, (float)GlobalVars.itemLevel[ItemType.Cannon]);
+					GlobalVars.ammoCannon = Mathf.Clamp(GlobalVars.ammoCannon + 1f, 0f, GlobalVars.itemLevel[ItemType.Cannon]);
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CANNON_AMMO], GlobalVars.ammoCannon, false);
 					AudioManager.Play(Camera.main.audio, AudioManager.SFX.CARGO_PICKUP);
 					break;
@@ -329,7 +329,7 @@ public class ShopManager : MonoBehaviour
 
 	private void BuyItem(ShopIcon? shopIcon)
 	{
-		bool flag = false;
+		bool upgradeBought = false;
 		if (shopIcon.HasValue)
 		{
 			switch (shopIcon.Value)
@@ -341,7 +341,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.itemLevel[ItemType.Hull] = GlobalVars.itemLevel[ItemType.Hull] + 1;
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.HULL_LEVEL], GlobalVars.itemLevel[ItemType.Hull], false);
 					this.RemoveButtonPlate("Category Tank");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Turret_1:
@@ -351,7 +351,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.itemLevel[ItemType.Turret] = GlobalVars.itemLevel[ItemType.Turret] + 1;
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.TURRET_LEVEL], GlobalVars.itemLevel[ItemType.Turret], false);
 					this.RemoveButtonPlate("Category Tank");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Cannon_1:
@@ -360,10 +360,10 @@ public class ShopManager : MonoBehaviour
 				{
 					GlobalVars.itemLevel[ItemType.Cannon] = GlobalVars.itemLevel[ItemType.Cannon] + 1;
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CANNON_LEVEL], GlobalVars.itemLevel[ItemType.Cannon], false);
-					GlobalVars.ammoCannon = (float)GlobalVars.itemLevel[ItemType.Cannon];
+					GlobalVars.ammoCannon = GlobalVars.itemLevel[ItemType.Cannon];
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CANNON_AMMO], GlobalVars.ammoCannon, false);
 					this.RemoveButtonPlate("Category Tank");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Flak_1:
@@ -375,7 +375,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.ammoFlak = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Flak]];
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.FLAK_AMMO], GlobalVars.ammoFlak, false);
 					this.RemoveButtonPlate("Category Weapons");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Heavy_1:
@@ -387,7 +387,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.ammoHeavy = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Heavy]];
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.HEAVY_AMMO], GlobalVars.ammoHeavy, false);
 					this.RemoveButtonPlate("Category Weapons");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Laser_1:
@@ -399,7 +399,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.ammoLaser = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Laser]];
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.LASER_AMMO], GlobalVars.ammoLaser, false);
 					this.RemoveButtonPlate("Category Weapons");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Missile_1:
@@ -411,7 +411,7 @@ public class ShopManager : MonoBehaviour
 					GlobalVars.ammoMissile = GlobalVars.maxAmmo[GlobalVars.itemLevel[ItemType.Missile]];
 					PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.MISSILE_AMMO], GlobalVars.ammoMissile, false);
 					this.RemoveButtonPlate("Category Weapons");
-					flag = true;
+					upgradeBought = true;
 					break;
 				}
 				case ShopIcon.Cannon_Ammo:
@@ -492,10 +492,10 @@ public class ShopManager : MonoBehaviour
 				}
 			}
 		}
-		if (flag)
+		if (upgradeBought)
 		{
 			GlobalVars.scrapMetal -= this.itemPrices[shopIcon];
-			this.playerVehicle.GetComponent<PlayerGarage>().vehicleBuyEffect(shopIcon);
+			this.playerVehicle.vehicleBuyEffect(shopIcon);
 		}
 		PlayerPrefsManager.SaveVars(PlayerPrefsManager.prefsNames[PrefsName.CURRENT_SCRAP], GlobalVars.scrapMetal, false);
 		this.setScrap();
@@ -946,27 +946,27 @@ public class ShopManager : MonoBehaviour
 
 	private void CreateAmmoBars()
 	{
-		foreach (GameObject ammoStatu in this.ammoStatus)
+		foreach (GameObject ammoBar in this.ammoStatus)
 		{
-			UnityEngine.Object.Destroy(ammoStatu);
+			UnityEngine.Object.Destroy(ammoBar);
 		}
 		this.ammoStatus.Clear();
-		int num = 0;
+		int barCounter = 0;
 		if (GlobalVars.itemLevel[ItemType.Flak] > 0)
 		{
-			this.SetAmmoBar(ItemType.Flak, ref num);
+			this.SetAmmoBar(ItemType.Flak, ref barCounter);
 		}
 		if (GlobalVars.itemLevel[ItemType.Heavy] > 0)
 		{
-			this.SetAmmoBar(ItemType.Heavy, ref num);
+			this.SetAmmoBar(ItemType.Heavy, ref barCounter);
 		}
 		if (GlobalVars.itemLevel[ItemType.Laser] > 0)
 		{
-			this.SetAmmoBar(ItemType.Laser, ref num);
+			this.SetAmmoBar(ItemType.Laser, ref barCounter);
 		}
 		if (GlobalVars.itemLevel[ItemType.Missile] > 0)
 		{
-			this.SetAmmoBar(ItemType.Missile, ref num);
+			this.SetAmmoBar(ItemType.Missile, ref barCounter);
 		}
 		if (GlobalVars.itemLevel[ItemType.Cannon] > 0)
 		{
@@ -977,44 +977,42 @@ public class ShopManager : MonoBehaviour
 
 	private void CreateButton(ShopIcon? shopIconEnum, string prefabName)
 	{
-		Vector3 vector3 = new Vector3((float)(72 + 130 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 20f, -10f);
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Plate"), vector3, Quaternion.identity) as GameObject;
-		this.buttonX.Add(vector3.x);
-		gameObject.name = string.Concat(prefabName, " Plate");
-		gameObject.transform.parent = this.buttonHolder.transform;
-		this.button.Add(gameObject);
+		Vector3 platePosition = new Vector3(72f + plateWidth * this.buyButtonCounter, this.buttonPlate.transform.position.y + 20f, -10f);
+		GameObject plate = UnityEngine.Object.Instantiate(Resources.Load("Shop/Plate"), platePosition, Quaternion.identity) as GameObject;
+		this.buttonX.Add(platePosition.x);
+		plate.name = prefabName + " Plate";
+		plate.transform.parent = this.buttonHolder.transform;
+		this.button.Add(plate);
 		this.numberOfButtons++;
-		Vector3 vector31 = new Vector3(gameObject.transform.position.x, gameObject.transform.position.y + 19f, gameObject.transform.position.z - 8f);
-		GameObject gameObject1 = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Shop/Icon/", prefabName)), vector31, Quaternion.identity) as GameObject;
-		gameObject1.name = prefabName;
-		gameObject1.AddComponent<BoxCollider>();
-		gameObject1.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
-		gameObject1.GetComponent<BoxCollider>().size = new Vector3(110f, 110f, 1f);
-		gameObject1.transform.parent = gameObject.transform;
-		this.icons.Add(gameObject1);
+		Vector3 iconPosition = new Vector3(plate.transform.position.x, plate.transform.position.y + 19f, plate.transform.position.z - 8f);
+		GameObject icon = UnityEngine.Object.Instantiate(Resources.Load("Shop/Icon/" + prefabName), iconPosition, Quaternion.identity) as GameObject;
+		icon.name = prefabName;
+		icon.AddComponent<BoxCollider>();
+		icon.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
+		icon.GetComponent<BoxCollider>().size = new Vector3(110f, 110f, 1f);
+		icon.transform.parent = plate.transform;
+		this.icons.Add(icon);
 		if (!this.itemPrices.ContainsKey(shopIconEnum))
 		{
-			this.CreateIconPrice(gameObject1, -70f, shopIconEnum);
+			this.CreateIconPrice(icon, -70f, shopIconEnum);
 		}
 		else
 		{
-			int num = this.CheckBuyState(shopIconEnum);
-			if (num == -1)
+			if (this.CheckBuyState(shopIconEnum) == -1)
 			{
-				this.CreateStar(gameObject1, -70f);
+				this.CreateStar(icon, -70f);
 			}
 			else
 			{
-				this.CreateIconPrice(gameObject1, -70f, shopIconEnum);
+				this.CreateIconPrice(icon, -70f, shopIconEnum);
 			}
 		}
-		int num1 = this.CheckBuyState(shopIconEnum);
-		if (num1 == 0)
+		if (this.CheckBuyState(shopIconEnum) == 0)
 		{
-			Renderer[] componentsInChildren = gameObject1.GetComponentsInChildren<Renderer>();
-			for (int i = 0; i < componentsInChildren.Length; i++)
+			Renderer[] renderers = icon.GetComponentsInChildren<Renderer>();
+			for (int i = 0; i < renderers.Length; i++)
 			{
-				componentsInChildren[i].material.SetFloat("_Saturation", 0f);
+				renderers[i].material.SetFloat("_Saturation", 0f);
 			}
 		}
 		this.buyButtonCounter++;
@@ -1028,115 +1026,115 @@ public class ShopManager : MonoBehaviour
 
 	private void CreateIconPrice(GameObject icon, float yPos, ShopIcon? shopIconEnum)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
-		TextSprite component = gameObject.GetComponent<TextSprite>();
-		component.transform.parent = icon.transform;
+		GameObject priceObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		TextSprite priceText = priceObject.GetComponent<TextSprite>();
+		priceText.transform.parent = icon.transform;
 		if (shopIconEnum.HasValue)
 		{
 			switch (shopIconEnum.Value)
 			{
 				case ShopIcon.Scrap_1:
 				{
-					component.Text = this.GetPriceFromProduct(1);
+					priceText.Text = this.GetPriceFromProduct(1);
 					break;
 				}
 				case ShopIcon.Scrap_2:
 				{
-					component.Text = this.GetPriceFromProduct(2);
+					priceText.Text = this.GetPriceFromProduct(2);
 					break;
 				}
 				case ShopIcon.Scrap_3:
 				{
-					component.Text = this.GetPriceFromProduct(3);
+					priceText.Text = this.GetPriceFromProduct(3);
 					break;
 				}
 				case ShopIcon.Scrap_4:
 				{
-					component.Text = this.GetPriceFromProduct(4);
+					priceText.Text = this.GetPriceFromProduct(4);
 					break;
 				}
 				case ShopIcon.Scrap_5:
 				{
-					component.Text = this.GetPriceFromProduct(5);
+					priceText.Text = this.GetPriceFromProduct(5);
 					break;
 				}
 				case ShopIcon.Scrap_Double:
 				{
-					component.Text = this.GetPriceFromProduct(0);
+					priceText.Text = this.GetPriceFromProduct(0);
 					break;
 				}
 				default:
 				{
-					component.Text = this.itemPrices[shopIconEnum].ToString();
+					priceText.Text = this.itemPrices[shopIconEnum].ToString();
 					break;
 				}
 			}
 		}
 		else
 		{
-			component.Text = this.itemPrices[shopIconEnum].ToString();
+			priceText.Text = this.itemPrices[shopIconEnum].ToString();
 		}
-		component.Scale = 0.7f;
-		component.Center = true;
-		component.initialize();
+		priceText.Scale = 0.7f;
+		priceText.Center = true;
+		priceText.initialize();
 	}
 
 	private void CreateIconTitle(GameObject icon, float yPos, ShopIcon? shopIconEnum, float fontScale)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
-		TextSprite component = gameObject.GetComponent<TextSprite>();
-		component.transform.parent = icon.transform;
-		component.Text = this.itemNames[shopIconEnum];
-		component.Scale = fontScale;
-		component.Center = true;
-		component.initialize();
+		GameObject titleObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		TextSprite titleText = titleObject.GetComponent<TextSprite>();
+		titleText.transform.parent = icon.transform;
+		titleText.Text = this.itemNames[shopIconEnum];
+		titleText.Scale = fontScale;
+		titleText.Center = true;
+		titleText.initialize();
 	}
 
 	private void CreateMainButton(ShopIcon? shopIconEnum, string prefabName)
 	{
-		Vector3 vector3 = new Vector3(GlobalVars.screenWidth / 2f - 375f + (float)(250 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 15f, -10f);
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load(string.Concat("Shop/Icon/", prefabName)), vector3, Quaternion.identity) as GameObject;
-		gameObject.name = prefabName;
-		gameObject.AddComponent<BoxCollider>();
-		gameObject.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
-		gameObject.GetComponent<BoxCollider>().size = new Vector3(110f, 110f, 1f);
-		gameObject.transform.parent = this.buttonHolder.transform;
-		this.icons.Add(gameObject);
-		Managers.Button.RegisterButton(gameObject);
+		Vector3 iconPosition = new Vector3(GlobalVars.screenWidth / 2f - 375f + 250 * this.buyButtonCounter, this.buttonPlate.transform.position.y + 15f, -10f);
+		GameObject icon = UnityEngine.Object.Instantiate(Resources.Load("Shop/Icon/" + prefabName), iconPosition, Quaternion.identity) as GameObject;
+		icon.name = prefabName;
+		icon.AddComponent<BoxCollider>();
+		icon.GetComponent<BoxCollider>().center = new Vector3(0f, 0f, -10f);
+		icon.GetComponent<BoxCollider>().size = new Vector3(110f, 110f, 1f);
+		icon.transform.parent = this.buttonHolder.transform;
+		this.icons.Add(icon);
+		Managers.Button.RegisterButton(icon);
 		if (this.itemNames.ContainsKey(shopIconEnum))
 		{
-			this.CreateIconTitle(gameObject, 80f, shopIconEnum, 0.8f);
+			this.CreateIconTitle(icon, 80f, shopIconEnum, 0.8f);
 		}
 		this.buyButtonCounter++;
 	}
 
 	private void CreateRedArrow()
 	{
-		Vector3 vector3 = new Vector3((float)(9 + 130 * this.buyButtonCounter), this.buttonPlate.transform.position.y + 39f, this.buttonPlate.transform.position.z - 3f);
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Red Arrow"), vector3, Quaternion.identity) as GameObject;
-		this.buttonX.Add(vector3.x);
-		gameObject.name = "Red Arrow";
-		gameObject.transform.parent = this.buttonHolder.transform;
-		this.button.Add(gameObject);
+		Vector3 arrowPosition = new Vector3(9f + plateWidth * this.buyButtonCounter, this.buttonPlate.transform.position.y + 39f, this.buttonPlate.transform.position.z - 3f);
+		GameObject arrow = UnityEngine.Object.Instantiate(Resources.Load("Shop/Red Arrow"), arrowPosition, Quaternion.identity) as GameObject;
+		this.buttonX.Add(arrowPosition.x);
+		arrow.name = "Red Arrow";
+		arrow.transform.parent = this.buttonHolder.transform;
+		this.button.Add(arrow);
 	}
 
 	private void CreateStar(GameObject icon, float yPos)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Star Full"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
-		gameObject.transform.parent = icon.transform;
+		GameObject star = UnityEngine.Object.Instantiate(Resources.Load("Shop/Star Full"), new Vector3(icon.transform.position.x, icon.transform.position.y + yPos, icon.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		star.transform.parent = icon.transform;
 	}
 
 	private void CreateTitleBar(GameObject icon, float yPos, ShopIcon? shopIconEnum, float fontScale)
 	{
 		UnityEngine.Object.Destroy(this.itemTitleBar);
 		this.itemTitleBar = UnityEngine.Object.Instantiate(Resources.Load("Shop/Item Title Bar"), new Vector3(GlobalVars.screenWidth / 2f, GlobalVars.screenHeight - 40f, -21f), Quaternion.identity) as GameObject;
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(this.itemTitleBar.transform.position.x, this.itemTitleBar.transform.position.y, this.itemTitleBar.transform.position.z - 1f), Quaternion.identity) as GameObject;
-		TextSprite component = gameObject.GetComponent<TextSprite>();
-		component.transform.parent = this.itemTitleBar.transform;
-		component.Text = this.itemNames[shopIconEnum];
-		component.Scale = fontScale;
-		component.Center = true;
-		component.initialize();
+		GameObject titleObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(this.itemTitleBar.transform.position.x, this.itemTitleBar.transform.position.y, this.itemTitleBar.transform.position.z - 1f), Quaternion.identity) as GameObject;
+		TextSprite titleText = titleObject.GetComponent<TextSprite>();
+		titleText.transform.parent = this.itemTitleBar.transform;
+		titleText.Text = this.itemNames[shopIconEnum];
+		titleText.Scale = fontScale;
+		titleText.Center = true;
+		titleText.initialize();
 	}
 
 	private void DestroyAmmoBars()
@@ -1145,9 +1143,9 @@ public class ShopManager : MonoBehaviour
 		{
 			this.ammoBarCannon.DestroyObject();
 		}
-		foreach (GameObject ammoStatu in this.ammoStatus)
+		foreach (GameObject ammoBar in this.ammoStatus)
 		{
-			UnityEngine.Object.Destroy(ammoStatu);
+			UnityEngine.Object.Destroy(ammoBar);
 		}
 	}
 
@@ -1176,7 +1174,7 @@ public class ShopManager : MonoBehaviour
 				case "Free Scrap":
 				{
 					this.garageButtonsActive = false;
-					this._popupMessage.GetComponent<FreeScrapPopupWindow>().uiLabel.text = string.Concat("WATCH A VIDEO AND GET ", this.freeScrapBonus.ToString(), " SCRAP!");
+					this._popupMessage.GetComponent<FreeScrapPopupWindow>().uiLabel.text = "WATCH A VIDEO AND GET " + this.freeScrapBonus.ToString() + " SCRAP!";
 					this._popupMessagePanel.transform.localPosition = Vector3.zero;
 					break;
 				}
@@ -1216,9 +1214,8 @@ public class ShopManager : MonoBehaviour
 
 	private void MoveSelectionIndex(int amount)
 	{
-		int num = 0;
 		this._selectedButtonIndex = this._selectedButtonIndex + amount;
-		this._selectedButtonIndex = Mathf.Clamp(this._selectedButtonIndex, num, this.icons.Count - 1);
+		this._selectedButtonIndex = Mathf.Clamp(this._selectedButtonIndex, 0, this.icons.Count - 1);
 		this.SelectButton(this.icons[this._selectedButtonIndex]);
 	}
 
@@ -1273,15 +1270,15 @@ public class ShopManager : MonoBehaviour
 		this.wheel1 = GameObject.Find("Wheel 1");
 		this.wheel2 = GameObject.Find("Wheel 2");
 		this.godray = GameObject.Find("Godray");
-		this._popupMessagePanel = GameObject.Find("UI Root (2D)/Camera/Anchor/Popup Message Panel");
-		this._popupMessage = GameObject.Find("UI Root (2D)/Camera/Anchor/Popup Message Panel/Extra Scrap");
-		this._scrap = GameObject.Find("UI Root (2D)/Camera/Anchor/Scrap Panel/Scrap");
-		this._scrapLabel = GameObject.Find("UI Root (2D)/Camera/Anchor/Scrap Panel/Scrap/Label").GetComponent<UILabel>();
-		GameObject gameObject = GameObject.Find("UI Root (2D)/Camera/Anchor/Scrap Panel/Added Scrap");
-		this._addedScrapLabel = gameObject.GetComponent<UILabel>();
-		this._addedScrapPositionTween = gameObject.GetComponent<TweenPosition>();
-		this._addedScrapScaleTween = gameObject.GetComponent<TweenScale>();
-		this._addedScrapAlphaTween = gameObject.GetComponent<TweenAlpha>();
+		this._popupMessagePanel = GameObject.Find(_anchorPath + "Popup Message Panel");
+		this._popupMessage = GameObject.Find(_anchorPath + "Popup Message Panel/Extra Scrap");
+		this._scrap = GameObject.Find(_anchorPath + "Scrap Panel/Scrap");
+		this._scrapLabel = GameObject.Find(_anchorPath + "Scrap Panel/Scrap/Label").GetComponent<UILabel>();
+		GameObject addedScrap = GameObject.Find(_anchorPath + "Scrap Panel/Added Scrap");
+		this._addedScrapLabel = addedScrap.GetComponent<UILabel>();
+		this._addedScrapPositionTween = addedScrap.GetComponent<TweenPosition>();
+		this._addedScrapScaleTween = addedScrap.GetComponent<TweenScale>();
+		this._addedScrapAlphaTween = addedScrap.GetComponent<TweenAlpha>();
 		this._scrap.transform.localPosition = new Vector3(GlobalVars.screenWidth / 2f - 99f, this._scrap.transform.localPosition.y, 0f);
 		Vungle.onAdViewedEvent += new Action<double, double>(this.OnAdViewed);
 		GoogleIABManager.billingSupportedEvent += new Action(this.BillingSupported);
@@ -1302,13 +1299,13 @@ public class ShopManager : MonoBehaviour
 		this.leftInterface = GameObject.Find("Left Interface");
 		this.leftInterface.transform.position = new Vector3(124f, this.leftInterface.transform.position.y, this.leftInterface.transform.position.z);
 		this.garageSoundTime = 8f;
-		GameObject gameObject1 = UnityEngine.Object.Instantiate(Resources.Load("Interface/Top Bar"), new Vector3(GlobalVars.screenWidth / 2f, GlobalVars.screenHeight, -20f), Quaternion.identity) as GameObject;
-		gameObject1.name = "Top Bar";
-		float screenWidth = GlobalVars.screenWidth / 2f * 0.95f;
-		GameObject gameObject2 = UnityEngine.Object.Instantiate(Resources.Load("Player/Player Vehicle"), new Vector3(screenWidth, 20f, 0f), Quaternion.identity) as GameObject;
-		gameObject2.name = "Player Vehicle";
-		gameObject2.GetComponent<PlayerCombat>().enabled = false;
-		this.playerVehicle = gameObject2.GetComponent<PlayerGarage>();
+		GameObject topBar = UnityEngine.Object.Instantiate(Resources.Load("Interface/Top Bar"), new Vector3(GlobalVars.screenWidth / 2f, GlobalVars.screenHeight, -20f), Quaternion.identity) as GameObject;
+		topBar.name = "Top Bar";
+		float vehicleX = GlobalVars.screenWidth / 2f * 0.95f;
+		GameObject vehicle = UnityEngine.Object.Instantiate(Resources.Load("Player/Player Vehicle"), new Vector3(vehicleX, 20f, 0f), Quaternion.identity) as GameObject;
+		vehicle.name = "Player Vehicle";
+		vehicle.GetComponent<PlayerCombat>().enabled = false;
+		this.playerVehicle = vehicle.GetComponent<PlayerGarage>();
 		this.playerVehicle.initialize();
 		this.playerVehicle.transform.localScale = new Vector3(10f, 10f, 1f);
 		GlobalVars.scrapMetal = PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.CURRENT_SCRAP]);
@@ -1341,7 +1338,7 @@ public class ShopManager : MonoBehaviour
 		{
 			this.GarageButtonClicked("Menu");
 		}
-		bool flag = this.mouseDown && !(Input.GetAxis("Fire1") > 0f);
+		bool mouseReleased = this.mouseDown && !(Input.GetAxis("Fire1") > 0f);
 		this.mouseDown = Input.GetAxis("Fire1") > 0f;
 		if (Camera.main != null && this.mouseDown)
 		{
@@ -1353,35 +1350,35 @@ public class ShopManager : MonoBehaviour
 			}
 			this.mouseDelta = this.mousePos - this.lastFrameMousePos;
 			this.mouseMovedX += this.mouseDelta.x;
-			float numberOfButtons = (float)(this.numberOfButtons * 130 + 14);
-			if (numberOfButtons > GlobalVars.screenWidth && this.mousePos.y > 470f && this.mousePos.y < 700f)
+			float rowWidth = this.numberOfButtons * plateWidth + 14f;
+			if (rowWidth > GlobalVars.screenWidth && this.mousePos.y > 470f && this.mousePos.y < 700f)
 			{
-				if (this.mouseMovedX < -20f || this.mouseMovedX > startScrollingAfter)
+				if (this.mouseMovedX < -startScrollingAfter || this.mouseMovedX > startScrollingAfter)
 				{
 					this.scrollModeEnabled = true;
 				}
 				if (this.scrollModeEnabled)
 				{
-					if (numberOfButtons > GlobalVars.screenWidth + plateWidth)
+					if (rowWidth > GlobalVars.screenWidth + plateWidth)
 					{
-						foreach (GameObject gameObject in this.button)
+						foreach (GameObject rowObject in this.button)
 						{
-							gameObject.transform.Translate(this.mouseDelta.x, 0f, 0f);
-							if (gameObject.transform.position.x < -65f)
+							rowObject.transform.Translate(this.mouseDelta.x, 0f, 0f);
+							if (rowObject.transform.position.x < -65f)
 							{
-								gameObject.transform.Translate(plateWidth * (float)this.numberOfButtons, 0f, 0f);
+								rowObject.transform.Translate(plateWidth * this.numberOfButtons, 0f, 0f);
 							}
-							else if (gameObject.transform.position.x > GlobalVars.screenWidth + 65f)
+							else if (rowObject.transform.position.x > GlobalVars.screenWidth + 65f)
 							{
-								gameObject.transform.Translate(-(plateWidth * (float)this.numberOfButtons), 0f, 0f);
+								rowObject.transform.Translate(-(plateWidth * this.numberOfButtons), 0f, 0f);
 							}
 						}
 					}
-					else if (numberOfButtons > GlobalVars.screenWidth)
+					else if (rowWidth > GlobalVars.screenWidth)
 					{
-						foreach (GameObject gameObject1 in this.button)
+						foreach (GameObject rowObject in this.button)
 						{
-							gameObject1.transform.Translate(this.mouseDelta.x, 0f, 0f);
+							rowObject.transform.Translate(this.mouseDelta.x, 0f, 0f);
 						}
 						if (this.button[0].transform.position.x > this.buttonX[0])
 						{
@@ -1392,10 +1389,10 @@ public class ShopManager : MonoBehaviour
 						}
 						else if (this.button[this.button.Count - 1].transform.position.x < GlobalVars.screenWidth - 65f - 7f)
 						{
-							float screenWidth = GlobalVars.screenWidth - 65f - 7f - this.buttonX[this.button.Count - 1];
+							float snapOffset = GlobalVars.screenWidth - 65f - 7f - this.buttonX[this.button.Count - 1];
 							for (int j = 0; j < this.button.Count; j++)
 							{
-								this.button[j].transform.position = new Vector3(this.buttonX[j] + screenWidth, this.button[j].transform.position.y, this.button[j].transform.position.z);
+								this.button[j].transform.position = new Vector3(this.buttonX[j] + snapOffset, this.button[j].transform.position.y, this.button[j].transform.position.z);
 							}
 						}
 					}
@@ -1403,7 +1400,7 @@ public class ShopManager : MonoBehaviour
 			}
 			this.lastFrameMousePos = this.mousePos;
 		}
-		else if (Camera.main != null && flag)
+		else if (Camera.main != null && mouseReleased)
 		{
 			if (!this.scrollModeEnabled && this.garageButtonsActive)
 			{
@@ -1565,7 +1562,7 @@ public class ShopManager : MonoBehaviour
 
 	private void SelectButton(GameObject targetObject)
 	{
-		ShopIcon? nullable;
+		ShopIcon? icon;
 		switch (targetObject.name)
 		{
 			case "Categories":
@@ -1585,9 +1582,9 @@ public class ShopManager : MonoBehaviour
 					this.selectionBorder.transform.position = new Vector3(targetObject.transform.position.x - 1f, targetObject.transform.position.y - 1.5f, targetObject.transform.position.z + 1f);
 				}
 				this.selectionBorder.transform.parent = targetObject.transform;
-				nullable = new ShopIcon?(targetObject.GetComponent<ShopIconObject>().iconType);
-				this.selectedIcon = nullable;
-				this.lastIconClicked = targetObject.gameObject;
+				icon = targetObject.GetComponent<ShopIconObject>().iconType;
+				this.selectedIcon = icon;
+				this.lastIconClicked = targetObject;
 				break;
 			}
 			case "Hull 1":
@@ -1627,16 +1624,16 @@ public class ShopManager : MonoBehaviour
 				this.selectionBorderMap.transform.position = new Vector3(5000f, 0f, 0f);
 				this.selectionBorder.transform.position = new Vector3(targetObject.transform.position.x - 1f, targetObject.transform.position.y - 1.5f, targetObject.transform.position.z + 4f);
 				this.selectionBorder.transform.parent = targetObject.transform;
-				nullable = new ShopIcon?(targetObject.GetComponent<ShopIconObject>().iconType);
-				if (this.itemNames.ContainsKey(nullable))
+				icon = targetObject.GetComponent<ShopIconObject>().iconType;
+				if (this.itemNames.ContainsKey(icon))
 				{
-					this.CreateTitleBar(targetObject.gameObject, 0f, nullable, 0.9f);
+					this.CreateTitleBar(targetObject, 0f, icon, 0.9f);
 				}
-				this.SetInfoScreen(targetObject.name, nullable);
-				this.playerVehicle.GetComponent<PlayerGarage>().activateWeapon(nullable);
-				this.playerVehicle.GetComponent<PlayerGarage>().updateVehicle();
-				this.selectedIcon = nullable;
-				this.lastIconClicked = targetObject.gameObject;
+				this.SetInfoScreen(targetObject.name, icon);
+				this.playerVehicle.activateWeapon(icon);
+				this.playerVehicle.updateVehicle();
+				this.selectedIcon = icon;
+				this.lastIconClicked = targetObject;
 				break;
 			}
 			default:
@@ -1765,9 +1762,9 @@ public class ShopManager : MonoBehaviour
 
 	private void SetAmmoBar(ItemType itemType, ref int barCounter)
 	{
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Ammo Bar"), new Vector3((float)(380 + barCounter * 190), GlobalVars.screenHeight - 350f, -1f), Quaternion.identity) as GameObject;
-		gameObject.GetComponent<AmmoBar>().SetIcon(itemType);
-		this.ammoStatus.Add(gameObject);
+		GameObject ammoBar = UnityEngine.Object.Instantiate(Resources.Load("Shop/Ammo Bar"), new Vector3(380 + barCounter * 190, GlobalVars.screenHeight - 350f, -1f), Quaternion.identity) as GameObject;
+		ammoBar.GetComponent<AmmoBar>().SetIcon(itemType);
+		this.ammoStatus.Add(ammoBar);
 		barCounter = barCounter + 1;
 	}
 
@@ -1777,8 +1774,8 @@ public class ShopManager : MonoBehaviour
 		{
 			this.ammoBarCannon.DestroyObject();
 		}
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Shop/Ammo Bar Cannon"), new Vector3(500f, GlobalVars.screenHeight - 450f, -1f), Quaternion.identity) as GameObject;
-		this.ammoBarCannon = gameObject.GetComponent<AmmoBarCannon>();
+		GameObject cannonBar = UnityEngine.Object.Instantiate(Resources.Load("Shop/Ammo Bar Cannon"), new Vector3(500f, GlobalVars.screenHeight - 450f, -1f), Quaternion.identity) as GameObject;
+		this.ammoBarCannon = cannonBar.GetComponent<AmmoBarCannon>();
 		this.ammoBarCannon.UpdateFunction();
 	}
 
@@ -1794,75 +1791,75 @@ public class ShopManager : MonoBehaviour
 		{
 			case "Categories":
 			{
-				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Tank), "Category Tank");
-				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Weapons), "Category Weapons");
-				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Consumables), "Category Consumables");
-				this.CreateMainButton(new ShopIcon?(ShopIcon.Category_Scrap), "Category Scrap");
+				this.CreateMainButton(ShopIcon.Category_Tank, "Category Tank");
+				this.CreateMainButton(ShopIcon.Category_Weapons, "Category Weapons");
+				this.CreateMainButton(ShopIcon.Category_Consumables, "Category Consumables");
+				this.CreateMainButton(ShopIcon.Category_Scrap, "Category Scrap");
 				break;
 			}
 			case "Category Tank":
 			{
-				this.CreateButton(new ShopIcon?(ShopIcon.Hull_1), "Hull 1");
+				this.CreateButton(ShopIcon.Hull_1, "Hull 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Hull_2), "Hull 2");
+				this.CreateButton(ShopIcon.Hull_2, "Hull 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Hull_3), "Hull 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Turret_1), "Turret 1");
+				this.CreateButton(ShopIcon.Hull_3, "Hull 3");
+				this.CreateButton(ShopIcon.Turret_1, "Turret 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Turret_2), "Turret 2");
+				this.CreateButton(ShopIcon.Turret_2, "Turret 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Turret_3), "Turret 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_1), "Cannon 1");
+				this.CreateButton(ShopIcon.Turret_3, "Turret 3");
+				this.CreateButton(ShopIcon.Cannon_1, "Cannon 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_2), "Cannon 2");
+				this.CreateButton(ShopIcon.Cannon_2, "Cannon 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_3), "Cannon 3");
+				this.CreateButton(ShopIcon.Cannon_3, "Cannon 3");
 				this.CreateCategoriesButton();
 				break;
 			}
 			case "Category Weapons":
 			{
-				this.CreateButton(new ShopIcon?(ShopIcon.Flak_1), "Flak 1");
+				this.CreateButton(ShopIcon.Flak_1, "Flak 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Flak_2), "Flak 2");
+				this.CreateButton(ShopIcon.Flak_2, "Flak 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Flak_3), "Flak 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_1), "Heavy 1");
+				this.CreateButton(ShopIcon.Flak_3, "Flak 3");
+				this.CreateButton(ShopIcon.Heavy_1, "Heavy 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_2), "Heavy 2");
+				this.CreateButton(ShopIcon.Heavy_2, "Heavy 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_3), "Heavy 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Laser_1), "Laser 1");
+				this.CreateButton(ShopIcon.Heavy_3, "Heavy 3");
+				this.CreateButton(ShopIcon.Laser_1, "Laser 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Laser_2), "Laser 2");
+				this.CreateButton(ShopIcon.Laser_2, "Laser 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Laser_3), "Laser 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Missile_1), "Missile 1");
+				this.CreateButton(ShopIcon.Laser_3, "Laser 3");
+				this.CreateButton(ShopIcon.Missile_1, "Missile 1");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Missile_2), "Missile 2");
+				this.CreateButton(ShopIcon.Missile_2, "Missile 2");
 				this.CreateRedArrow();
-				this.CreateButton(new ShopIcon?(ShopIcon.Missile_3), "Missile 3");
+				this.CreateButton(ShopIcon.Missile_3, "Missile 3");
 				this.CreateCategoriesButton();
 				break;
 			}
 			case "Category Consumables":
 			{
-				this.CreateButton(new ShopIcon?(ShopIcon.Cannon_Ammo), "Ammo Cannon");
-				this.CreateButton(new ShopIcon?(ShopIcon.Flak_Ammo), "Ammo Flak");
-				this.CreateButton(new ShopIcon?(ShopIcon.Heavy_Ammo), "Ammo Heavy");
-				this.CreateButton(new ShopIcon?(ShopIcon.Laser_Ammo), "Ammo Laser");
-				this.CreateButton(new ShopIcon?(ShopIcon.Missile_Ammo), "Ammo Missile");
+				this.CreateButton(ShopIcon.Cannon_Ammo, "Ammo Cannon");
+				this.CreateButton(ShopIcon.Flak_Ammo, "Ammo Flak");
+				this.CreateButton(ShopIcon.Heavy_Ammo, "Ammo Heavy");
+				this.CreateButton(ShopIcon.Laser_Ammo, "Ammo Laser");
+				this.CreateButton(ShopIcon.Missile_Ammo, "Ammo Missile");
 				this.CreateCategoriesButton();
 				break;
 			}
 			case "Category Scrap":
 			{
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_Double), "Scrap Double");
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_1), "Scrap 1");
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_2), "Scrap 2");
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_3), "Scrap 3");
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_4), "Scrap 4");
-				this.CreateButton(new ShopIcon?(ShopIcon.Scrap_5), "Scrap 5");
+				this.CreateButton(ShopIcon.Scrap_Double, "Scrap Double");
+				this.CreateButton(ShopIcon.Scrap_1, "Scrap 1");
+				this.CreateButton(ShopIcon.Scrap_2, "Scrap 2");
+				this.CreateButton(ShopIcon.Scrap_3, "Scrap 3");
+				this.CreateButton(ShopIcon.Scrap_4, "Scrap 4");
+				this.CreateButton(ShopIcon.Scrap_5, "Scrap 5");
 				this.CreateCategoriesButton();
 				break;
 			}
@@ -2013,26 +2010,26 @@ public class ShopManager : MonoBehaviour
 			this.buyItemButton.transform.parent = this.infoScreen.transform;
 			this.buyItemButton.name = "Buy Inactive";
 		}
-		GameObject gameObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Info Screen Background"), new Vector3(GlobalVars.screenWidth - 204f, 200f, -50f), Quaternion.identity) as GameObject;
-		gameObject.transform.parent = this.infoScreen.transform;
-		int num1 = 0;
-		foreach (string item in this.itemInfo[iconName])
+		GameObject background = UnityEngine.Object.Instantiate(Resources.Load("Interface/Info Screen Background"), new Vector3(GlobalVars.screenWidth - 204f, 200f, -50f), Quaternion.identity) as GameObject;
+		background.transform.parent = this.infoScreen.transform;
+		int lineIndex = 0;
+		foreach (string line in this.itemInfo[iconName])
 		{
-			GameObject gameObject1 = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(GlobalVars.screenWidth - 370f, (float)(290 - 40 * num1), -55f), Quaternion.identity) as GameObject;
-			gameObject1.transform.parent = this.infoScreen.transform;
-			TextSprite component = gameObject1.GetComponent<TextSprite>();
-			component.Text = item;
-			num1++;
-			component.Scale = 0.6f;
-			component.initialize();
+			GameObject lineObject = UnityEngine.Object.Instantiate(Resources.Load("Interface/Text Sprite"), new Vector3(GlobalVars.screenWidth - 370f, 290 - 40 * lineIndex, -55f), Quaternion.identity) as GameObject;
+			lineObject.transform.parent = this.infoScreen.transform;
+			TextSprite lineText = lineObject.GetComponent<TextSprite>();
+			lineText.Text = line;
+			lineIndex++;
+			lineText.Scale = 0.6f;
+			lineText.initialize();
 		}
 	}
 
 	private void UpdateAmmoBar()
 	{
-		foreach (GameObject ammoStatu in this.ammoStatus)
+		foreach (GameObject ammoBar in this.ammoStatus)
 		{
-			ammoStatu.GetComponent<AmmoBar>().UpdateFunction();
+			ammoBar.GetComponent<AmmoBar>().UpdateFunction();
 		}
 		if (this.ammoBarCannon)
 		{
@@ -2042,8 +2039,8 @@ public class ShopManager : MonoBehaviour
 
 	private void UpdateButtonPlate()
 	{
-		int num = this.buttonPlateMovement;
-		if (num == -1)
+		int movement = this.buttonPlateMovement;
+		if (movement == -1)
 		{
 			this.buttonPlate.transform.Translate(0f, -500f * Time.deltaTime, 0f);
 			if (this.buttonPlate.transform.position.y < GlobalVars.screenHeight - 197f)
@@ -2052,7 +2049,7 @@ public class ShopManager : MonoBehaviour
 				this.buttonPlateMovement = 0;
 			}
 		}
-		else if (num == 1)
+		else if (movement == 1)
 		{
 			this.buttonPlate.transform.Translate(0f, 500f * Time.deltaTime, 0f);
 			if (this.buttonPlate.transform.position.y > GlobalVars.screenHeight + 51f)
@@ -2072,9 +2069,9 @@ public class ShopManager : MonoBehaviour
 
 	public void UpdateFreeScrapButton()
 	{
-		int varsInt = PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.PHASES_UNLOCKED]);
-		int vars = (int)Mathf.Floor((float)(varsInt / 3));
-		this.freeScrapBonus = 200 + vars * 100;
+		int phasesUnlocked = PlayerPrefsManager.GetVarsInt(PlayerPrefsManager.prefsNames[PrefsName.PHASES_UNLOCKED]);
+		int zonesUnlocked = (int)Mathf.Floor((float)(phasesUnlocked / 3));
+		this.freeScrapBonus = 200 + zonesUnlocked * 100;
 		this._garageButtons["Free Scrap"].gameObject.GetComponentsInChildren<UILabel>(true)[0].text = this.freeScrapBonus.ToString();
 		string str = P31Prefs.getString(PlayerPrefsManager.prefsNames[PrefsName.LAST_VUNGLE_DATETIME]);
 		if (string.IsNullOrEmpty(str))
