@@ -2007,8 +2007,7 @@ public class ShopManager : MonoBehaviour
 
 	private void UpdateButtonPlate()
 	{
-		int movement = this.buttonPlateMovement;
-		if (movement == -1)
+		if (this.buttonPlateMovement == -1)
 		{
 			this.buttonPlate.transform.Translate(0f, -500f * Time.deltaTime, 0f);
 			if (this.buttonPlate.transform.position.y < GlobalVars.screenHeight - 197f)
@@ -2017,7 +2016,7 @@ public class ShopManager : MonoBehaviour
 				this.buttonPlateMovement = 0;
 			}
 		}
-		else if (movement == 1)
+		else if (this.buttonPlateMovement == 1)
 		{
 			this.buttonPlate.transform.Translate(0f, 500f * Time.deltaTime, 0f);
 			if (this.buttonPlate.transform.position.y > GlobalVars.screenHeight + 51f)
